@@ -1,0 +1,16 @@
+using System;
+
+namespace RevitUtils
+{
+    public class BuiltInParameter
+    {
+        public BuiltInParameter()
+        { }
+
+        /// <summary>
+        /// Exposes the built-in parameter's enum value as an int so scripts can pass it where a
+        /// parameter id is expected.
+        /// </summary>
+        public static int TEXT_TEXT = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.TEXT_TEXT);
+    }
+}

@@ -1,0 +1,12 @@
+using Autodesk.Revit.DB;
+namespace RevitUtils
+{
+    /// <summary>
+    /// Base wrapper for ceilings and floors with no members of its own.
+    /// </summary>
+    public class CeilingAndFloor : Element
+    {
+        public CeilingAndFloor(Autodesk.Revit.DB.Element e) : base(e) { }
+    }
+
+}

@@ -1,0 +1,49 @@
+using Autodesk.Revit.DB;
+
+namespace RevitUtils
+{
+    /// <summary>
+    /// Wraps a Revit sheet; the outline values are in sheet UV coordinates.
+    /// </summary>
+    public class ViewSheet : Element
+    {
+        public ViewSheet(Autodesk.Revit.DB.Element e) : base(e)
+        {
+        }
+
+        public string SheetNumber
+        {
+            get { return ((Autodesk.Revit.DB.ViewSheet)_element).SheetNumber; }
+            // Sets the number through the parameter named "SHEET NUMBER"; if that lookup fails,
+            // nothing happens.
+            set
+            {
+                Autodesk.Revit.DB.Parameter p = _element.LookupParameter("SHEET NUMBER");
+                if (p != null)
+                {
+                    p.Set(value);
+                }
+            }
+        }
+
+        public double OutlineMinU
+        {
+            get { return ((Autodesk.Revit.DB.ViewSheet)_element).Outline.Min.U; }
+        }
+
+        public double OutlineMaxU
+        {
+            get { return ((Autodesk.Revit.DB.ViewSheet)_element).Outline.Max.U; }
+        }
+
+        public double OutlineMinV
+        {
+            get { return ((Autodesk.Revit.DB.ViewSheet)_element).Outline.Min.V; }
+        }
+
+        public double OutlineMaxV
+        {
+            get { return ((Autodesk.Revit.DB.ViewSheet)_element).Outline.Max.V; }
+        }
+    }
+}

@@ -1,0 +1,217 @@
+using RevitUtils;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows;
+using MessageBox = System.Windows.MessageBox;
+
+namespace SpaceSync
+{
+    public partial class WindowRoomMapping : Window
+    {
+        private bool unmappedToggled = false;
+        private bool mappedToggled = false;
+
+        private List<RoomMappingContainer> mappingList;
+
+        /// <summary>
+        /// Builds the review list from the proposed map and fills the combo box with host rooms not
+        /// already used as mapped rooms.
+        /// </summary>
+        public WindowRoomMapping(
+          Dictionary<Room, Room> roomToMatch,
+          List<Room> nomenclatureRooms,
+          List<Element> roomList)
+        {
+            this.InitializeComponent();
+            this.mappingList = new List<RoomMappingContainer>();
+            foreach (Room key in roomToMatch.Keys)
+            {
+                string _referenceName;
+                string eqmRefName = this.GetEQMRefName(key.Number, out _referenceName);
+                string _updateName;
+                string eqmUpdateName = this.GetEQMRefName(roomToMatch[key].Number, out _updateName);
+                if(_referenceName == string.Empty)
+                    _referenceName = key.Name.Replace(key.Number, "");
+                if (_updateName == string.Empty)
+                    _updateName = roomToMatch[key].Name.Replace(key.Number, "");
+                this.mappingList.Add(new RoomMappingContainer()
+                {
+                    CurrentRoom = key,
+                    MappedRoom = roomToMatch[key],
+                    CurrentRoomName = _referenceName,
+                    MappedRoomName = _updateName
+                });
+            }
+            List<Room> rooms = new List<Room>();
+            foreach (Element nomenclatureRoom in nomenclatureRooms)
+                rooms.Add(nomenclatureRoom as Room);
+            List<Room> list1 = new List<Room>();
+            foreach (Element room in roomList)
+                list1.Add((Room)room);
+            foreach (RoomMappingContainer mapping in this.mappingList)
+            {
+                foreach (Room room in (IEnumerable<Room>)rooms)
+                {
+                    if (room.Id == mapping.MappedRoom.Id)
+                        list1.Remove(room);
+                }
+                foreach (Room room in list1)
+                {
+                    // This loop sits inside the per-mapping loop, so the same rooms are added once
+                    // per mapping row.
+                    this.CmbUpdateRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, false, true));
+                    this.CmbUpdateRoomSelector.SelectedIndex = 0;
+                }
+            }
+            this.LstlinkedFiles.ItemsSource = (IEnumerable)this.mappingList;
+        }
+
+        public List<RoomMappingContainer> MappingList
+        {
+            get => this.mappingList;
+            set => this.mappingList = value;
+        }
+
+        private string GetEQMRoomName(
+          string _roomNumber,
+          string _roomName,
+          Level _level,
+          bool _includeRoomNumber,
+          bool _includeLevelName)
+        {
+            StringBuilder stringBuilder = new StringBuilder();
+            if (!_includeRoomNumber && !_includeLevelName)
+                return _roomNumber + " - " + _roomName;
+            if(_includeRoomNumber)
+                stringBuilder.Append(_roomNumber);
+                
+            if(_roomName != null)
+            {
+                if (stringBuilder.Length > 0)
+                    stringBuilder.Append(" - ");
+                stringBuilder.Append(_roomName);
+            }
+
+            if (_includeLevelName)
+            {
+                stringBuilder.Append("  <");
+                stringBuilder.Append(_level.Name);
+                stringBuilder.Append(">");
+            }
+            return stringBuilder.ToString();
+        }
+
+        private string GetEQMRefName(string num, out string _name)
+        {
+            _name = string.Empty;
+            return num;
+        }
+
+        /// <summary>
+        /// Moves the linked room of the highlighted row onto the first row that has none, after
+        /// clearing any row already holding the room number chosen in the combo box.
+        /// </summary>
+        private void BtnMapRoom_OnClick(object sender, RoutedEventArgs e)
+        {
+            int selectedIndex = this.LstlinkedFiles.SelectedIndex;
+            if (selectedIndex == -1)
+            {
+                int num1 = (int)MessageBox.Show(SpaceSync.Resources.CHOOSE_AN_UNMAPPED_ROOM, SpaceSync.Resources.TITLE_MSG, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            }
+            else
+            {
+                foreach (RoomMappingContainer mapping in this.mappingList)
+                {
+                    if (mapping.MappedRoom == null)
+                    {
+                        // Combo entries look like "101 - Office  <Level 1>"; splitting on two
+                        // spaces and trimming the trailing character leaves "101 - Office", whose
+                        // part before " - " is the room number.
+                        string[] strArray = this.CmbUpdateRoomSelector.SelectedItem.ToString().Split(new string[1]
+                        {
+                "  "
+                        }, StringSplitOptions.None);
+                        if (strArray.Length > 1)
+                            strArray[0] = strArray[0].Remove(strArray[0].Length - 1, 1);
+                        foreach (RoomMappingContainer _roomMap in this.mappingList)
+                        {
+                            string str1 = strArray[0].Split(new string[1] { " - " }, StringSplitOptions.None)[0];
+                            if (_roomMap.MappedRoom != null && str1 == _roomMap.MappedRoom.Number)
+                            {
+                                string str2 = _roomMap.MappedRoom.Number + " - " + _roomMap.MappedRoom.Name + "  <" + _roomMap.MappedRoom.Level.Name + ">";
+                                if (this.CmbUpdateRoomSelector.Items.Contains((object)str2))
+                                    this.CmbUpdateRoomSelector.Items.Remove((object)str2);
+                                _roomMap.MappedRoom = (Room)null;
+                            }
+                        }
+                        mapping.MappedRoom = this.mappingList[selectedIndex].MappedRoom;
+                        this.mappingList[selectedIndex].MappedRoom = (Room)null;
+                        // Writes the combo text straight into the host room name, inside the open
+                        // command transaction.
+                        mapping.CurrentRoom.LookupParameter("Room Name").Set(this.CmbUpdateRoomSelector.Text);
+                        this.CmbUpdateRoomSelector.Items.RemoveAt(0);
+                        if (this.CmbUpdateRoomSelector.Items.Count > 0)
+                            this.CmbUpdateRoomSelector.SelectedIndex = 0;
+                        // Reset to null first so the list rebinds and shows the changed rows.
+                        this.LstlinkedFiles.ItemsSource = (IEnumerable<Room>)null;
+                        this.LstlinkedFiles.ItemsSource = (IEnumerable)this.mappingList;
+                        break;
+                    }
+                }
+            }
+        }
+
+        private string ReplaceString(string str, string oldValue, string newValue)
+        {
+            int startIndex = 0;
+            int num;
+            while ((num = str.IndexOf(oldValue, startIndex)) >= 0)
+            {
+                str = str.Remove(num, oldValue.Length).Insert(num, newValue);
+                startIndex = num + newValue.Length;
+            }
+            return str;
+        }
+
+        private void BtnUnmapRoom_OnClick(object sender, RoutedEventArgs e) => this.unmappedToggled = !this.unmappedToggled;
+
+        private void BtnMatchRooms_OnClick(object sender, RoutedEventArgs e) => this.mappedToggled = !this.mappedToggled;
+
+        private void BtnDisplayUnmapped_OnClick(object sender, RoutedEventArgs e)
+        {
+            if (this.BtnDisplayUnmapped.IsChecked.Value)
+            {
+                // Iterate thru each object in the mappingList
+                foreach (RoomMappingContainer mapping in this.mappingList)
+                {
+                    // Check if the MappedRoom object equals null
+                    if (mapping.MappedRoom == null)
+                        // Remove the current item from the LstlinkedFiles ItemsSource
+                        this.LstlinkedFiles.ItemsSource = this.LstlinkedFiles.ItemsSource.OfType<object>().Where<object>((Func<object, bool>) (obj =>
+                        {
+                            RoomMappingContainer container = (RoomMappingContainer) obj;
+                            return container != null && (!container.CurrentRoomName.Equals(this.GetEQMRoomName(mapping.CurrentRoom.Number, mapping.CurrentRoomName, mapping.CurrentRoom.Level, false, false)) || !container.MappedRoomName.Equals(this.GetEQMRoomName(mapping.CurrentRoom.Number, mapping.CurrentRoomName, mapping.CurrentRoom.Level, false, false)));
+                        }));
+                }
+            }
+            else
+            {
+                // Clear all the items in LstlinkedFiles
+                this.LstlinkedFiles.ItemsSource = (IEnumerable<Room>) null;
+                // Re-Assign LstlinkedFiles ItemsSource to be all the mapped rooms and the unmapped rooms
+                this.LstlinkedFiles.ItemsSource = (IEnumerable) this.mappingList;
+            }
+        }
+
+        /// <summary>
+        /// Setting DialogResult closes the window; Cancel closes with a null result, which the
+        /// caller treats as not applied.
+        /// </summary>
+        private void BtnOk_OnClick(object sender, RoutedEventArgs e) => this.DialogResult = true;
+
+        private void BtnCancle_OnClick(object sender, RoutedEventArgs e) => this.Close();
+    }
+}
