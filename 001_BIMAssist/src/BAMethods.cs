@@ -163,12 +163,14 @@ namespace BIMAssist
             {
                 string preText;
 
+                string server = BAProperties.Properties.getProperty(BAConstants.PropertyLicenseAgreementServer) ?? BAConstants.LicenseAgreementServer;
+
                 // Check server EULAs
-                preText = "https://download.vendor.example";
+                preText = server;
                 PerformServerUpdate(preText, window);
 
                 // Check internal EULAs
-                preText = "https://download.vendor.example" + BAProperties.Properties.getProperty(BAConstants.PropertyBimAssistInstallationFolderName) + "/EULAs";
+                preText = server + "/" + BAProperties.Properties.getProperty(BAConstants.PropertyBimAssistInstallationFolderName) + "/EULAs";
                 PerformServerUpdate(preText, window);
 
                 PerformLocalCleanup();
