@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using IxneMex.General;
+using IDSUtils.General;
 using Application = RevitUtils.Application;
 using RevitUtils;
 
