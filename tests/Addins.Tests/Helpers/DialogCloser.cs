@@ -47,7 +47,9 @@ namespace Addins.Tests.Helpers
 
         private static string TextOf(Control control)
         {
-            string text = string.Empty;
+            // Mono's message box draws its text itself
+            System.Reflection.FieldInfo message = control.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            string text = message != null ? message.GetValue(control) + " " : string.Empty;
             foreach (Control child in control.Controls)
             {
                 if (child is Label || child is TextBoxBase)
