@@ -12,5 +12,7 @@ namespace RevitUtils
         /// parameter id is expected.
         /// </summary>
         public static int TEXT_TEXT = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.TEXT_TEXT);
+        public static int VIEW_PHASE = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.VIEW_PHASE);
+        public static int ROOM_NAME = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.ROOM_NAME);
     }
 }

@@ -30,7 +30,7 @@ namespace RevitUtils
                     Autodesk.Revit.DB.Curve c = _segment.GetCurve();
                     if (c != null && c is Autodesk.Revit.DB.Line)
                     {
-                        return new RevitUtils.Line((Autodesk.Revit.DB.Line)c);
+                        return new global::RevitUtils.Line((Autodesk.Revit.DB.Line)c);
                     }
                     return null;
                 }
@@ -49,7 +49,7 @@ namespace RevitUtils
                 // null result is passed on.
                 Autodesk.Revit.DB.Element e = _doc.GetElement(_segment.ElementId);
                 if (e == null) return null;
-                return RevitUtils.Element.GetElementFromAutodeskType(e);
+                return global::RevitUtils.Element.GetElementFromAutodeskType(e);
             }
         }
     }

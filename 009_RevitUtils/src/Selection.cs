@@ -53,7 +53,7 @@ namespace RevitUtils
                 foreach (Autodesk.Revit.DB.ElementId id in _selIds)
                 {
                     Autodesk.Revit.DB.Element e = _uiDocument.Document.GetElement(id);
-                    ret.Add(RevitUtils.Element.GetElementFromAutodeskType(e));
+                    ret.Add(global::RevitUtils.Element.GetElementFromAutodeskType(e));
                 }
 
                 return ret;
@@ -175,7 +175,7 @@ namespace RevitUtils
                 }
                 IList<Autodesk.Revit.DB.Element> revitelements =
                     _document.RevitDoc.Selection.PickElementsByRectangle(csf);
-                selectedElements = revitelements.Select(c => RevitUtils.Element.GetElementFromAutodeskType(c)).ToList();
+                selectedElements = revitelements.Select(c => global::RevitUtils.Element.GetElementFromAutodeskType(c)).ToList();
             }
             catch (Exception e)
             {

@@ -55,7 +55,7 @@ namespace RevitUtils
                 }
                 
                 // An existing definition with this name is reused as it is, whatever its type.
-                Definition definition = definitionGroup.Definitions[parameterName];
+                Autodesk.Revit.DB.Definition definition = definitionGroup.Definitions[parameterName];
                 
                 if (definition == null)
                 {

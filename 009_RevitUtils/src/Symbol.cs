@@ -17,11 +17,11 @@ namespace RevitUtils
         /// <summary>
         /// Looks the parameter up by its display name and returns null if none is found.
         /// </summary>
-        public RevitUtils.Parameter get_Parameter(string name)
+        public global::RevitUtils.Parameter get_Parameter(string name)
         {
             Autodesk.Revit.DB.Parameter p = _symbol.LookupParameter(name);
             if (p == null) return null;
-            return new RevitUtils.Parameter(p);
+            return new global::RevitUtils.Parameter(p);
         }
 
         public int Id

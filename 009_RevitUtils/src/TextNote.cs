@@ -23,7 +23,7 @@ namespace RevitUtils
             }
         }
 
-        public RevitUtils.TextNoteType TextNoteType
+        public global::RevitUtils.TextNoteType TextNoteType
         {
             get { return new TextNoteType(((Autodesk.Revit.DB.TextNote) _element).TextNoteType); }
             // Value must wrap a Revit TextNoteType, otherwise the cast throws.

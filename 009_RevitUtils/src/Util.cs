@@ -168,7 +168,7 @@ namespace RevitUtils
             {
                 foreach (DefinitionGroup grp in revit.RevitApplication.Application.OpenSharedParameterFile().Groups)
                 {
-                    foreach (Definition def in grp.Definitions)
+                    foreach (Autodesk.Revit.DB.Definition def in grp.Definitions)
                     {
                         paramList.Add(def.Name);
                     }
@@ -188,7 +188,7 @@ namespace RevitUtils
             {
                 foreach (DefinitionGroup grp in revit.RevitApplication.Application.OpenSharedParameterFile().Groups)
                 {
-                    foreach (Definition def in grp.Definitions)
+                    foreach (Autodesk.Revit.DB.Definition def in grp.Definitions)
                     {
                         if (deleteList.Contains(def.Name))
                         {

@@ -26,13 +26,13 @@ namespace RevitUtils
                 
                 foreach (Autodesk.Revit.DB.Element e in revitList)
                 {
-                    elements.Add(RevitUtils.Element.GetElementFromAutodeskType(e));
+                    elements.Add(global::RevitUtils.Element.GetElementFromAutodeskType(e));
                 }
 
                 revitList = new FilteredElementCollector(_element.Document, _element.Id).WhereElementIsElementType().ToElements().ToList();
                 foreach (Autodesk.Revit.DB.Element e in revitList)
                 {
-                    elements.Add(RevitUtils.Element.GetElementFromAutodeskType(e));
+                    elements.Add(global::RevitUtils.Element.GetElementFromAutodeskType(e));
                 }
                 return elements;
             }

@@ -60,7 +60,7 @@ namespace SpaceSync
                 application.ActiveDocument.Selection.Clear();
                 // Create a Element object called selectedElement set equal to null. It will be used to temporarily hold the Element object the user is required to select from the active document
                 Element pickedElement = null;
-                if (application.ActiveDocument.Selection.PickOne(ref pickedElement, Array.Empty<Type>()))
+                if (application.ActiveDocument.Selection.PickOne(out pickedElement, Array.Empty<Type>()))
                 {
                     // If the value of selectedElement is equal to null(user didnt select anything), inform the user using a MessageBox(). Then, exit the method
                     if (pickedElement == null)

@@ -21,6 +21,18 @@ namespace Autodesk.Revit.ApplicationServices
             return doc;
         }
 
+        /// <summary>The shared parameter file in use; empty until set.</summary>
+        public string SharedParametersFilename { get; set; } = string.Empty;
+
+        /// <summary>Reads the shared parameter file; null when none is set or it does not exist.</summary>
+        public DefinitionFile OpenSharedParameterFile()
+        {
+            if (string.IsNullOrEmpty(SharedParametersFilename) || !System.IO.File.Exists(SharedParametersFilename)) return null;
+            return new DefinitionFile(SharedParametersFilename);
+        }
+
+        public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
+
         internal void CloseDocument(Document document) { _documents.Remove(document); }
     }
 

@@ -22,6 +22,8 @@ namespace Autodesk.Revit.DB
             Application = application;
             PathName = pathName;
             Settings = new Settings();
+            ParameterBindings = new BindingMap(this);
+            Create = new Autodesk.Revit.Creation.Document(this);
         }
 
         public Autodesk.Revit.ApplicationServices.Application Application { get; private set; }
@@ -138,8 +140,63 @@ namespace Autodesk.Revit.DB
             {
                 if (a.Value != null) e.Attributes[a.Key] = a.Value;
             }
+            // Elements of a class share their parameters, so the new one gets those of another (without values).
+            Element model = Elements.Values.FirstOrDefault(x => x.GetType() == typeof(T));
+            if (model != null)
+            {
+                foreach (Parameter p in model.ParameterList)
+                    AddParameter(e, p.Definition, p.StorageType, null, p.IsReadOnly);
+            }
             Elements.Add(e.Id.IntegerValue, e);
             return e;
+        }
+
+        public BindingMap ParameterBindings { get; private set; }
+        public Autodesk.Revit.Creation.Document Create { get; private set; }
+
+        /// <summary>The model's Default&lt;group&gt; attribute, e.g. DefaultTextNoteType="20".</summary>
+        public ElementId GetDefaultElementTypeId(ElementTypeGroup defaultTypeId)
+        {
+            string v;
+            return ModelAttributes.TryGetValue("Default" + defaultTypeId, out v) ? new ElementId(int.Parse(v)) : ElementId.InvalidElementId;
+        }
+
+        /// <summary>The model's CentralPath attribute; null when the model is not workshared.</summary>
+        public ModelPath GetWorksharingCentralModelPath()
+        {
+            string v;
+            return ModelAttributes.TryGetValue("CentralPath", out v) ? new ModelPath(v) : null;
+        }
+
+        /// <summary>
+        /// Loads a family file (a model file holding a Family and its symbols) into this model with new ids;
+        /// false when a family of the file's name is already loaded.
+        /// </summary>
+        public bool LoadFamily(string filename)
+        {
+            CheckModifiable();
+            string name = Path.GetFileNameWithoutExtension(filename);
+            if (Elements.Values.OfType<Family>().Any(f => f.Name == name)) return false;
+            Document source = ModelFile.Load(Application, filename);
+            Dictionary<string, string> newIds = new Dictionary<string, string>();
+            int next = Elements.Count == 0 ? 1 : Elements.Keys.Max() + 1;
+            foreach (Element e in source.Elements.Values)
+                newIds[e.Id.IntegerValue.ToString()] = (next++).ToString();
+            foreach (Element e in source.Elements.Values)
+            {
+                foreach (string link in new[] { "Family", "Type" })
+                {
+                    if (e.Attributes.ContainsKey(link) && newIds.ContainsKey(e.Attributes[link]))
+                        e.Attributes[link] = newIds[e.Attributes[link]];
+                }
+                if (e is Family && e.GetAttribute("Name") == null) e.Attributes["Name"] = name;
+                e.Id = new ElementId(int.Parse(newIds[e.Id.IntegerValue.ToString()]));
+                e.Document = this;
+                if (e.GetAttribute("Category") != null)
+                    Settings.Categories.Add(e.GetAttribute("Category"), source.Settings.Categories.BuiltIns.Where(b => b.Key.Name == e.GetAttribute("Category")).Select(b => (BuiltInCategory?)b.Value).FirstOrDefault());
+                Elements.Add(e.Id.IntegerValue, e);
+            }
+            return true;
         }
 
         internal Parameter AddParameter(Element e, Definition definition, StorageType storageType, object value, bool readOnly)

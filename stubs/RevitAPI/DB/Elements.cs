@@ -44,6 +44,10 @@ namespace Autodesk.Revit.DB
 
     public class Instance : Element { }
 
+    public class RevitLinkType : ElementType { }
+
+    public class RevitLinkInstance : Instance { }
+
     public class FamilyInstance : Instance
     {
         public FamilySymbol Symbol { get { return Document.GetElement(GetTypeId()) as FamilySymbol; } }
@@ -210,6 +214,13 @@ namespace Autodesk.Revit.DB
         internal readonly List<BoundarySegment> Boundary = new List<BoundarySegment>();
 
         internal override BuiltInParameter NameParameter { get { return BuiltInParameter.ROOM_NAME; } }
+
+        /// <summary>As in the host, the name followed by the number; setting it sets only the name.</summary>
+        public override string Name
+        {
+            get { string number = Number; return string.IsNullOrEmpty(number) ? base.Name : base.Name + " " + number; }
+            set { base.Name = value; }
+        }
 
         public string Number
         {

@@ -3,22 +3,29 @@
 //
 // <Model ActiveView="10" IsFamilyDocument="false" DefaultTextNoteType="20" CentralPath="...">
 //   <Category Name="Rooms" BuiltIn="OST_Rooms"/>          (optional; BuiltIn = a BuiltInCategory name)
-//   <Element Id="3" Class="Room" Category="Rooms" Name="Office" Level="1" Point="1.5,2,0">
+//   <Element Id="3" Class="Room" Category="Rooms" Level="1" Point="1.5,2,0">
 //     <Parameter Name="Number" BuiltIn="ROOM_NUMBER" StorageType="String" Value="101"/>
 //   </Element>
 // </Model>
 //
+// Model attributes: ActiveView (view id), IsFamilyDocument, Default<ElementTypeGroup> (default type ids, e.g.
+//   DefaultTextNoteType), CentralPath (a workshared model's central file). All are kept and saved as given.
 // Element: Id (int, unique) and Class (the stand-in class name: Wall, FamilyInstance, Room, Space, ViewPlan,
-// TextNote, Level, Phase ... see Elements.cs) are required. Every other attribute is kept as written and
-// read by the classes where they use it:
+//   TextNote, Level, Phase ... see Elements.cs) are required. Every other attribute is kept as written and
+//   read where it is used:
 //   Name, Category (a category name; categories not declared are made from it), Type (type element id),
 //   Level (level id), OwnerView (id of the view a view-specific element belongs to), Views (space-separated
-//   ids of other views the element shows in), Host, Room, Space, Area, Family (ids of linked elements),
-//   Point="x,y,z" (LocationPoint), Curve="x1,y1,z1;x2,y2,z2" (LocationCurve), ViewType (views), Text
-//   (text notes without a TEXT_TEXT parameter), Elevation (levels), IsTemplate (views).
+//   ids of other views the element shows in), Host, Room, FromRoom, ToRoom, Space, Area, Family (ids of linked
+//   elements), Point="x,y,z" (LocationPoint), Curve="x1,y1,z1;x2,y2,z2" (LocationCurve), ViewType (a ViewType
+//   name; by default the class's kind), IsTemplate, Outline="minU,minV;maxU,maxV" (sheets), Elevation (levels),
+//   and Text, Number, SheetNumber, Area where the element lacks the built-in parameter below.
 // Parameter: Name, StorageType (String | Double | Integer | ElementId), Value (invariant numbers; an element
 //   id as its int; left out when the parameter has no value), optional BuiltIn (a BuiltInParameter name),
 //   ReadOnly="true", ParameterType (a ParameterType name; default from the storage type), Guid (shared).
+// Rooms, spaces and areas keep their name and number in the ROOM_NAME and ROOM_NUMBER parameters (else in
+//   Name/Number attributes); their Name reads "name number", as in the host. Views keep theirs in VIEW_NAME,
+//   sheets in SHEET_NAME and SHEET_NUMBER, text notes in TEXT_TEXT, levels in LEVEL_ELEV, where the element
+//   has these parameters.
 // Boundary (in a Room/Space): <Boundary Loop="0" Element="7" Start="0,0,0" End="10,0,0"/>, one per segment.
 using System;
 using System.Collections.Generic;

@@ -16,6 +16,7 @@ namespace Autodesk.Revit.DB
         private Dictionary<Element, object> _states;
         private int _categoryCount;
         private Dictionary<string, string> _modelAttributes;
+        private List<KeyValuePair<Definition, ElementBinding>> _bindings;
 
         public Transaction(Document document) : this(document, null) { }
 
@@ -37,6 +38,7 @@ namespace Autodesk.Revit.DB
             _states = _document.Elements.Values.ToDictionary(e => e, e => e.CaptureState());
             _categoryCount = _document.Settings.Categories.List.Count;
             _modelAttributes = new Dictionary<string, string>(_document.ModelAttributes);
+            _bindings = new List<KeyValuePair<Definition, ElementBinding>>(_document.ParameterBindings.List);
             _document.ActiveTransaction = this;
             _status = TransactionStatus.Started;
             return _status;
@@ -64,6 +66,7 @@ namespace Autodesk.Revit.DB
                 s.Key.RestoreState(s.Value);
             _document.Settings.Categories.List.RemoveRange(_categoryCount, _document.Settings.Categories.List.Count - _categoryCount);
             _document.ModelAttributes = _modelAttributes;
+            _document.ParameterBindings.List = _bindings;
             _document.SelectedIds.RemoveAll(id => !_elements.ContainsKey(id.IntegerValue));
             _document.ActiveTransaction = null;
             _status = TransactionStatus.RolledBack;

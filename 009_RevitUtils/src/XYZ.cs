@@ -1,0 +1,37 @@
+namespace RevitUtils
+{
+    /// <summary>
+    /// A plain 3D point.
+    /// </summary>
+    public class XYZ
+    {
+        private double _x;
+        private double _y;
+        private double _z;
+
+        public XYZ(double x, double y, double z)
+        {
+            _x = x;
+            _y = y;
+            _z = z;
+        }
+
+        public XYZ(Autodesk.Revit.DB.XYZ p) : this(p.X, p.Y, p.Z)
+        { }
+
+        public double X
+        {
+            get { return _x; }
+        }
+
+        public double Y
+        {
+            get { return _y; }
+        }
+
+        public double Z
+        {
+            get { return _z; }
+        }
+    }
+}
