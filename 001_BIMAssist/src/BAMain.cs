@@ -15,14 +15,7 @@ namespace BIMAssist
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(BAMain));
 
-        private readonly List<IBAModule> modules = new List<IBAModule>();
-
         public RibbonPanel MainMenu { get; private set; }
-
-        public List<IBAModule> Modules
-        {
-            get { return modules; }
-        }
 
         public Result OnStartup(UIControlledApplication application)
         {
@@ -45,7 +38,6 @@ namespace BIMAssist
             {
                 try
                 {
-                    modules.Add(module);
                     module.OnStartup(application, this);
                     MainMenu.AddItem(module.GetApplicationButton());
 
