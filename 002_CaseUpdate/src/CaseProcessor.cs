@@ -379,7 +379,7 @@ namespace CaseUpdate
                     {
                         // Reached only when no earlier extractor matched or after the type-mark
                         // check. Any element carrying a Comments parameter gets a row, even when
-                        // its value is null or empty.
+                        // its value is empty (no value is read as empty text).
                         Parameter p = el.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS);
                         if (p != null)
                         {
@@ -389,7 +389,7 @@ namespace CaseUpdate
                                     Id = el.Id,
                                     FixedText = string.Empty,
                                     AdditionalInfo = levName,
-                                    Text = p.AsString(),
+                                    Text = p.AsString() ?? string.Empty,
                                     Type = CaseTypes.NoteBlockParameter,
                                     Matched = false,
                                     UpdateText = true

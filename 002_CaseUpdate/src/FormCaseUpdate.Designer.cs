@@ -368,7 +368,7 @@ namespace CaseUpdate
             //
             // ColumnRevitElementId
             //
-            this.ColumnRevitElementId.DataPropertyName = "RevitElementId";
+            this.ColumnRevitElementId.DataPropertyName = "Id";
             this.ColumnRevitElementId.HeaderText = "Revit Element Id";
             this.ColumnRevitElementId.Name = "ColumnRevitElementId";
             this.ColumnRevitElementId.ReadOnly = true;

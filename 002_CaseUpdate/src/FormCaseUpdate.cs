@@ -357,7 +357,7 @@ namespace CaseUpdate
                             else if (element.Type == CaseTypes.FamilyInstanceTypeMark)
                                 RevitUtils.RevitUtils.SetFamilyInstanceTextTypeMark(revitElement, element.FixedText);
                             else if (element.Type == CaseTypes.NoteBlockParameter)
-                                revitElement.get_Parameter("Number").Set(element.FixedText);
+                                revitElement.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).Set(element.FixedText);
                         }
                         catch (Exception ex)
                         {
