@@ -179,7 +179,7 @@ namespace DoorMarkUpdate
 						List<RevitUtils.Element> selectedDoorInstance = null;
 						// WindowSelect may leave the list null, for example when nothing is
 						// picked, so null is treated the same as an empty pick.
-						_revit.ActiveDocument.Selection.WindowSelect(ref selectedDoorInstance);
+						_revit.ActiveDocument.Selection.WindowSelect(out selectedDoorInstance);
 
 						if (selectedDoorInstance == null)
 						{

@@ -111,7 +111,7 @@ namespace DoorMarkUpdate
 										|| (room.Location.X > DoorInstance.Location.X
 										&& Math.Round(DoorInstance.FacingOrientation.X, 4) > 0) ||
 										(room.Location.X < DoorInstance.Location.X
-										&& Math.Round(DoorInstance.FacingOrientation.X, 4) < 0 && ToRoom == null || FromRoom != null))
+										&& Math.Round(DoorInstance.FacingOrientation.X, 4) < 0 && (ToRoom == null || FromRoom != null)))
 								{
 										// When more than one room lies on the facing side, the
 										// room whose location is nearest the door is kept.

@@ -121,6 +121,7 @@ namespace DoorMarkUpdate
 														letter = markLetters.GetEnumerator();
 														letter.MoveNext();
 														doorInfoItem.NewMark += secondLetter.Current.ToString() + letter.Current;
+														letter.MoveNext();
 												}
 												else
 												{
@@ -128,6 +129,7 @@ namespace DoorMarkUpdate
 														letter = markLetters.GetEnumerator();
 														letter.MoveNext();
 														doorInfoItem.NewMark += secondLetter.Current.ToString() + letter.Current;
+														letter.MoveNext();
 												}
 										}
 								}

@@ -11,7 +11,7 @@ namespace DoorMarkUpdate
 {
 		/// <summary>
 		/// A BIMAssist module, shown on the ribbon as a push button that runs
-		/// DoorMarkUpdate.CommandDoorMarkUpdate.
+		/// DoorMarkUpdate.DoorMarkUpdateCommand.
 		/// </summary>
 		[BAModule]
 		public class DoorMarkUpdateApplication : IBAModule
@@ -37,7 +37,7 @@ namespace DoorMarkUpdate
 				{
 						// The icon files are loaded from the assembly's own folder, so they must
 						// be deployed next to the DLL.
-						var newButton = new PushButtonData("Door Mark Update", "Door Mark Update", Assembly.GetExecutingAssembly().Location, "DoorMarkUpdate.CommandDoorMarkUpdate")
+						var newButton = new PushButtonData("Door Mark Update", "Door Mark Update", Assembly.GetExecutingAssembly().Location, "DoorMarkUpdate.DoorMarkUpdateCommand")
 						{
 								ToolTip = ModuleName,
 								LargeImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(Path.Combine(AppPath, "doormarkupdateicon.png"), UriKind.Absolute)),
@@ -73,11 +73,12 @@ namespace DoorMarkUpdate
 
 						if (!createButton)
 						{
-								var button = new PushButtonData("Door Mark Update", "Door Mark Update", Assembly.GetExecutingAssembly().Location, "DoorMarkUpdate.CommandDoorMarkUpdate")
+								var button = new PushButtonData("Door Mark Update", "Door Mark Update", Assembly.GetExecutingAssembly().Location, "DoorMarkUpdate.DoorMarkUpdateCommand")
 								{
 										LargeImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(Path.Combine(AppPath, "doormarkupdateicon.png"), UriKind.Absolute)),
 										Image = new System.Windows.Media.Imaging.BitmapImage(new Uri(Path.Combine(AppPath, "doormarkupdateicon.png"), UriKind.Absolute))
 								};
+								_baMain.MainMenu.AddItem(button);
 						}
 				}
 

@@ -424,9 +424,9 @@ namespace DoorMarkUpdate
                 // the view would pick the wrong door.
                 DoorInfo selectedDoor = ((List<DoorInfo>)this.dataGridView.DataSource)[e.RowIndex];
 
-                // Indexes 3 and 4 count the hidden key columns as declared in InitializeComponent;
+                // Indexes 2 and 3 are the room columns as declared in InitializeComponent;
                 // reordering or inserting columns changes which cell opens which element.
-                if (e.ColumnIndex == 3)
+                if (e.ColumnIndex == 2)
                 {
                     // ToRoomName
                     if (selectedDoor.ToRoom != null)
@@ -434,7 +434,7 @@ namespace DoorMarkUpdate
                         this.SelectAndShowObject(selectedDoor.ToRoom.Id);
                     }
                 }
-                else if (e.ColumnIndex == 4)
+                else if (e.ColumnIndex == 3)
                 {
                     // FromRoomName
                     if (selectedDoor.FromRoom != null)

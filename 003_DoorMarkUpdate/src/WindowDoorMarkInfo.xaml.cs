@@ -145,6 +145,40 @@ namespace DoorMarkUpdate
         }
 
         /// <summary>
+        /// Current cell changed: selects and shows the room of a room column, else the door.
+        /// </summary>
+        /// <param name="sender">Sender's object.</param>
+        /// <param name="e">An <see cref="EventArgs"/> that contains the event data.</param>
+        private void DoorGrid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DoorInfo selectedDoor = this.doorGrid.CurrentCell.Item as DoorInfo;
+            if (selectedDoor == null || this.doorGrid.CurrentCell.Column == null)
+            {
+                return;
+            }
+
+            string column = this.doorGrid.CurrentCell.Column.SortMemberPath;
+            if (column == "ToRoomName")
+            {
+                if (selectedDoor.ToRoom != null)
+                {
+                    this.SelectAndShowObject(selectedDoor.ToRoom.Id);
+                }
+            }
+            else if (column == "FromRoomName")
+            {
+                if (selectedDoor.FromRoom != null)
+                {
+                    this.SelectAndShowObject(selectedDoor.FromRoom.Id);
+                }
+            }
+            else if (selectedDoor.DoorInstance != null)
+            {
+                this.SelectAndShowObject(selectedDoor.DoorInstance.Id);
+            }
+        }
+
+        /// <summary>
         /// Apply filter to door list.
         /// </summary>
         private void ApplyFilter()

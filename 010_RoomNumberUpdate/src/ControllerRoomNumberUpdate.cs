@@ -94,7 +94,7 @@ namespace RoomNumberUpdate
 
                 // A template room is needed only for the Number update method; otherwise
                 // templateRoom stays null when passed on.
-                if (ws.UpdateMethod == UpdateMethod.Number)
+                if (ws.UpdateMethod == UpdateMethod.InsertNumber)
                 {
                     MessageBox.Show(ResourceStrings.SelectTemplateNumber_);
                     templateRoom = this.GetTemplateRoomNumber();
@@ -144,7 +144,7 @@ namespace RoomNumberUpdate
             this._app.ActiveDocument.Selection.Clear();
 
             // A false result means the pick was not completed, so no template is returned.
-            if (!this._app.ActiveDocument.Selection.PickOne(ref pickedObj, new Type [] {
+            if (!this._app.ActiveDocument.Selection.PickOne(out pickedObj, new Type [] {
                 typeof(Room),
                 typeof(RoomTag)
             }))
@@ -188,7 +188,7 @@ namespace RoomNumberUpdate
             {
                 try
                 {
-                    if (!this._app.ActiveDocument.Selection.PickOne(ref el, new Type[] { typeof(RoomTag), typeof(Room) }))
+                    if (!this._app.ActiveDocument.Selection.PickOne(out el, new Type[] { typeof(RoomTag), typeof(Room) }))
                     {
                         el = null;
                     }
@@ -243,7 +243,7 @@ namespace RoomNumberUpdate
             roomsSelected = new List<RoomContainer>();
 
             List<Element> select = null;
-            this._app.ActiveDocument.Selection.WindowSelect(ref select, 
+            this._app.ActiveDocument.Selection.WindowSelect(out select, 
                 new Type[] {
                     typeof(Room),
                     typeof(RoomTag)

@@ -108,7 +108,7 @@ namespace RoomNumberUpdate
             // Renumber
             // 
             this.Renumber.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
-            this.Renumber.DataPropertyName = "Renumber";
+            this.Renumber.DataPropertyName = "Update";
             this.Renumber.FalseValue = "false";
             this.Renumber.HeaderText = "Renumber";
             this.Renumber.IndeterminateValue = "";
