@@ -51,6 +51,8 @@ namespace Autodesk.Revit.DB
         public Room Room { get { return GetLinkedElement("Room") as Room; } }
         public Room FromRoom { get { return GetLinkedElement("FromRoom") as Room; } }
         public Room ToRoom { get { return GetLinkedElement("ToRoom") as Room; } }
+        // The Facing attribute "x,y,z" of the model file; no attribute gives the zero vector (no facing known).
+        public XYZ FacingOrientation { get { string v = GetAttribute("Facing"); return v == null ? XYZ.Zero : XYZ.Parse(v); } }
     }
 
     public class AnnotationSymbol : FamilyInstance
