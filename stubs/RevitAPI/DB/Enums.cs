@@ -22,6 +22,7 @@ namespace Autodesk.Revit.DB
         PHASE_CREATED = -1015,
         PHASE_DEMOLISHED = -1016,
         ROOM_PHASE = -1017,
+        VIEW_DESCRIPTION = -1017,
     }
 
     public enum BuiltInCategory
