@@ -25,7 +25,7 @@ namespace DoorMarkUpdate
         {
             // One transaction wraps the whole dialog session, so every mark the user commits lands
             // in a single undoable step named "DoorMarkUpdate".
-            RevitUtils.Application modelApp = new RevitUtils.Application(revit.Application);
+            global::RevitUtils.Application modelApp = new global::RevitUtils.Application(revit.Application);
             Transaction trUpdateDoorMark = new Transaction(modelApp.RevitApplication.ActiveUIDocument.Document, "DoorMarkUpdate");
             trUpdateDoorMark.Start();
             try

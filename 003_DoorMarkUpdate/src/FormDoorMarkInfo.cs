@@ -17,7 +17,7 @@ namespace DoorMarkUpdate
         /// <summary>
         /// The Revit application. <see cref="RevitUtils.Application"/>
         /// </summary>
-        private RevitUtils.Application revitApp;
+        private global::RevitUtils.Application revitApp;
 
         /// <summary>
         /// The door information list.
@@ -150,7 +150,7 @@ namespace DoorMarkUpdate
         /// <param name="application">The revit application. <see cref="RevitUtils.Application"/></param>
         /// <param name="doorList">The door information list.</param>
         /// <param name="appPath">The path to chm help file.</param>
-        public FormDoorMarkInfo(RevitUtils.Application application, List<DoorInfo> doorList, string appPath)
+        public FormDoorMarkInfo(global::RevitUtils.Application application, List<DoorInfo> doorList, string appPath)
         {
             // A failure while building the grid or combos is reported and the form closes, rather
             // than the exception reaching the command's transaction.

@@ -17,7 +17,7 @@ namespace DoorMarkUpdate
         /// <summary>
         /// The Revit application. <see cref="RevitUtils.Application"/>
         /// </summary>
-        private RevitUtils.Application revitApp;
+        private global::RevitUtils.Application revitApp;
 
         /// <summary>
         /// The door information list.
@@ -35,7 +35,7 @@ namespace DoorMarkUpdate
         /// <param name="revit">The revit application. <see cref="RevitUtils.Application"/></param>
         /// <param name="doorList">The door information list.</param>
         /// <param name="appPath">The path to chm help file.</param>
-        public WindowDoorMarkInfo(RevitUtils.Application revit, List<DoorInfo> doorList, string appPath)
+        public WindowDoorMarkInfo(global::RevitUtils.Application revit, List<DoorInfo> doorList, string appPath)
         {
             this.InitializeComponent();
             this.appPath = appPath;

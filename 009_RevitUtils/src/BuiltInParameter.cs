@@ -14,5 +14,6 @@ namespace RevitUtils
         public static int TEXT_TEXT = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.TEXT_TEXT);
         public static int VIEW_PHASE = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.VIEW_PHASE);
         public static int ROOM_NAME = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.ROOM_NAME);
+        public static int ROOM_PHASE = Convert.ToInt32(Autodesk.Revit.DB.BuiltInParameter.ROOM_PHASE);
     }
 }

@@ -23,5 +23,13 @@ namespace RevitUtils
         {
             get { return GetElementFromAutodeskType(((Autodesk.Revit.DB.FamilyInstance)_element).Host); }
         }
+
+        /// <summary>
+        /// The direction the instance faces, for a door the side it opens to.
+        /// </summary>
+        public XYZ FacingOrientation
+        {
+            get { return new XYZ(((Autodesk.Revit.DB.FamilyInstance)_element).FacingOrientation); }
+        }
     }
 }

@@ -297,7 +297,7 @@ namespace RoomNumberUpdate
 
             foreach (Room roomT in this._app.ActiveDocument.get_Elements(typeof(Room)))
             {
-                Parameter paramT = roomT.get_Parameter(BuiltInParameter.VIEW_PHASE);
+                Parameter paramT = roomT.get_Parameter(BuiltInParameter.ROOM_PHASE);
                 // A room without this parameter is kept regardless of the requested phase.
                 if (paramT != null)
                 {
