@@ -260,15 +260,7 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public class Room : SpatialElement
-    {
-        // As in the host, a room's name reads as its name and number ("Office 101"); setting it sets the name.
-        public override string Name
-        {
-            get { return base.Name + " " + Number; }
-            set { base.Name = value; }
-        }
-    }
+    public class Room : SpatialElement { }
 
     public class RoomTag : SpatialElementTag
     {
