@@ -18,6 +18,7 @@
 //   ids of other views the element shows in), Host, Room, FromRoom, ToRoom, Space, Area, Family (ids of linked
 //   elements), Point="x,y,z" (LocationPoint), Curve="x1,y1,z1;x2,y2,z2" (LocationCurve), ViewType (a ViewType
 //   name; by default the class's kind), IsTemplate, Outline="minU,minV;maxU,maxV" (sheets), Elevation (levels),
+//   Facing="x,y,z" (a family instance's facing orientation, e.g. the side a door opens to),
 //   and Text, Number, SheetNumber, Area where the element lacks the built-in parameter below.
 // Parameter: Name, StorageType (String | Double | Integer | ElementId), Value (invariant numbers; an element
 //   id as its int; left out when the parameter has no value), optional BuiltIn (a BuiltInParameter name),
