@@ -60,7 +60,7 @@ namespace SpaceSync
                 application.ActiveDocument.Selection.Clear();
                 // Create a Element object called selectedElement set equal to null. It will be used to temporarily hold the Element object the user is required to select from the active document
                 Element pickedElement = null;
-                if (application.ActiveDocument.Selection.PickOne(ref pickedElement, Array.Empty<Type>()))
+                if (application.ActiveDocument.Selection.PickOne(out pickedElement, Array.Empty<Type>()))
                 {
                     // If the value of selectedElement is equal to null(user didnt select anything), inform the user using a MessageBox(). Then, exit the method
                     if (pickedElement == null)
@@ -82,7 +82,7 @@ namespace SpaceSync
                 }
 
                 // variable to hold the selected element as a room
-                Room room1 = !(application.ActiveDocument.Selection.Elements[0] is RoomTag) ? (Room)application.ActiveDocument.Selection.Elements[0] : ((RoomTag)application.ActiveDocument.Selection.Elements[0]).Room;
+                Room room1 = !(pickedElement is RoomTag) ? (Room)pickedElement : ((RoomTag)pickedElement).Room;
 
                 // Let the user pick the matching room of the linked file
                 WindowRoomSelection window1 = new WindowRoomSelection(linkedList, Resources.MAPPED_ROOMS_CHECK_NAME, false, string.Empty);
@@ -98,34 +98,7 @@ namespace SpaceSync
                     return;
 
                 // Create a variable dictionary that maps each room in the ReferenceRoomList List to its nearest room in the CopyRoomList List
-                Dictionary<Room, Room> room2_1 = RoomSnycProcessor.DictionaryOfMapRooms(roomList, linkedList, room1, selectedRoom);
-
-                // Get the Keys of the dictionary variable and put them in their own List
-                List<Room> list = room2_1.Keys.ToList<Room>();
-
-                // The first pass is repeated from up to two of its matched pairs as new anchors,
-                // so rooms missed relative to the picked pair can still match relative to a nearer
-                // one. Pairs from the first pass are never overwritten.
-                if (list.Count > 0)
-                {
-                    // Map the rooms again, anchored on the first mapped pair
-                    Dictionary<Room, Room> room3_1 = RoomSnycProcessor.DictionaryOfMapRooms(roomList, linkedList, list[0], room2_1[list[0]]);
-                    // Iterate thru each element in the second map. Check to see if it is alread contained in the first map. If it isnt, add it. 
-                    foreach (Room key in room3_1.Keys)
-                    {
-                        if (!room2_1.ContainsKey(key))
-                            room2_1[key] = room3_1[key];
-                    }
-                }
-                if (list.Count > 1)
-                {
-                    Dictionary<Room, Room> room3_2 = RoomSnycProcessor.DictionaryOfMapRooms(roomList, linkedList, list[1], room2_1[list[1]]);
-                    foreach (Room key in room3_2.Keys)
-                    {
-                        if (!room2_1.ContainsKey(key))
-                            room2_1[key] = room3_2[key];
-                    }
-                }
+                Dictionary<Room, Room> room2_1 = RoomSnycProcessor.MapRooms(roomList, linkedList, room1, selectedRoom);
 
                 WindowRoomMapping window2 = new WindowRoomMapping(room2_1, linkedList, roomList);
                 window2.ShowDialog();
@@ -133,19 +106,66 @@ namespace SpaceSync
                 bool flag2 = true;
                 if (_dialogResult.GetValueOrDefault() == flag2 && _dialogResult.HasValue)
                 {
-                    foreach (RoomMappingContainer mapping in window2.MappingList)
-                    {
-                        if(mapping.MappedRoom != null)
-                        {
-                            // Only rows with a linked room change; rows left unmapped in the
-                            // review keep their values.
-                            mapping.CurrentRoom.Number = mapping.MappedRoom.Number;
-                            if(mapping.CurrentRoom.Name == string.Empty)
-                                mapping.CurrentRoom.Name = mapping.MappedRoom.Name.Replace(mapping.MappedRoom.Number, string.Empty);
-                            else
-                                mapping.CurrentRoom.Name = mapping.MappedRoom.Number;
-                        }
-                    }
+                    RoomSnycProcessor.UpdateRoomNumbers(window2.MappingList);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Maps host rooms (keys) to linked rooms from the picked anchor pair, then again from up to
+        /// two of the pairs found.
+        /// </summary>
+        private static Dictionary<Room, Room> MapRooms(List<Element> roomList, List<Room> linkedList, Room room1, Room selectedRoom)
+        {
+            // Create a variable dictionary that maps each room in the ReferenceRoomList List to its nearest room in the CopyRoomList List
+            Dictionary<Room, Room> room2_1 = RoomSnycProcessor.DictionaryOfMapRooms(roomList, linkedList, room1, selectedRoom);
+
+            // Get the Keys of the dictionary variable and put them in their own List
+            List<Room> list = room2_1.Keys.ToList<Room>();
+
+            // The first pass is repeated from up to two of its matched pairs as new anchors,
+            // so rooms missed relative to the picked pair can still match relative to a nearer
+            // one. Pairs from the first pass are never overwritten.
+            if (list.Count > 0)
+            {
+                // Map the rooms again, anchored on the first mapped pair
+                Dictionary<Room, Room> room3_1 = RoomSnycProcessor.DictionaryOfMapRooms(roomList, linkedList, list[0], room2_1[list[0]]);
+                // Iterate thru each element in the second map. Check to see if it is alread contained in the first map. If it isnt, add it. 
+                foreach (Room key in room3_1.Keys)
+                {
+                    if (!room2_1.ContainsKey(key))
+                        room2_1[key] = room3_1[key];
+                }
+            }
+            if (list.Count > 1)
+            {
+                Dictionary<Room, Room> room3_2 = RoomSnycProcessor.DictionaryOfMapRooms(roomList, linkedList, list[1], room2_1[list[1]]);
+                foreach (Room key in room3_2.Keys)
+                {
+                    if (!room2_1.ContainsKey(key))
+                        room2_1[key] = room3_2[key];
+                }
+            }
+
+            return room2_1;
+        }
+
+        /// <summary>
+        /// Writes the reviewed mapping onto the host rooms.
+        /// </summary>
+        private static void UpdateRoomNumbers(List<RoomMappingContainer> mappingList)
+        {
+            foreach (RoomMappingContainer mapping in mappingList)
+            {
+                if(mapping.MappedRoom != null)
+                {
+                    // Only rows with a linked room change; rows left unmapped in the
+                    // review keep their values.
+                    mapping.CurrentRoom.Number = mapping.MappedRoom.Number;
+                    if(mapping.CurrentRoom.Name == string.Empty)
+                        mapping.CurrentRoom.Name = mapping.MappedRoom.Name.Replace(mapping.MappedRoom.Number, string.Empty);
+                    else
+                        mapping.CurrentRoom.Name = mapping.MappedRoom.Name;
                 }
             }
         }
@@ -181,8 +201,8 @@ namespace SpaceSync
                 // Skip the element in the CopyRoomList that was selected by the user
                 if (updateRoom.Id != selectedUpdatedRoom.Id)
                 {
-                    // check that the center point of the current item and the center point of the selected reference room arent null.
-                    if (updateRoom.CenterBoundsPoint != null && selectedReferenceRoom.CenterBoundsPoint != null)
+                    // check that the center point of the current item and the center point of the selected updated room arent null.
+                    if (updateRoom.CenterBoundsPoint != null && selectedUpdatedRoom.CenterBoundsPoint != null)
                         //set the parameter for the dictionary_2
                         dictionary2[updateRoom] = selectedUpdatedRoom.CenterBoundsPoint.DistanceTo(updateRoom.CenterBoundsPoint);
                 }
