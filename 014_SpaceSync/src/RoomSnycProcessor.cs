@@ -165,7 +165,7 @@ namespace SpaceSync
                     if(mapping.CurrentRoom.Name == string.Empty)
                         mapping.CurrentRoom.Name = mapping.MappedRoom.Name.Replace(mapping.MappedRoom.Number, string.Empty);
                     else
-                        mapping.CurrentRoom.Name = mapping.MappedRoom.Name;
+                        mapping.CurrentRoom.Name = mapping.MappedRoom.Name.Replace(mapping.MappedRoom.Number, string.Empty);
                 }
             }
         }
