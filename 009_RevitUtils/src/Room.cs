@@ -37,5 +37,31 @@ namespace RevitUtils
             }
             return loops;
         }
+
+        /// <summary>
+        /// The middle of the room's bounding box; null when it has none.
+        /// </summary>
+        public XYZ CenterBoundsPoint
+        {
+            get
+            {
+                Autodesk.Revit.DB.BoundingBoxXYZ box = _element.get_BoundingBox(null);
+                if (box == null) return null;
+                return new XYZ((box.Min.X + box.Max.X) / 2, (box.Min.Y + box.Max.Y) / 2, (box.Min.Z + box.Max.Z) / 2);
+            }
+        }
+
+        /// <summary>
+        /// The level the room reaches up to; null when it has none.
+        /// </summary>
+        public Level UpperLimit
+        {
+            get
+            {
+                Autodesk.Revit.DB.Level level = ((Autodesk.Revit.DB.Architecture.Room)_element).UpperLimit;
+                if (level == null) return null;
+                return new Level(level);
+            }
+        }
     }
 }

@@ -33,5 +33,10 @@ namespace RevitUtils
         {
             get { return _z; }
         }
+
+        public double DistanceTo(XYZ source)
+        {
+            return System.Math.Sqrt((_x - source.X) * (_x - source.X) + (_y - source.Y) * (_y - source.Y) + (_z - source.Z) * (_z - source.Z));
+        }
     }
 }

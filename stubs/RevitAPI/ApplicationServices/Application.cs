@@ -18,6 +18,7 @@ namespace Autodesk.Revit.ApplicationServices
         {
             Document doc = ModelFile.Load(this, filename);
             _documents.Add(doc);
+            LinkedModels.Open(this, doc);
             return doc;
         }
 

@@ -143,6 +143,23 @@ namespace Autodesk.Revit.DB
                 ParameterList.Add(p);
             }
         }
+
+        /// <summary>
+        /// The BoundingBox attribute "minX,minY,minZ;maxX,maxY,maxZ", else the extent of a room's, space's or
+        /// area's boundary; null when the element has neither. The view is not used.
+        /// </summary>
+        public BoundingBoxXYZ get_BoundingBox(View view)
+        {
+            string box = GetAttribute("BoundingBox");
+            if (box != null)
+                return new BoundingBoxXYZ { Min = XYZ.Parse(box.Split(';')[0]), Max = XYZ.Parse(box.Split(';')[1]) };
+            SpatialElement spatial = this as SpatialElement;
+            if (spatial == null || spatial.Boundary.Count == 0) return null;
+            List<XYZ> points = spatial.Boundary.SelectMany(b => new[] { b.GetCurve().GetEndPoint(0), b.GetCurve().GetEndPoint(1) }).ToList();
+            return new BoundingBoxXYZ {
+                Min = new XYZ(points.Min(p => p.X), points.Min(p => p.Y), points.Min(p => p.Z)),
+                Max = new XYZ(points.Max(p => p.X), points.Max(p => p.Y), points.Max(p => p.Z)) };
+        }
     }
 
     public class ElementType : Element

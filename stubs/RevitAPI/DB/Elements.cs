@@ -258,7 +258,11 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public class Room : SpatialElement { }
+    public class Room : SpatialElement
+    {
+        /// <summary>The level the room reaches up to (the UpperLimit attribute, a level id).</summary>
+        public Level UpperLimit { get { return GetLinkedElement("UpperLimit") as Level; } }
+    }
 
     public class RoomTag : SpatialElementTag
     {
