@@ -26,9 +26,10 @@ namespace SpaceSync
         public static string TITLE_MSG => "SpaceSync";
 
         /// <summary>
-        /// Upper case: the caller compares it with the upper-cased type name of each instance.
+        /// Upper case: the caller looks for it in the upper-cased type name of each instance; a link
+        /// instance's type is named after the linked model file.
         /// </summary>
-        public static string LINK_INSTANCE => "LINKINSTANCE";
+        public static string LINK_INSTANCE => ".RVT";
 
         public static string CHOOSE_AN_UNMAPPED_ROOM => "Choose a room in the list first.";
     }
