@@ -55,6 +55,8 @@ namespace Autodesk.Revit.DB
         public Room Room { get { return GetLinkedElement("Room") as Room; } }
         public Room FromRoom { get { return GetLinkedElement("FromRoom") as Room; } }
         public Room ToRoom { get { return GetLinkedElement("ToRoom") as Room; } }
+        // The Facing attribute "x,y,z" of the model file; no attribute gives the zero vector (no facing known).
+        public XYZ FacingOrientation { get { string v = GetAttribute("Facing"); return v == null ? XYZ.Zero : XYZ.Parse(v); } }
     }
 
     public class AnnotationSymbol : FamilyInstance
@@ -258,7 +260,11 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public class Room : SpatialElement { }
+    public class Room : SpatialElement
+    {
+        /// <summary>The level the room reaches up to (the UpperLimit attribute, a level id).</summary>
+        public Level UpperLimit { get { return GetLinkedElement("UpperLimit") as Level; } }
+    }
 
     public class RoomTag : SpatialElementTag
     {
