@@ -72,6 +72,13 @@ namespace SheetRenumber
                 str2 = str3 + str2;
             }
 
+            // Nothing but text: there are no digits to increment.
+            if (number.Length == 0)
+            {
+                integerNum = 0;
+                return str2;
+            }
+
             str = number;
             int num6 = 0;
             while (int.TryParse(number.Substring(number.Length - 1), out num5))
