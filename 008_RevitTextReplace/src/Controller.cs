@@ -165,7 +165,7 @@ namespace RevitTextReplace
             {
                 // Register the Button
                 PushButtonData pushButtonData = new PushButtonData("Bulk Parameter Update", "Bulk Parameter Update",
-                    Assembly.GetExecutingAssembly().Location, "RevitTextParameter.ControllerTextReplace");
+                    Assembly.GetExecutingAssembly().Location, "RevitTextReplace.ControllerTextReplace");
                 pushButtonData.ToolTip = "Bulk Parameter Update";
                 // Icons are loaded from an absolute path under the add-in folder, so the Icons
                 // folder must be installed beside the assembly.
@@ -231,7 +231,7 @@ namespace RevitTextReplace
         public ButtonData GetApplicationButton()
         {
             PushButtonData pushButtonData = new PushButtonData("Bulk Parameter Update", "Bulk Parameter Update",
-                Assembly.GetExecutingAssembly().Location, "RevitTextParameter.ControllerTextReplace");
+                Assembly.GetExecutingAssembly().Location, "RevitTextReplace.ControllerTextReplace");
             pushButtonData.ToolTip = "Bulk Parameter Update";
             pushButtonData.LargeImage = new BitmapImage(new Uri(Path.Combine(AppPath, @"Icons\\BulkDataUpdateIcon.ico"), UriKind.Absolute));
             pushButtonData.Image = new BitmapImage(new Uri(Path.Combine(AppPath, @"Icons\\BulkDataUpdateIcon24.ico"), UriKind.Absolute));
