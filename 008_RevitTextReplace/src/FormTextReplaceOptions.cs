@@ -288,10 +288,10 @@ namespace RevitTextReplace
 		{
 			try
 			{
-				Regex regex = new Regex(_textBoxFind.Text, RegexOptions.Compiled);
+				Regex regex = new Regex(UseRegEx ? _textBoxFind.Text : Regex.Escape(_textBoxFind.Text), RegexOptions.Compiled);
 				// Compiling and running the pattern once rejects an invalid pattern before any
-				// search starts; this check runs even when the pattern option is off, so plain
-				// find text with pattern metacharacters such as "(" is refused here.
+				// search starts; with the pattern option off the text is escaped first, as the
+				// search does, so plain find text is never refused here.
 				regex.Match("testString");
 			}
 			catch (Exception)
@@ -489,7 +489,7 @@ namespace RevitTextReplace
                 Type = GetStringFrom(row["Type"]),
                 Selected = (bool)row["Render"],
                 LocalText = GetStringFrom(row["LocalText"]),
-                Parameter = row["Parameter"]
+                Parameter = row["Parameter"] is System.DBNull ? null : row["Parameter"]
             };
 
             return findTextResult;

@@ -373,8 +373,9 @@ namespace RevitTextReplace
         }
 
         /// <summary>
-        /// The Description is always the view name. Type is "SheetName" when the view name matches,
-        /// and "SheetNumber" when only the "Sheet Name" parameter matches.
+        /// Type is "SheetName" when the view name matches, with the view name as Description, and
+        /// "SheetNumber" when only the "Sheet Name" parameter matches, with that parameter and its
+        /// text, so the replace goes to the parameter.
         /// </summary>
         private static FindTextResult GetTextFromView(Element element, string findText, bool matchCase, bool matchWholeWord, bool useRegEx)
         {
@@ -391,14 +392,16 @@ namespace RevitTextReplace
                     {
                         FindTextResult r = new FindTextResult();
 
-                        r.Description = viw.ViewName;
                         if (IsMatch(viw.ViewName, findText, matchCase, matchWholeWord, useRegEx))
                         {
+                            r.Description = viw.ViewName;
                             r.Type = "SheetName";
                         }
                         else
                         {
+                            r.Description = p.AsString();
                             r.Type = "SheetNumber";
+                            r.Parameter = p;
                         }
                         r.Id = element.Id;
                         r.Selected = true;
@@ -621,7 +624,8 @@ namespace RevitTextReplace
         private void ReplaceTextOnView(FindTextResult result, Element element, string findText, string replaceText, bool matchCase, bool matchWholeWord, bool useRegEx)
         {
             View viw = element as View;
-            if (viw != null)
+            // A result that carries the "Sheet Name" parameter was written by ReplaceTextOnParameter.
+            if (viw != null && result.Parameter == null)
             {
 
 
