@@ -166,6 +166,7 @@ namespace RevitUtils
             if (e is Autodesk.Revit.DB.Mechanical.SpaceTag) return new SpaceTag(e);
             if (e is Autodesk.Revit.DB.Area) return new Area(e);
             if (e is Autodesk.Revit.DB.AreaTag) return new AreaTag(e);
+            if (e is Autodesk.Revit.DB.IndependentTag) return new IndependentTag(e);
             if (e is Autodesk.Revit.DB.AnnotationSymbol) return new AnnotationSymbol(e);
             if (e is Autodesk.Revit.DB.FamilyInstance) return new FamilyInstance(e);
             if (e is Autodesk.Revit.DB.Instance) return new Instance(e);
