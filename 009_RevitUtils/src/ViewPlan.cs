@@ -7,7 +7,7 @@ namespace RevitUtils
     /// <summary>
     /// Wraps a Revit plan view.
     /// </summary>
-    public class ViewPlan : Element
+    public class ViewPlan : View
     {
         public ViewPlan(Autodesk.Revit.DB.Element e) : base(e) { }
 

@@ -7,7 +7,7 @@ namespace RevitUtils
     /// <summary>
     /// Wraps a Revit section view.
     /// </summary>
-    public class ViewSection : Element
+    public class ViewSection : View
     {
         public ViewSection(Autodesk.Revit.DB.Element e) : base(e) { }
 

@@ -5,7 +5,7 @@ namespace RevitUtils
     /// <summary>
     /// Wraps a Revit sheet; the outline values are in sheet UV coordinates.
     /// </summary>
-    public class ViewSheet : Element
+    public class ViewSheet : View
     {
         public ViewSheet(Autodesk.Revit.DB.Element e) : base(e)
         {
