@@ -91,6 +91,11 @@ namespace RevitUtils
             }
             return new RoomTag(rt);
         }
+
+        public Space NewSpace(Level level, Phase phase, UV uv)
+        {
+            return new Space(_doc.RevitDoc.Document.Create.NewSpace((Autodesk.Revit.DB.Level)level.RevitElement, (Autodesk.Revit.DB.Phase)phase.RevitElement, new Autodesk.Revit.DB.UV(uv.U, uv.V)));
+        }
     }
 
 }

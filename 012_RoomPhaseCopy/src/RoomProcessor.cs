@@ -63,8 +63,7 @@ namespace RoomPhaseCopy
                 exsitingSpaces.Clear();
             }
             Level level = (Level)application.ActiveDocument.get_Element(levelId);
-            // toPhase is looked up but never applied to the new elements, so they take whatever
-            // phase NewSpace assigns.
+            // The new spaces are made in toPhase.
             Phase toPhase = (Phase)application.ActiveDocument.get_Element(toPhaseId);
 
             List<Element> tagElements = new List<Element>();
@@ -98,7 +97,7 @@ namespace RoomPhaseCopy
                     if (space_location != null)
                     {
                         UV p = new UV(space_location.X, space_location.Y);
-                        Space new_e = application.ActiveDocument.Create.NewSpace(level, p);
+                        Space new_e = application.ActiveDocument.Create.NewSpace(level, toPhase, p);
 
                         if (updateParameters)
                         {

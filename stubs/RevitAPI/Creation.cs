@@ -21,15 +21,33 @@ namespace Autodesk.Revit.Creation
         private readonly Autodesk.Revit.DB.Document _document;
         internal Document(Autodesk.Revit.DB.Document document) { _document = document; }
 
-        /// <summary>A room on the level, its location point at (u, v) on the level's elevation.</summary>
+        /// <summary>A room on the level, its location point at (u, v) on the level's elevation, in the last phase.</summary>
         public Room NewRoom(Level level, UV point)
         {
-            return _document.AddElement<Room>(Spatial(BuiltInCategory.OST_Rooms, level, point));
+            return InPhase(_document.AddElement<Room>(Spatial(BuiltInCategory.OST_Rooms, level, point)), LastPhase);
         }
 
         public Space NewSpace(Level level, UV point)
         {
-            return _document.AddElement<Space>(Spatial(BuiltInCategory.OST_MEPSpaces, level, point));
+            return InPhase(_document.AddElement<Space>(Spatial(BuiltInCategory.OST_MEPSpaces, level, point)), LastPhase);
+        }
+
+        public Space NewSpace(Level level, Phase phase, UV point)
+        {
+            return InPhase(_document.AddElement<Space>(Spatial(BuiltInCategory.OST_MEPSpaces, level, point)), phase);
+        }
+
+        private Phase LastPhase
+        {
+            get { PhaseArray phases = _document.Phases; return phases.IsEmpty ? null : phases[phases.Size - 1]; }
+        }
+
+        // The phase a room or space is in is its ROOM_PHASE parameter (where it has one), set when it is made.
+        private static T InPhase<T>(T element, Phase phase) where T : SpatialElement
+        {
+            Parameter p = element.get_Parameter(BuiltInParameter.ROOM_PHASE);
+            if (p != null && phase != null) p.RawValue = phase.Id.IntegerValue;
+            return element;
         }
 
         /// <summary>A tag of the room at (u, v) in the view (the active view when none is given).</summary>

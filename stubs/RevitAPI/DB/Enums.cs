@@ -22,6 +22,7 @@ namespace Autodesk.Revit.DB
         PHASE_CREATED = -1015,
         PHASE_DEMOLISHED = -1016,
         VIEW_DESCRIPTION = -1017,
+        ROOM_PHASE = -1018,
     }
 
     public enum BuiltInCategory
