@@ -1,5 +1,5 @@
-using Microsoft.Windows.Controls;
-using Microsoft.Windows.Controls.Primitives;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using RevitUtils;
 using System;
 using System.Collections.Generic;
@@ -15,13 +15,13 @@ using System.Windows.Media;
 using SolidColorBrush = System.Windows.Media.SolidColorBrush;
 using IWin32Window = System.Windows.Forms.IWin32Window;
 using Application = RevitUtils.Application;
-using DataGrid = Microsoft.Windows.Controls.DataGrid;
-using DataGridBeginningEditEventArgs = Microsoft.Windows.Controls.DataGridBeginningEditEventArgs;
-using DataGridCell = Microsoft.Windows.Controls.DataGridCell;
-using DataGridCellEditEndingEventArgs = Microsoft.Windows.Controls.DataGridCellEditEndingEventArgs;
-using DataGridRow = Microsoft.Windows.Controls.DataGridRow;
-using DataGridRowEventArgs = Microsoft.Windows.Controls.DataGridRowEventArgs;
-using DataGridSelectionUnit = Microsoft.Windows.Controls.DataGridSelectionUnit;
+using DataGrid = System.Windows.Controls.DataGrid;
+using DataGridBeginningEditEventArgs = System.Windows.Controls.DataGridBeginningEditEventArgs;
+using DataGridCell = System.Windows.Controls.DataGridCell;
+using DataGridCellEditEndingEventArgs = System.Windows.Controls.DataGridCellEditEndingEventArgs;
+using DataGridRow = System.Windows.Controls.DataGridRow;
+using DataGridRowEventArgs = System.Windows.Controls.DataGridRowEventArgs;
+using DataGridSelectionUnit = System.Windows.Controls.DataGridSelectionUnit;
 using BIMAssist;
 using static System.Windows.Media.Colors;
 

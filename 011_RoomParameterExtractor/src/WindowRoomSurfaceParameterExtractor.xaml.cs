@@ -93,7 +93,7 @@ namespace RoomParameterExtractor
 
         }
 
-        private void DataGridParameterMapping_BeginningEdit(object sender, Microsoft.Windows.Controls.DataGridBeginningEditEventArgs e)
+        private void DataGridParameterMapping_BeginningEdit(object sender, System.Windows.Controls.DataGridBeginningEditEventArgs e)
         {
             bool needToDo = true;
 

@@ -1,0 +1,15 @@
+namespace MatchInstanceParameters
+{
+    /// <summary>
+    /// What the window asks its caller to do after it hides.
+    /// </summary>
+    public enum MatchInstanceParameterWindowResult
+    {
+        OK,
+        Cancel,
+        PickOne,
+        SelectSource,
+        WindowSelect,
+        AddToTargets
+    }
+}
