@@ -32,14 +32,25 @@ namespace RoomParameterExtractor
 
             if (wrspe.DialogResult == true)
             {
+                ExtractRoomParameters(application, wrspe.SelectionType, wrspe.ParameterList);
+            }
+        }
+
+        /// <summary>
+        /// The work after the dialog: collects room data from the chosen scope and writes each
+        /// checked mapping into every collected room or space.
+        /// </summary>
+        public static void ExtractRoomParameters(RevitUtils.Application application, string selectionType, List<ParameterMappingContainer> parameterList)
+        {
+            {
                 List<RoomParameterContainer> rpcList;
                 // Any selection type other than selected or all elements, including visible
                 // elements, falls through to the active view's elements.
-                if (wrspe.SelectionType == Strings._2_SelectedElements)
+                if (selectionType == Strings._2_SelectedElements)
                 {
                     rpcList = GetRoomInformation(application.ActiveDocument.Selection.Elements, application);
                 }
-                else if (wrspe.SelectionType == Strings._3_AllElements)
+                else if (selectionType == Strings._3_AllElements)
                 {
                     rpcList = GetRoomInformation(application.ActiveDocument.Elements, application);
                 }
@@ -54,7 +65,7 @@ namespace RoomParameterExtractor
 
                 // The outer loop runs over mappings and the inner over rooms, so missing-parameter
                 // prompts appear per mapping per room until the parameter exists.
-                foreach (ParameterMappingContainer parcon in wrspe.ParameterList)
+                foreach (ParameterMappingContainer parcon in parameterList)
                 {
 
                     if (parcon.Update)
