@@ -29,7 +29,7 @@ namespace MatchInstanceParameters
       // Each pick or selection action hides the modal window, does its work, then calls this
       // method again to show it. The loop ends only on OK or on any other result, such as cancel.
       window.ShowDialog();
-      if (window.WindowResult == MatchInstanceParameterWindowResult.PickOne)
+      if (window.WindowResult == MatchInstanceParameterWindowResult.SelectSource)
       {
         // PickOne returns null when the pick is cancelled. MIPInstance then leaves Name unset, and
         // the user is asked to pick again.
@@ -199,7 +199,7 @@ namespace MatchInstanceParameters
     /// </summary>
     private static bool SetParameterFromMIPParameterDataType(MIPParameter mipParameter, Parameter parameter)
     {
-      if (mipParameter.ParameterType == "Yes/No")
+      if (mipParameter.ParameterType == "YesNo")
       {
         // Compares against "True" as written by bool.ToString. Any other text, including null,
         // sets 0.

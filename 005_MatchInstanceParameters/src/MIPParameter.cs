@@ -17,6 +17,69 @@ namespace MatchInstanceParameters
             ParameterName = string.Empty;
         }
 
+        /// <summary>
+        /// Reads a parameter of the picked element. The value is kept as the text the window shows
+        /// and the writer reads back: the element's name for ElementId values (its id in Id),
+        /// "True"/"False" for Yes/No values, and the MIPUtils name for the enumerated ones.
+        /// </summary>
+        public MIPParameter(Application application, Parameter parameter) : this()
+        {
+            BaseParameter = parameter;
+            ReadOnly = parameter.IsReadOnly;
+            CategoryName = parameter.Definition.ParameterGroup;
+            ParameterName = parameter.Definition.Name;
+            ParameterType = parameter.Definition.ParameterType;
+            ParamStorageType = parameter.StorageType.ToString();
+
+            if (parameter.StorageType == StorageType.ElementId)
+            {
+                Id = parameter.AsElementId().Value;
+                Element element = application.ActiveDocument.get_Element(parameter.AsElementId());
+                ParameterValue = element != null ? element.Name : string.Empty;
+            }
+            else if (parameter.StorageType == StorageType.String)
+            {
+                ParameterValue = parameter.AsString();
+            }
+            else if (ParameterType == "YesNo")
+            {
+                ParameterValue = (parameter.AsInteger() == 1).ToString();
+            }
+            else if (parameter.StorageType == StorageType.Integer)
+            {
+                ParameterValue = GetNameFromId(ParameterName, parameter.AsInteger());
+            }
+            else
+            {
+                ParameterValue = parameter.AsValueString();
+            }
+            CurrentParameterValue = ParameterValue;
+        }
+
+        // The enumerated parameters that InstanceParameterProcessor writes back through MIPUtils.
+        private static string GetNameFromId(string parameterName, int id)
+        {
+            switch (parameterName)
+            {
+                case "Structural Framing Type": return MIPUtils.GetStructuralNameFromId(id);
+                case "Stick Symbol for Truss Family": return MIPUtils.GetStickSymbolNameFromId(id);
+                case "Location Line": return MIPUtils.GetLocationLineNameFromId(id);
+                case "Analytical Horizontal Alignment for Column": return MIPUtils.GetHorizontalJustificationNameFromId(id);
+                case "Analytical Vertical Alignment for Column": return MIPUtils.GetVeritcalJustificationNameFromId(id);
+                case "Analyze As": return MIPUtils.GetAnalyzeAsNameFromId(id);
+                case "I Release at Beginning":
+                case "J Release at End":
+                case "Start Release for Rigid Link/Release":
+                case "End Release": return MIPUtils.GetReleaseNameFromId(id);
+                case "Rigid Link Added": return MIPUtils.GetRigidLinknameFromId(id);
+                case "Lateral Justification (From Center Line)": return MIPUtils.GetLaterJustificationNameFromId(id);
+                case "Z Direction Justification": return MIPUtils.GetZDirectionJustificationNameFromId(id);
+                case "Web Family Layout Rule": return MIPUtils.GetBearingChordNameFromId(id);
+                case "Web Family Vertical Justification": return MIPUtils.GetBearingVerticalJustificationNameFromId(id);
+                default: return id.ToString();
+            }
+        }
+
         public bool ReadOnly { get; set; }
 
         /// <summary>

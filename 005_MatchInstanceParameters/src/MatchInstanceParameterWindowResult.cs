@@ -7,7 +7,6 @@ namespace MatchInstanceParameters
     {
         OK,
         Cancel,
-        PickOne,
         SelectSource,
         WindowSelect,
         AddToTargets

@@ -7,6 +7,11 @@ namespace RevitUtils
     public class CeilingAndFloor : Element
     {
         public CeilingAndFloor(Autodesk.Revit.DB.Element e) : base(e) { }
+
+        public System.Collections.Generic.List<string> CompoundStructureLayers
+        {
+            get { return GetCompoundStructureLayers(); }
+        }
     }
 
 }

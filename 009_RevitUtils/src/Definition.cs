@@ -19,6 +19,14 @@ namespace RevitUtils
             get { return this._def.ParameterType.ToString(); }
         }
 
+        /// <summary>
+        /// The label of the group the parameter is listed under.
+        /// </summary>
+        public string ParameterGroup
+        {
+            get { return Autodesk.Revit.DB.LabelUtils.GetLabelFor(this._def.ParameterGroup); }
+        }
+
 
     }
 }

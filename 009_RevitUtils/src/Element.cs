@@ -189,5 +189,50 @@ namespace RevitUtils
             if (e is Autodesk.Revit.DB.Structure.RebarCoverType) return new RebarCoverType(e);
             return new Element(e);
         }
+
+        /// <summary>
+        /// The names of the element's materials, each once.
+        /// </summary>
+        public List<string> Materials
+        {
+            get
+            {
+                return _element.GetMaterialIds(false).Select(id => _element.Document.GetElement(id).Name).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Null when the element has no extent.
+        /// </summary>
+        public BoundingBoxXYZ BoundingBox
+        {
+            get
+            {
+                Autodesk.Revit.DB.BoundingBoxXYZ box = _element.get_BoundingBox(null);
+                if (box == null) return null;
+                BoundingBoxXYZ boundingBox = new BoundingBoxXYZ();
+                boundingBox.Min = new XYZ(box.Min);
+                boundingBox.Max = new XYZ(box.Max);
+                return boundingBox;
+            }
+        }
+
+        /// <summary>
+        /// The material name of each layer of the element's type, from the exterior (top) side; empty
+        /// when the type has no layers.
+        /// </summary>
+        protected List<string> GetCompoundStructureLayers()
+        {
+            List<string> layers = new List<string>();
+            Autodesk.Revit.DB.HostObjAttributes type = _element.Document.GetElement(_element.GetTypeId()) as Autodesk.Revit.DB.HostObjAttributes;
+            Autodesk.Revit.DB.CompoundStructure structure = type == null ? null : type.GetCompoundStructure();
+            if (structure == null) return layers;
+            foreach (Autodesk.Revit.DB.CompoundStructureLayer layer in structure.GetLayers())
+            {
+                Autodesk.Revit.DB.Element material = _element.Document.GetElement(layer.MaterialId);
+                if (material != null) layers.Add(material.Name);
+            }
+            return layers;
+        }
     }
 }

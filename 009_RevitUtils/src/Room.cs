@@ -63,5 +63,22 @@ namespace RevitUtils
                 return new Level(level);
             }
         }
+
+        /// <summary>
+        /// The walls among the room's boundary elements, each once, in boundary order.
+        /// </summary>
+        public Wall[] GetWalls()
+        {
+            List<Wall> walls = new List<Wall>();
+            foreach (List<RoomBoundarySegment> loop in GetBoundarySegments())
+            {
+                foreach (RoomBoundarySegment segment in loop)
+                {
+                    Wall wall = segment.Element as Wall;
+                    if (wall != null && !walls.Exists(w => w.Id == wall.Id)) walls.Add(wall);
+                }
+            }
+            return walls.ToArray();
+        }
     }
 }

@@ -160,6 +160,20 @@ namespace Autodesk.Revit.DB
                 Min = new XYZ(points.Min(p => p.X), points.Min(p => p.Y), points.Min(p => p.Z)),
                 Max = new XYZ(points.Max(p => p.X), points.Max(p => p.Y), points.Max(p => p.Z)) };
         }
+
+        /// <summary>The type's layer materials, then the Material parameters' values (see CompoundStructure.cs).</summary>
+        public ICollection<ElementId> GetMaterialIds(bool returnPaintMaterials)
+        {
+            List<ElementId> ids = new List<ElementId>();
+            Element type = Document.GetElement(GetTypeId());
+            HostObjAttributes host = type as HostObjAttributes;
+            CompoundStructure structure = host == null ? null : host.GetCompoundStructure();
+            if (structure != null)
+                ids.AddRange(structure.GetLayers().Select(l => l.MaterialId));
+            foreach (Element e in new[] { this, type }.Where(e => e != null))
+                ids.AddRange(e.ParameterList.Where(p => p.Definition.ParameterType == ParameterType.Material && p.HasValue).Select(p => p.AsElementId()));
+            return ids.Where(id => Document.GetElement(id) is Material).GroupBy(id => id.IntegerValue).Select(g => g.First()).ToList();
+        }
     }
 
     public class ElementType : Element
@@ -171,6 +185,7 @@ namespace Autodesk.Revit.DB
     {
         public string Name { get; internal set; }
         public ParameterType ParameterType { get; internal set; }
+        public BuiltInParameterGroup ParameterGroup { get; internal set; } = BuiltInParameterGroup.INVALID;
     }
 
     public class InternalDefinition : Definition
@@ -245,6 +260,8 @@ namespace Autodesk.Revit.DB
                 return Set(d);
             if (StorageType == StorageType.Integer && int.TryParse(valueString, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
                 return Set(i);
+            if (StorageType == StorageType.String)
+                return Set(valueString);
             return false;
         }
 

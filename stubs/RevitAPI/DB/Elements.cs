@@ -38,7 +38,7 @@ namespace Autodesk.Revit.DB
 
     public class AnnotationSymbolType : FamilySymbol { }
 
-    public class WallType : ElementType { }
+    public class WallType : HostObjAttributes { }
 
     public class TextNoteType : ElementType { }
 

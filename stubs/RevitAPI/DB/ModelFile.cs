@@ -22,7 +22,8 @@
 //   and Text, Number, SheetNumber, Area where the element lacks the built-in parameter below.
 // Parameter: Name, StorageType (String | Double | Integer | ElementId), Value (invariant numbers; an element
 //   id as its int; left out when the parameter has no value), optional BuiltIn (a BuiltInParameter name),
-//   ReadOnly="true", ParameterType (a ParameterType name; default from the storage type), Guid (shared).
+//   ReadOnly="true", ParameterType (a ParameterType name; default from the storage type), Guid (shared),
+//   Group (a BuiltInParameterGroup name, the group the parameter is listed under).
 // Rooms, spaces and areas keep their name and number in the ROOM_NAME and ROOM_NUMBER parameters (else in
 //   Name/Number attributes); their Name reads "name number", as in the host. Views keep theirs in VIEW_NAME,
 //   sheets in SHEET_NAME and SHEET_NUMBER, text notes in TEXT_TEXT, levels in LEVEL_ELEV, where the element
@@ -110,6 +111,8 @@ namespace Autodesk.Revit.DB
                 d = new InternalDefinition { BuiltInParameter = builtIn == null ? BuiltInParameter.INVALID : (BuiltInParameter)Enum.Parse(typeof(BuiltInParameter), builtIn) };
             d.Name = (string)p.Attribute("Name");
             d.ParameterType = type != null ? (ParameterType)Enum.Parse(typeof(ParameterType), type) : DefaultParameterType(storage);
+            string group = (string)p.Attribute("Group");
+            if (group != null) d.ParameterGroup = (BuiltInParameterGroup)Enum.Parse(typeof(BuiltInParameterGroup), group);
 
             string value = (string)p.Attribute("Value");
             object raw = null;
@@ -177,6 +180,8 @@ namespace Autodesk.Revit.DB
             x.Add(new XAttribute("StorageType", p.StorageType.ToString()));
             if (p.Definition.ParameterType != DefaultParameterType(p.StorageType))
                 x.Add(new XAttribute("ParameterType", p.Definition.ParameterType.ToString()));
+            if (p.Definition.ParameterGroup != BuiltInParameterGroup.INVALID)
+                x.Add(new XAttribute("Group", p.Definition.ParameterGroup.ToString()));
             if (p.RawValue != null)
                 x.Add(new XAttribute("Value", p.RawValue is double ? ((double)p.RawValue).ToString("R", CultureInfo.InvariantCulture) : p.RawValue.ToString()));
             if (p.IsReadOnly)
