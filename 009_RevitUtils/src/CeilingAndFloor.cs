@@ -2,7 +2,7 @@ using Autodesk.Revit.DB;
 namespace RevitUtils
 {
     /// <summary>
-    /// Base wrapper for ceilings and floors with no members of its own.
+    /// Base wrapper for ceilings and floors: the layers of their type.
     /// </summary>
     public class CeilingAndFloor : Element
     {
