@@ -41,7 +41,7 @@ namespace ProjectCleaner
 
       public ContentElement(string name, bool enabled)
       {
-         Enabled = false;
+         Enabled = enabled;
          Name = name;
          Element = null;
       }

@@ -55,7 +55,7 @@ namespace NoteBlockCreator
                 "Блоки со спецификацией", //Название кнопки. Пишется в произвольной форме. Например, "ЭКРАН"
                 "Блоки со спецификацией", 
                 Assembly.GetExecutingAssembly().Location,
-                "NoteBlockCreator.NoteBlockCreatorApplication" // "Название библиотеки.Namespace.Имя класса в Plugin.cs"
+                "NoteBlockCreator.NoteBlockCommand" // "Название библиотеки.Namespace.Имя класса в Plugin.cs"
                 )
             { ToolTip = "Блоки со спецификацией" }; // Всплывающая подсказка. Пишется в том виде, в котором вы хотите его увидеть в Ревите
 
@@ -111,7 +111,7 @@ namespace NoteBlockCreator
                     "Блоки со спецификацией", //Название кнопки. Пишется в произвольной форме. Например, "ЭКРАН"
                     "Блоки со спецификацией", 
                    Assembly.GetExecutingAssembly().Location,
-                    "NoteBlockCreator.NoteBlockCreatorApplication" // "Название библиотеки.Namespace.Имя класса в Plugin.cs"
+                    "NoteBlockCreator.NoteBlockCommand" // "Название библиотеки.Namespace.Имя класса в Plugin.cs"
                     );
 
                 // указывается расположение файла большой иконки кнопки, имя файла и его расширение (png)

@@ -469,7 +469,7 @@ namespace NoteBlockCreator
         }
       }
       result = viewName + ":" + "//-" + result;
-      result = result.Substring(0, result.Length - 9);
+      result = result.Substring(0, result.Length - 3);
 
       return result;
     }
