@@ -8,10 +8,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
-using DataGrid = Microsoft.Windows.Controls.DataGrid;
-using DataGridCell = Microsoft.Windows.Controls.DataGridCell;
-using DataGridRow = Microsoft.Windows.Controls.DataGridRow;
-using DataGridSelectionUnit = Microsoft.Windows.Controls.DataGridSelectionUnit;
+using DataGrid = System.Windows.Controls.DataGrid;
+using DataGridCell = System.Windows.Controls.DataGridCell;
+using DataGridRow = System.Windows.Controls.DataGridRow;
+using DataGridSelectionUnit = System.Windows.Controls.DataGridSelectionUnit;
 using WinForms = System.Windows.Forms;
 
 namespace ProjectCleaner

@@ -248,7 +248,7 @@ namespace NoteBlockCreator
         /// Runs before the edited value is committed, so children get the number as it was before
         /// this edit; SaveToContainers later copies master values again.
         /// </summary>
-        private void noteBlockGrid_RowEditEnding(object sender, Microsoft.Windows.Controls.DataGridRowEditEndingEventArgs e)
+        private void noteBlockGrid_RowEditEnding(object sender, System.Windows.Controls.DataGridRowEditEndingEventArgs e)
         {
             try
             {
