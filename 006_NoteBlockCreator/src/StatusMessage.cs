@@ -81,4 +81,17 @@ internal sealed class StatusMessage
     }
 
     public delegate void EntryHandler(StatusMessage message);
+
+    /// <summary>
+    /// Starts the record of a command run on the document: the list is cleared and the document's
+    /// title is the first entry.
+    /// </summary>
+    public static void Register(Document document)
+    {
+        lock (entries)
+        {
+            entries.Clear();
+            entries.Add(new StatusMessage(0, document.Title));
+        }
+    }
 }

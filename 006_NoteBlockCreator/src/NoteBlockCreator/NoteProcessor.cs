@@ -19,6 +19,22 @@ namespace NoteBlockCreator
     }
 
     /// <summary>
+    /// True when a family of that name is loaded in the project.
+    /// </summary>
+    public static bool FamilyExists(Application application, string familyName)
+    {
+      foreach (Element element in application.ActiveDocument.get_Elements(typeof(Family)))
+      {
+        if (element.Name == familyName)
+        {
+          return true;
+        }
+      }
+
+      return false;
+    }
+
+    /// <summary>
     /// Collects every annotation symbol that has both "Note Number Param" and "NOTE". The view
     /// comes from "Owner ID" when it names a sheet or plan. An ID that cannot be parsed is caught,
     /// and the symbol is left to the view search below.
