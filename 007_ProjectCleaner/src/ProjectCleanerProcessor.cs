@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RevitUtils;
@@ -22,8 +23,7 @@ namespace ProjectCleaner
             return;
          }
 
-         WindowProcessing windowProcessing = new WindowProcessing();
-         windowProcessing.Show();
+         Action closeProcessing = ShowProcessing();
 
          // The list is loaded twice. This copy has its element lists rebuilt from the model, and
          // the second load supplies the saved picks to copy back onto it.
@@ -36,17 +36,39 @@ namespace ProjectCleaner
          // pick to RemoveAll.
          CopyChildDefaults(contentList, ContentType.Load());
 
-         windowProcessing.Close();
+         closeProcessing();
 
-         WindowProjectCleaner windowProjectCleaner = new WindowProjectCleaner(contentList);
-         windowProjectCleaner.ShowDialog();
+         List<ContentType> pickedList;
+         bool? dialogResult = ShowProjectCleaner(contentList, out pickedList);
 
          // DialogResult is a nullable bool. Closing the window without confirming yields false or
          // null, and nothing is deleted.
-         if (windowProjectCleaner.DialogResult == ok)
+         if (dialogResult == ok)
          {
-            CleanProject(revit, windowProjectCleaner.ContentTypes);
+            CleanProject(revit, pickedList);
          }
+      }
+
+      /// <summary>
+      /// The windows are made in methods of their own, so CleanProject compiles where WPF can't be
+      /// loaded. This one returns what closes the processing window.
+      /// </summary>
+      private static Action ShowProcessing()
+      {
+         WindowProcessing windowProcessing = new WindowProcessing();
+         windowProcessing.Show();
+         return windowProcessing.Close;
+      }
+
+      /// <summary>
+      /// Returns the window's DialogResult, and the list it was left with.
+      /// </summary>
+      private static bool? ShowProjectCleaner(List<ContentType> contentList, out List<ContentType> contentTypes)
+      {
+         WindowProjectCleaner windowProjectCleaner = new WindowProjectCleaner(contentList);
+         windowProjectCleaner.ShowDialog();
+         contentTypes = windowProjectCleaner.ContentTypes;
+         return windowProjectCleaner.DialogResult;
       }
 
       /// <summary>

@@ -97,8 +97,7 @@ namespace NoteBlockCreator
       List<NoteBlockAnnotationContainer> nullList = list.Where(e => e.ViewName == string.Empty).ToList();
       if (nullList.Count > 0)
       {
-        WindowPleaseWait windowPleaseWait = new WindowPleaseWait();
-        windowPleaseWait.Show();
+        Action hidePleaseWait = ShowPleaseWait();
         // Views named like the active view are searched first, so a symbol found there is
         // attributed to it. Matched symbols leave nullList, so later views cannot claim them.
         // Plans go before sections, then all views.
@@ -161,10 +160,21 @@ namespace NoteBlockCreator
             UpdateListWithElements(nullList, view);
           }
         }
-        windowPleaseWait.Hide();
+        hidePleaseWait();
       }
 
       return list;
+    }
+
+    /// <summary>
+    /// Shows the wait window and returns what hides it. The window is made here, not in
+    /// GetNoteBlockAnnotations, so the gathering compiles where WPF can't be loaded.
+    /// </summary>
+    private static Action ShowPleaseWait()
+    {
+      WindowPleaseWait windowPleaseWait = new WindowPleaseWait();
+      windowPleaseWait.Show();
+      return windowPleaseWait.Hide;
     }
 
     /// <summary>
