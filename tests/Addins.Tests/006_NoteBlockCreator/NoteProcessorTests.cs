@@ -58,6 +58,23 @@ namespace Addins.Tests.NoteBlockCreatorTests
         }
 
         [Fact]
+        public void TheViewSearchGivesANoteTheViewItShowsInAndRecordsItsId()
+        {
+            using (TestModel m = new TestModel(Model))
+            {
+                Document doc = new Application(m.UIApplication).ActiveDocument;
+                new Autodesk.Revit.DB.Transaction(m.Document, "search").Start();
+                m[30].LookupParameter("Owner ID").Set(string.Empty);
+                List<NoteBlockAnnotationContainer> pending = new[] { 30, 34 }.Select(id => new NoteBlockAnnotationContainer { Symbol = (AnnotationSymbol)doc.get_Element(new ElementId { Value = id }) }).ToList();
+                List<NoteBlockAnnotationContainer> all = pending.ToList();
+                typeof(NoteProcessor).GetMethod("UpdateListWithElements", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { pending, doc.get_Element(new ElementId { Value = 10 }) });
+                Assert.Equal(new[] { "Level 1", "" }, all.Select(n => n.ViewName));
+                Assert.Equal(34, pending.Single().Symbol.Id);
+                Assert.Equal("10", m[30].LookupParameter("Owner ID").AsString());
+            }
+        }
+
+        [Fact]
         public void TheAnnotationFamilyIsLoadedOnce()
         {
             using (TestModel m = new TestModel(Model))
