@@ -189,5 +189,13 @@ namespace RevitUtils
             if (e is Autodesk.Revit.DB.Structure.RebarCoverType) return new RebarCoverType(e);
             return new Element(e);
         }
+
+        /// <summary>
+        /// The kind of view; the element must be a view.
+        /// </summary>
+        public Autodesk.Revit.DB.ViewType ViewType
+        {
+            get { return ((Autodesk.Revit.DB.View)_element).ViewType; }
+        }
     }
 }
