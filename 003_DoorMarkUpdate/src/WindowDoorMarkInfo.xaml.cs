@@ -17,7 +17,7 @@ namespace DoorMarkUpdate
         /// <summary>
         /// The Revit application. <see cref="RevitUtils.Application"/>
         /// </summary>
-        private RevitUtils.Application revitApp;
+        private global::RevitUtils.Application revitApp;
 
         /// <summary>
         /// The door information list.
@@ -35,7 +35,7 @@ namespace DoorMarkUpdate
         /// <param name="revit">The revit application. <see cref="RevitUtils.Application"/></param>
         /// <param name="doorList">The door information list.</param>
         /// <param name="appPath">The path to chm help file.</param>
-        public WindowDoorMarkInfo(RevitUtils.Application revit, List<DoorInfo> doorList, string appPath)
+        public WindowDoorMarkInfo(global::RevitUtils.Application revit, List<DoorInfo> doorList, string appPath)
         {
             this.InitializeComponent();
             this.appPath = appPath;
@@ -142,6 +142,40 @@ namespace DoorMarkUpdate
             this.revitApp.ActiveDocument.Selection.Elements.Clear();
             this.revitApp.ActiveDocument.Selection.Elements.Add(element);
             this.revitApp.ActiveDocument.ShowElements(elementId);
+        }
+
+        /// <summary>
+        /// Current cell changed: selects and shows the room of a room column, else the door.
+        /// </summary>
+        /// <param name="sender">Sender's object.</param>
+        /// <param name="e">An <see cref="EventArgs"/> that contains the event data.</param>
+        private void DoorGrid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DoorInfo selectedDoor = this.doorGrid.CurrentCell.Item as DoorInfo;
+            if (selectedDoor == null || this.doorGrid.CurrentCell.Column == null)
+            {
+                return;
+            }
+
+            string column = this.doorGrid.CurrentCell.Column.SortMemberPath;
+            if (column == "ToRoomName")
+            {
+                if (selectedDoor.ToRoom != null)
+                {
+                    this.SelectAndShowObject(selectedDoor.ToRoom.Id);
+                }
+            }
+            else if (column == "FromRoomName")
+            {
+                if (selectedDoor.FromRoom != null)
+                {
+                    this.SelectAndShowObject(selectedDoor.FromRoom.Id);
+                }
+            }
+            else if (selectedDoor.DoorInstance != null)
+            {
+                this.SelectAndShowObject(selectedDoor.DoorInstance.Id);
+            }
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace RoomNumberUpdate
 
                 // A template room is needed only for the Number update method; otherwise
                 // templateRoom stays null when passed on.
-                if (ws.UpdateMethod == UpdateMethod.Number)
+                if (ws.UpdateMethod == UpdateMethod.InsertNumber)
                 {
                     MessageBox.Show(ResourceStrings.SelectTemplateNumber_);
                     templateRoom = this.GetTemplateRoomNumber();
@@ -297,7 +297,7 @@ namespace RoomNumberUpdate
 
             foreach (Room roomT in this._app.ActiveDocument.get_Elements(typeof(Room)))
             {
-                Parameter paramT = roomT.get_Parameter(BuiltInParameter.VIEW_PHASE);
+                Parameter paramT = roomT.get_Parameter(BuiltInParameter.ROOM_PHASE);
                 // A room without this parameter is kept regardless of the requested phase.
                 if (paramT != null)
                 {
