@@ -234,5 +234,13 @@ namespace RevitUtils
             }
             return layers;
         }
+
+        /// <summary>
+        /// The kind of view; the element must be a view.
+        /// </summary>
+        public Autodesk.Revit.DB.ViewType ViewType
+        {
+            get { return ((Autodesk.Revit.DB.View)_element).ViewType; }
+        }
     }
 }
