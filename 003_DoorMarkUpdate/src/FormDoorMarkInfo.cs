@@ -17,7 +17,7 @@ namespace DoorMarkUpdate
         /// <summary>
         /// The Revit application. <see cref="RevitUtils.Application"/>
         /// </summary>
-        private RevitUtils.Application revitApp;
+        private global::RevitUtils.Application revitApp;
 
         /// <summary>
         /// The door information list.
@@ -150,7 +150,7 @@ namespace DoorMarkUpdate
         /// <param name="application">The revit application. <see cref="RevitUtils.Application"/></param>
         /// <param name="doorList">The door information list.</param>
         /// <param name="appPath">The path to chm help file.</param>
-        public FormDoorMarkInfo(RevitUtils.Application application, List<DoorInfo> doorList, string appPath)
+        public FormDoorMarkInfo(global::RevitUtils.Application application, List<DoorInfo> doorList, string appPath)
         {
             // A failure while building the grid or combos is reported and the form closes, rather
             // than the exception reaching the command's transaction.
@@ -424,9 +424,9 @@ namespace DoorMarkUpdate
                 // the view would pick the wrong door.
                 DoorInfo selectedDoor = ((List<DoorInfo>)this.dataGridView.DataSource)[e.RowIndex];
 
-                // Indexes 3 and 4 count the hidden key columns as declared in InitializeComponent;
+                // Indexes 2 and 3 are the room columns as declared in InitializeComponent;
                 // reordering or inserting columns changes which cell opens which element.
-                if (e.ColumnIndex == 3)
+                if (e.ColumnIndex == 2)
                 {
                     // ToRoomName
                     if (selectedDoor.ToRoom != null)
@@ -434,7 +434,7 @@ namespace DoorMarkUpdate
                         this.SelectAndShowObject(selectedDoor.ToRoom.Id);
                     }
                 }
-                else if (e.ColumnIndex == 4)
+                else if (e.ColumnIndex == 3)
                 {
                     // FromRoomName
                     if (selectedDoor.FromRoom != null)

@@ -37,5 +37,48 @@ namespace RevitUtils
             }
             return loops;
         }
+
+        /// <summary>
+        /// The middle of the room's bounding box; null when it has none.
+        /// </summary>
+        public XYZ CenterBoundsPoint
+        {
+            get
+            {
+                Autodesk.Revit.DB.BoundingBoxXYZ box = _element.get_BoundingBox(null);
+                if (box == null) return null;
+                return new XYZ((box.Min.X + box.Max.X) / 2, (box.Min.Y + box.Max.Y) / 2, (box.Min.Z + box.Max.Z) / 2);
+            }
+        }
+
+        /// <summary>
+        /// The level the room reaches up to; null when it has none.
+        /// </summary>
+        public Level UpperLimit
+        {
+            get
+            {
+                Autodesk.Revit.DB.Level level = ((Autodesk.Revit.DB.Architecture.Room)_element).UpperLimit;
+                if (level == null) return null;
+                return new Level(level);
+            }
+        }
+
+        /// <summary>
+        /// The walls among the room's boundary elements, each once, in boundary order.
+        /// </summary>
+        public Wall[] GetWalls()
+        {
+            List<Wall> walls = new List<Wall>();
+            foreach (List<RoomBoundarySegment> loop in GetBoundarySegments())
+            {
+                foreach (RoomBoundarySegment segment in loop)
+                {
+                    Wall wall = segment.Element as Wall;
+                    if (wall != null && !walls.Exists(w => w.Id == wall.Id)) walls.Add(wall);
+                }
+            }
+            return walls.ToArray();
+        }
     }
 }
