@@ -21,9 +21,8 @@ namespace Autodesk.Revit.DB
         LEVEL_ELEV = -1014,
         PHASE_CREATED = -1015,
         PHASE_DEMOLISHED = -1016,
-        ROOM_PHASE = -1017,
-        VIEW_DESCRIPTION = -1017,
         ROOM_PHASE = -1018,
+        VIEW_DESCRIPTION = -1017,
     }
 
     public enum BuiltInCategory
