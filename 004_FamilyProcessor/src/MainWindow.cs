@@ -446,9 +446,8 @@ namespace FamilyProcessor
 
         private void ApplyActions(object e, EventArgs args)
         {
-            // Distributing an empty list, followed by a refresh of the log, is all Apply Actions
-            // does here.
-            var commands = new List<ICommand>();
+            // Distributes the queued commands again, followed by a refresh of the log.
+            var commands = ActionsService.GetCommands();
             ActionsService.DistributeCommands(commands);
             UpdateLog();
             ribbon1.ActiveTab = bimAssist;

@@ -109,7 +109,7 @@ namespace FamilyProcessor.Forms
         private void btn_AssignToFamilies_Click(object sender, EventArgs e)
         {
             // The dialog receives a snapshot of the commands queued at the moment of the click.
-            SaveAndShareForms.Assign_to_Families assignToFamilies = new SaveAndShareForms.Assign_to_Families(GetCommands());
+            SaveAndShareForms.SaveAndShareForm assignToFamilies = new SaveAndShareForms.SaveAndShareForm(GetCommands());
             assignToFamilies.ShowDialog();
         }
 

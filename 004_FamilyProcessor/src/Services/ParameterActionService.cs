@@ -124,7 +124,7 @@ namespace FamilyProcessor.Services
             return commands;
         }
 
-        internal List<Definition> GetParameterDefinitions()
+        internal List<Definition> GetAllFamilyParameters()
         {
             return discRevitParameters;
         }

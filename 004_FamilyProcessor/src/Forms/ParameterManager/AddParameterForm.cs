@@ -360,7 +360,7 @@ namespace FamilyProcessor.Forms.ParameterManager
 			T_Search.TabIndex = 25;
 			T_Search.TextChanged += (sender, args) =>
 			{
-				(_parametersInDocument.DataSource as DataTable).DefaultView.RowFilter = string.Format("ParameterName LIKE '%{0}%'", T_Search.Text.Replace("'", "''"));
+				(_parametersInDocument.DataSource as DataTable).DefaultView.RowFilter = string.Format("Parameter LIKE '%{0}%'", T_Search.Text.Replace("'", "''"));
 			};
 			// 
 			// L_Search
@@ -417,21 +417,21 @@ namespace FamilyProcessor.Forms.ParameterManager
 			// 
 			// DocumentParameterName
 			// 
-			DocumentParameterName.DataPropertyName = "ParameterName";
+			DocumentParameterName.DataPropertyName = "Parameter";
 			DocumentParameterName.HeaderText = "Parameter Name";
 			DocumentParameterName.Name = "ParameterName";
 			DocumentParameterName.ReadOnly = true;
 			// 
 			// DocumentParameterType
 			// 
-			DocumentParameterType.DataPropertyName = "ParameterType";
+			DocumentParameterType.DataPropertyName = "Type";
 			DocumentParameterType.HeaderText = "Parameter Type";
 			DocumentParameterType.Name = "ParameterType";
 			DocumentParameterType.ReadOnly = true;
 			// 
 			// DocumentParameterGroup
 			// 
-			DocumentParameterGroup.DataPropertyName = "ParameterGroup";
+			DocumentParameterGroup.DataPropertyName = "Group";
 			DocumentParameterGroup.HeaderText = "Parameter Group";
 			DocumentParameterGroup.Name = "ParameterGroup";
 			DocumentParameterGroup.ReadOnly = true;

@@ -221,14 +221,14 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // columnParameterName
             // 
-            this.columnParameterName.DataPropertyName = "Name";
+            this.columnParameterName.DataPropertyName = "ParameterName";
             this.columnParameterName.HeaderText = "Parameter Name";
             this.columnParameterName.Name = "columnParameterName";
             this.columnParameterName.ReadOnly = true;
             // 
             // columnIsInstance
             // 
-            this.columnIsInstance.DataPropertyName = "IsInstance";
+            this.columnIsInstance.DataPropertyName = "Instance";
             this.columnIsInstance.HeaderText = "Is Instance";
             this.columnIsInstance.Name = "columnIsInstance";
             this.columnIsInstance.Resizable = DataGridViewTriState.True;
@@ -236,7 +236,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // columnParameterDataType
             // 
-            this.columnParameterDataType.DataPropertyName = "DataType";
+            this.columnParameterDataType.DataPropertyName = "ParameterType";
             this.columnParameterDataType.HeaderText = "Data Type";
             this.columnParameterDataType.Name = "columnParameterDataType";
             this.columnParameterDataType.ReadOnly = true;
@@ -268,7 +268,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.buttonRemoveSelected.Name = "buttonRemoveSelected";
             this.buttonRemoveSelected.Size = new Size(130, 23);
             this.buttonRemoveSelected.TabIndex = 3;
-            this.buttonRemoveSelected.Text = "Remove Selected";
+            this.buttonRemoveSelected.Text = "Remove All";
             this.buttonRemoveSelected.UseVisualStyleBackColor = true;
             this.buttonRemoveSelected.Click += this.RemoveAllPending;
             // 
@@ -279,7 +279,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.buttonApply.Name = "buttonApply";
             this.buttonApply.Size = new Size(130, 23);
             this.buttonApply.TabIndex = 2;
-            this.buttonApply.Text = "Add Selected";
+            this.buttonApply.Text = "Remove Selected";
             this.buttonApply.UseVisualStyleBackColor = true;
             this.buttonApply.Click += delegate (object sender, EventArgs args)
             {
@@ -342,7 +342,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.textBoxFilter.TabIndex = 25;
             this.textBoxFilter.TextChanged += delegate (object sender, EventArgs args)
             {
-                (availableParametersGrid.DataSource as System.Data.DataTable).DefaultView.RowFilter = string.Format("Name like '%{0}%'", EscapeFilterValue(textBoxFilter.Text));
+                (availableParametersGrid.DataSource as System.Data.DataTable).DefaultView.RowFilter = string.Format("Parameter like '%{0}%'", EscapeFilterValue(textBoxFilter.Text));
             };
             // 
             // labelFilter
@@ -394,14 +394,14 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // columnAvailableName
             // 
-            this.columnAvailableName.DataPropertyName = "Name";
+            this.columnAvailableName.DataPropertyName = "Parameter";
             this.columnAvailableName.HeaderText = "Parameter Name";
             this.columnAvailableName.Name = "columnParameterName1";
             this.columnAvailableName.ReadOnly = true;
             // 
             // columnAvailableDataType
             // 
-            this.columnAvailableDataType.DataPropertyName = "DataType";
+            this.columnAvailableDataType.DataPropertyName = "Type";
             this.columnAvailableDataType.HeaderText = "Data Type";
             this.columnAvailableDataType.Name = "columnDataType";
             this.columnAvailableDataType.ReadOnly = true;
@@ -422,7 +422,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // columnAvailableGroupName
             // 
-            this.columnAvailableGroupName.DataPropertyName = "GroupName";
+            this.columnAvailableGroupName.DataPropertyName = "Group";
             this.columnAvailableGroupName.HeaderText = "GroupName";
             this.columnAvailableGroupName.Name = "tk";
             // 

@@ -81,13 +81,13 @@ namespace FamilyProcessor.Forms.ParameterManager
         #region PARAMETER EVENTS
 
         /// <summary>
-        /// Expects the project grid's source to be a DataTable with a "Parameter Name" column. The
+        /// Expects the project grid's source to be a DataTable with a "Parameter" column. The
         /// filter is rebuilt from scratch on every keystroke.
         /// </summary>
         private void TextBox_search_TextChanged(object sender, EventArgs e)
         {
             (dataGridView_project.DataSource as DataTable).DefaultView.RowFilter 
-                = string.Format("[Parameter Name] like '%{0}%'", EscapeLikeValue(textBox_search.Text));
+                = string.Format("[Parameter] like '%{0}%'", EscapeLikeValue(textBox_search.Text));
         }
 
         /// <summary>
@@ -537,28 +537,28 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // column_project_parameterName
             // 
-            this.column_project_parameterName.DataPropertyName = "Name";
+            this.column_project_parameterName.DataPropertyName = "Parameter";
             this.column_project_parameterName.HeaderText = "Parameter Name";
             this.column_project_parameterName.Name = "column_project_parameterName";
             this.column_project_parameterName.ReadOnly = true;
             // 
             // column_project_revitType
             // 
-            this.column_project_revitType.DataPropertyName = "ParameterType";
+            this.column_project_revitType.DataPropertyName = "Type";
             this.column_project_revitType.HeaderText = "Revit Type";
             this.column_project_revitType.Name = "column_project_revitType";
             this.column_project_revitType.ReadOnly = true;
             // 
             // column_project_valueToSet
             // 
-            this.column_project_valueToSet.DataPropertyName = "Type";
+            this.column_project_valueToSet.DataPropertyName = "Group";
             this.column_project_valueToSet.HeaderText = "Parameter Group";
             this.column_project_valueToSet.Name = "column_project_valueToSet";
             this.column_project_valueToSet.ReadOnly = true;
             // 
             // column_project_instance
             // 
-            this.column_project_instance.DataPropertyName = "IsInstance";
+            this.column_project_instance.DataPropertyName = "Shared";
             this.column_project_instance.HeaderText = "IsInstance";
             this.column_project_instance.Name = "IsInstance";
             this.column_project_instance.Resizable = System.Windows.Forms.DataGridViewTriState.True;
@@ -612,7 +612,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // column_family_parameterName
             // 
-            this.column_family_parameterName.DataPropertyName = "Name";
+            this.column_family_parameterName.DataPropertyName = "ParameterName";
             this.column_family_parameterName.HeaderText = "Parameter Name";
             this.column_family_parameterName.Name = "column_family_parameterName";
             this.column_family_parameterName.ReadOnly = true;

@@ -15,7 +15,7 @@ namespace FamilyProcessor.Forms.ParameterManager
     /// <summary>
     /// UI Class to mass delete parameters from a family
     /// </summary>
-    public class DeleteParametersForm : UserInterface.View
+    public class DeleteParametersForm : View
     {
         /// <summary>
         /// Supplies shared parameter definitions both when queuing a shared row for deletion and
@@ -495,7 +495,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             // DataGridViewColumn_Name
             // 
             this.DataGridViewColumn_Name.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.DataGridViewColumn_Name.DataPropertyName = "Name";
+            this.DataGridViewColumn_Name.DataPropertyName = "Parameter";
             this.DataGridViewColumn_Name.HeaderText = "Name";
             this.DataGridViewColumn_Name.MinimumWidth = 180;
             this.DataGridViewColumn_Name.Name = "DataGridViewColumn_Name";
@@ -517,7 +517,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             // DataGridViewColumn_Type
             // 
             this.DataGridViewColumn_Type.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
-            this.DataGridViewColumn_Type.DataPropertyName = "GroupLabel";
+            this.DataGridViewColumn_Type.DataPropertyName = "Group";
             this.DataGridViewColumn_Type.HeaderText = "Group";
             this.DataGridViewColumn_Type.MinimumWidth = 180;
             this.DataGridViewColumn_Type.Name = "DataGridViewColumn_Type";
@@ -527,7 +527,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             // 
             // DataGridViewColumn_isShared
             // 
-            this.DataGridViewColumn_isShared.DataPropertyName = "isShared";
+            this.DataGridViewColumn_isShared.DataPropertyName = "Shared";
             this.DataGridViewColumn_isShared.HeaderText = "isShared";
             this.DataGridViewColumn_isShared.Name = "isShared";
             this.DataGridViewColumn_isShared.Resizable = System.Windows.Forms.DataGridViewTriState.True;

@@ -12,7 +12,7 @@ namespace FamilyProcessor.Forms.ParameterManager
     /// <summary>
     /// Class to control the actions when the user want to manipulate parameters.
     /// </summary>
-    public class ParameterManager : View
+    public class ParameterManager : FamilyProcessor.View
     {
         private ParameterService m_ParameterServices;
         private SharedParametersService m_SharedParametersServices;

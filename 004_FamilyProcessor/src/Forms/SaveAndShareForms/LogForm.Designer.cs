@@ -165,7 +165,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             this.moveDownButton.TabIndex = 32;
             this.moveDownButton.Text = "În jos";
             this.moveDownButton.UseVisualStyleBackColor = true;
-            this.moveDownButton.Click += new System.EventHandler(this.MoveUpButtonClick);
+            this.moveDownButton.Click += new System.EventHandler(this.MoveDownButtonClick);
 
             this.moveUpButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.moveUpButton.Location = new System.Drawing.Point(111, 419);
@@ -175,7 +175,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             this.moveUpButton.TabIndex = 33;
             this.moveUpButton.Text = "În sus";
             this.moveUpButton.UseVisualStyleBackColor = true;
-            this.moveUpButton.Click += new System.EventHandler(this.MoveDownButtonClick);
+            this.moveUpButton.Click += new System.EventHandler(this.MoveUpButtonClick);
 
             this.removeActionButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.removeActionButton.Location = new System.Drawing.Point(16, 377);
@@ -199,7 +199,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
 
             this.actionCommandListBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.actionCommandListBox.DisplayMember = "StringRepresentation";
+            this.actionCommandListBox.DisplayMember = "CommandDescription";
             this.actionCommandListBox.FormattingEnabled = true;
             this.actionCommandListBox.Location = new System.Drawing.Point(16, 31);
             this.actionCommandListBox.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);

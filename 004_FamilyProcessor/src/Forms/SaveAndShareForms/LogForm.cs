@@ -22,8 +22,8 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             // The list is bound by reference, so later reorders and removals change the caller's
             // list too.
             this.actionCommandListBox.DataSource = actions;
-            this.actionCommandListBox.DisplayMember = "StringRepresentation";
-            this.actionCommandListBox.ValueMember = "StringRepresentation";
+            this.actionCommandListBox.DisplayMember = "CommandDescription";
+            this.actionCommandListBox.ValueMember = "CommandDescription";
             this.actionCommandListBox.Refresh();
         }
         public void SetFileList(List<string> files) {
@@ -69,8 +69,8 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
 
             this.actionCommandListBox.DataSource = null;
             this.actionCommandListBox.DataSource = actions;
-            // DisplayMember is set again after rebinding so items show their StringRepresentation.
-            this.actionCommandListBox.DisplayMember = "StringRepresentation";
+            // DisplayMember is set again after rebinding so items show their CommandDescription.
+            this.actionCommandListBox.DisplayMember = "CommandDescription";
             this.actionCommandListBox.Refresh();
             // Reselects the moved item so repeated clicks keep moving the same action.
             this.actionCommandListBox.SetSelected(newIndex, true);
@@ -83,7 +83,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             actions.RemoveAll(IsActionSelected);
             this.actionCommandListBox.DataSource = null;
             this.actionCommandListBox.DataSource = actions;
-            this.actionCommandListBox.DisplayMember = "StringRepresentation";
+            this.actionCommandListBox.DisplayMember = "CommandDescription";
             this.actionCommandListBox.Refresh();
             MainWindow main = this.Host as MainWindow;
             // Passes the edited list to the host window.
