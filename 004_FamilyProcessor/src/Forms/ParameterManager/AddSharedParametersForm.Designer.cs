@@ -309,7 +309,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.buttonClearAll.Name = "buttonClearAll";
             this.buttonClearAll.Size = new Size(150, 23);
             this.buttonClearAll.TabIndex = 28;
-            this.buttonClearAll.Text = "Move All to RH";
+            this.buttonClearAll.Text = "Add Selected";
             this.buttonClearAll.UseVisualStyleBackColor = true;
             this.buttonClearAll.Click += this.AddSelectedParameters;
             // 
