@@ -116,8 +116,6 @@ namespace Autodesk.Revit.DB
         /// <summary>The group of that name, or null.</summary>
         public DefinitionGroup this[string name] { get { return List.FirstOrDefault(g => g.Name == name); } }
 
-        public DefinitionGroup get_Item(string name) { return this[name]; }
-
         public bool Contains(DefinitionGroup definitionGroup) { return List.Contains(definitionGroup); }
 
         public DefinitionGroup Create(string name)
@@ -159,8 +157,6 @@ namespace Autodesk.Revit.DB
         public bool IsEmpty { get { return List.Count == 0; } }
 
         public Definition this[string name] { get { return List.FirstOrDefault(d => d.Name == name); } }
-
-        public Definition get_Item(string name) { return this[name]; }
 
         public bool Contains(Definition definition) { return List.Contains(definition as ExternalDefinition); }
 

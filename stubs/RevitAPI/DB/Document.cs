@@ -148,6 +148,20 @@ namespace Autodesk.Revit.DB
             e.ParameterList.Add(p);
             return p;
         }
+
+        // ---- family editor (FamilyManager.cs, Units.cs) ----
+
+        /// <summary>The family parameters and types; null when the document is not a family.</summary>
+        public FamilyManager FamilyManager { get { return IsFamilyDocument ? new FamilyManager(this) : null; } }
+
+        /// <summary>The family element of a family document (the first element of class Family).</summary>
+        public Family OwnerFamily { get { return IsFamilyDocument ? Elements.Values.OfType<Family>().FirstOrDefault() : null; } }
+
+        public Units GetUnits()
+        {
+            string units;
+            return new Units(ModelAttributes.TryGetValue("DisplayUnits", out units) ? units : null);
+        }
     }
 
     public class Settings

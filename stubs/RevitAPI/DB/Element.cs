@@ -10,7 +10,33 @@ namespace Autodesk.Revit.DB
 {
     public enum StorageType { None, Integer, Double, String, ElementId }
 
-    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, URL, Material, YesNo, FamilyType }
+    public enum ParameterType
+    {
+        Invalid, Text, Integer, Number, Length, Area, Volume, Angle, URL, Material, YesNo, FamilyType,
+        // the rest of the pre-2022 parameter types the family editor lists
+        Slope, Currency, MassDensity, Image, MultilineText,
+        Force, LinearForce, AreaForce, Moment, LinearMoment, Stress, UnitWeight, Weight, Mass, MassPerUnitArea,
+        DisplacementDeflection, Rotation, Period, StructuralFrequency, Pulsation, StructuralVelocity, Acceleration, Energy,
+        ReinforcementVolume, ReinforcementLength, ReinforcementArea, ReinforcementAreaPerUnitLength, ReinforcementSpacing,
+        ReinforcementCover, BarDiameter, CrackWidth, SectionDimension, SectionProperty, SectionArea, SectionModulus,
+        MomentOfInertia, WarpingConstant, MassPerUnitLength, WeightPerUnitLength, SurfaceArea,
+        HVACDensity, HVACFriction, HVACPower, HVACPowerDensity, HVACPressure, HVACTemperature, HVACTemperatureDifference,
+        HVACVelocity, HVACAirflow, HVACDuctSize, HVACCrossSection, HVACHeatGain, HVACRoughness, HVACViscosity,
+        HVACAirflowDensity, HVACCoolingLoad, HVACHeatingLoad, HVACCoolingLoadDividedByArea, HVACHeatingLoadDividedByArea,
+        HVACCoolingLoadDividedByVolume, HVACHeatingLoadDividedByVolume, HVACAirflowDividedByVolume,
+        HVACAirflowDividedByCoolingLoad, HVACAreaDividedByCoolingLoad, HVACAreaDividedByHeatingLoad, HVACSlope,
+        HVACFactor, HVACDuctInsulationThickness, HVACDuctLiningThickness,
+        ElectricalCurrent, ElectricalPotential, ElectricalFrequency, ElectricalIlluminance, ElectricalLuminance,
+        ElectricalLuminousFlux, ElectricalLuminousIntensity, ElectricalEfficacy, ElectricalWattage, ColorTemperature,
+        ElectricalPower, ElectricalApparentPower, ElectricalPowerDensity, ElectricalResistivity, WireSize,
+        ElectricalTemperature, ElectricalTemperatureDifference, ElectricalCableTraySize, ElectricalConduitSize,
+        ElectricalDemandFactor, NumberOfPoles, LoadClassification,
+        PipingDensity, PipingFlow, PipingFriction, PipingPressure, PipingTemperature, PipingTemperatureDifference,
+        PipingVelocity, PipingViscosity, PipeSize, PipingRoughness, PipingVolume, PipingSlope, PipeInsulationThickness,
+        PipeDimension, PipingMass, PipeMassPerUnitLength, FixtureUnit,
+        HVACEnergy, HVACCoefficientOfHeatTransfer, HVACThermalResistance, HVACThermalMass, HVACThermalConductivity,
+        HVACSpecificHeat, HVACSpecificHeatOfVaporization, HVACPermeability,
+    }
 
     public class Element
     {
@@ -154,6 +180,9 @@ namespace Autodesk.Revit.DB
     {
         public string Name { get; internal set; }
         public ParameterType ParameterType { get; internal set; }
+        // Family editor (FamilyManager.cs, Units.cs)
+        public BuiltInParameterGroup ParameterGroup { get; internal set; }
+        public UnitType UnitType { get { return Units.UnitTypeOf(ParameterType); } }
     }
 
     public class InternalDefinition : Definition

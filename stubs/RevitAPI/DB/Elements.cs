@@ -23,7 +23,34 @@ namespace Autodesk.Revit.DB
 
     public class Phase : Element { }
 
-    public class Material : Element { }
+    public class Material : Element
+    {
+        // Family editor (Material.cs): colour and transparency are the attributes Color="r,g,b" and Transparency.
+        public Color Color
+        {
+            get { return Color.Parse(GetAttribute("Color")); }
+            set { SetAttribute("Color", value.Format()); }
+        }
+
+        public int Transparency
+        {
+            get { string t = GetAttribute("Transparency"); return t == null ? 0 : int.Parse(t); }
+            set
+            {
+                if (value < 0 || value > 100)
+                    throw new Autodesk.Revit.Exceptions.ArgumentException("The transparency must be between 0 and 100.");
+                SetAttribute("Transparency", value.ToString());
+            }
+        }
+
+        /// <summary>A new material named so; the name must be new among the document's materials.</summary>
+        public static ElementId Create(Document document, string name)
+        {
+            if (string.IsNullOrEmpty(name) || document.Elements.Values.OfType<Material>().Any(m => m.Name == name))
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The name " + name + " is already in use by a material.");
+            return document.AddElement<Material>(new Dictionary<string, string> { { "Name", name } }).Id;
+        }
+    }
 
     public class Family : Element { }
 

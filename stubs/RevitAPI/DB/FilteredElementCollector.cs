@@ -93,6 +93,12 @@ namespace Autodesk.Revit.DB
         public FilteredElementIterator GetElementIterator() { return new FilteredElementIterator(Matching().GetEnumerator()); }
         public IEnumerator<Element> GetEnumerator() { return Matching().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
+        public FilteredElementCollector WherePasses(ElementFilter filter)
+        {
+            _filters.Add(filter.PassesElement);
+            return this;
+        }
     }
 
     public class FilteredElementIterator : IEnumerator<Element>
