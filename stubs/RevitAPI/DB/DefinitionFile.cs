@@ -65,6 +65,7 @@ namespace Autodesk.Revit.DB
                                 Name = f[2],
                                 ParameterType = (ParameterType)Enum.Parse(typeof(ParameterType), f[3], true),
                                 OwnerGroupValue = owner,
+                                ParameterGroup = BuiltInParameterGroup.INVALID,
                                 Visible = f.Length <= 6 || f[6] != "0",
                                 Description = f.Length > 7 ? f[7] : string.Empty,
                             });
@@ -172,6 +173,7 @@ namespace Autodesk.Revit.DB
                 Name = options.Name,
                 ParameterType = options.Type,
                 OwnerGroupValue = _group,
+                ParameterGroup = BuiltInParameterGroup.INVALID,
                 Visible = options.Visible,
                 Description = options.Description ?? string.Empty,
             };

@@ -33,5 +33,121 @@ namespace Addins.Tests.FamilyProcessorTests
                 Assert.Equal("23.30.10.00", run.Reopen().OwnerFamily.get_Parameter(BuiltInParameter.OMNICLASS_CODE).AsString());
             }
         }
+    
+        [Fact]
+        public void AddedParameterGetsItsFormulaAndValueInEveryType()
+        {
+            using (var run = new FamilyProcessorRun())
+            {
+                run.Run(window =>
+                {
+                    Ribbon(window, "Processing", "Add Parameters");
+                    FamilyProcessor.View view = window.RightView;
+                    Field<ComboBox>(view, "Disciplines").SelectedIndex = 0;
+                    Field<TextBox>(view, "NewParameter").Text = "Depth";
+                    Field<ComboBox>(view, "ParameterTypes").SelectedValue = ParameterType.Length;
+                    Click(view, "Add");
+                    DataGridView toCreate = Field<DataGridView>(view, "_parametersToCreate");
+                    SetCell(toCreate, "Formula", "Width / 2");
+                    SetCell(toCreate, "Value", "50");
+                    Click(view, "Apply");
+                    Click(window, "Execută");
+                });
+
+                FamilyManager manager = run.Reopen().FamilyManager;
+                FamilyParameter depth = manager.get_Parameter("Depth");
+                Assert.Equal(ParameterType.Length, depth.Definition.ParameterType);
+                Assert.Equal("Width / 2", depth.Formula);
+                Assert.All(manager.Types.Cast<FamilyType>(), type => Assert.Equal(50, type.AsDouble(depth)));
+            }
+        }
+
+        [Fact]
+        public void SharedParameterFromTheFileIsAdded()
+        {
+            using (var run = new FamilyProcessorRun())
+            {
+                string sharedFile = run.File("shared.txt");
+                File.WriteAllText(sharedFile, "*GROUP\tID\tNAME\nGROUP\t1\tDoors\n"
+                    + "PARAM\t5c0c2f3e-1111-4a4a-9b9b-123456789abc\tFire Rating\tTEXT\t\t1\t1\t\t1\n");
+                run.Model.UIApplication.Application.SharedParametersFilename = sharedFile;
+                run.Run(window =>
+                {
+                    Ribbon(window, "Processing", "Add Shared Parameters");
+                    FamilyProcessor.View view = window.RightView;
+                    Select(Field<DataGridView>(view, "availableParametersGrid"), "Fire Rating");
+                    Click(view, "Add Selected");
+                    Click(view, "Save changes");
+                    Click(window, "Execută");
+                });
+
+                FamilyParameter fireRating = run.Reopen().FamilyManager.get_Parameter("Fire Rating");
+                Assert.True(fireRating.IsShared);
+                Assert.Equal("5c0c2f3e-1111-4a4a-9b9b-123456789abc", fireRating.GUID.ToString());
+            }
+        }
+
+        [Fact]
+        public void ChangedParameterIsRenamedAndMadeInstance()
+        {
+            using (var run = new FamilyProcessorRun())
+            {
+                run.Run(window =>
+                {
+                    Ribbon(window, "Processing", "Change Parameters");
+                    FamilyProcessor.View view = window.RightView;
+                    Select(Field<DataGridView>(view, "dataGridView_project"), "Width");
+                    Click(view, "Add To New File");
+                    DataGridView changes = Field<DataGridView>(view, "dataGridView_family");
+                    SetCell(changes, "NewName", "Breadth");
+                    SetCell(changes, "Formula", "Height * 2");
+                    SetCell(changes, "Instance", true);
+                    Click(view, "Edit Family Parameters");
+                    Click(window, "Execută");
+                });
+
+                FamilyManager manager = run.Reopen().FamilyManager;
+                Assert.Null(manager.get_Parameter("Width"));
+                FamilyParameter breadth = manager.get_Parameter("Breadth");
+                Assert.True(breadth.IsInstance);
+                Assert.Equal("Height * 2", breadth.Formula);
+            }
+        }
+
+        [Fact]
+        public void DeletedParameterIsGoneAndTheOthersStay()
+        {
+            using (var run = new FamilyProcessorRun())
+            {
+                run.Run(window =>
+                {
+                    Ribbon(window, "Processing", "Delete Parameters");
+                    FamilyProcessor.View view = window.RightView;
+                    Select(Field<DataGridView>(view, "DataGrid_Parameters"), "Note");
+                    Click(view, "Add all listed");
+                    Click(view, "Delete Parameters");
+                    Click(window, "Execută");
+                });
+
+                FamilyManager manager = run.Reopen().FamilyManager;
+                Assert.Equal(new[] { "Width" }, manager.GetParameters().Select(p => p.Name));
+            }
+        }
+
+        [Fact]
+        public void ProjectDocumentIsRefused()
+        {
+            using (var run = new FamilyProcessorRun("<Model IsFamilyDocument='false'/>"))
+            {
+                Assert.Equal(Result.Cancelled, run.Run(window => { }));
+                Assert.Contains("[Error]", run.Output);
+            }
+        }
+
+        /// <summary>Types a value into the first row's cell of the column bound to the property.</summary>
+        private static void SetCell(DataGridView grid, string property, object value)
+        {
+            grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == property).Value = value;
+        }
     }
 }
