@@ -114,6 +114,8 @@ namespace FamilyProcessor
             merge_project.Click += new System.EventHandler(this.OpenMergeFileForm);
 
             parameters.Items.Add(create_project);
+            parameters.Items.Add(add_project);
+            parameters.Items.Add(merge_project);
 
             //multiple families
             RibbonCheckBox singleFam = new RibbonCheckBox();
@@ -502,6 +504,15 @@ namespace FamilyProcessor
                             // name is not found in the file, the result is passed on unchecked.
                             addParameter.SetSharedParameter((ExternalDefinition)sharedParameter);
                         }
+                    }
+                    if (command is ReplaceParameterCommand replaceParameter && !string.IsNullOrEmpty(replaceParameter.SharedParameterFileName))
+                    {
+                        if (replaceParameter.SharedParameterFileName != _sharedParameterService.GetFilename())
+                        {
+                            _sharedParameterService.SetFilePath(replaceParameter.SharedParameterFileName);
+                            _sharedParameterService.LoadFile();
+                        }
+                        replaceParameter.SharedParameter = _sharedParameterService.GetSharedParameter(replaceParameter.SharedParameterName);
                     }
                     commands.Add(command);
                 }

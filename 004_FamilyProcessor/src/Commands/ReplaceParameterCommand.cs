@@ -61,6 +61,16 @@ namespace FamilyProcessor.Commands
         [XmlIgnore]
         public Definition SharedParameter { get; set; }
 
+        /// <summary>
+        /// Saved in place of SharedParameter, so a loaded command can look it up again in the file.
+        /// </summary>
+        [Browsable(false)]
+        public string SharedParameterName { get { return SharedParameter?.Name ?? _sharedParameterName; } set { _sharedParameterName = value; } }
+        private string _sharedParameterName;
+
+        [Browsable(false)]
+        public string SharedParameterFileName { get; set; }
+
         [Browsable(false)]
         public UnitType UnitType { get; set; }
 

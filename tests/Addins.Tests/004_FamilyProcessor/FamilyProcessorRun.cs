@@ -15,7 +15,8 @@ namespace Addins.Tests.FamilyProcessorTests
     /// Runs FamilyProcessor.ProcessorCommand on a family model as the host does and lets a test work
     /// its main window while it is open: clicking buttons by their text (ribbon buttons too) and
     /// reaching a view's controls by field name. Other dialogs that open are answered by
-    /// <see cref="Answer"/> (OK by default).
+    /// <see cref="Answer"/>: by default its Open, Save, Yes or OK button is clicked (a file dialog
+    /// then takes the FileName set on it beforehand).
     /// </summary>
     internal sealed class FamilyProcessorRun : IDisposable
     {
@@ -35,7 +36,12 @@ namespace Addins.Tests.FamilyProcessorTests
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "fp-" + Guid.NewGuid().ToString("N"));
         public readonly TestModel Model;
-        public Action<Form> Answer = form => form.DialogResult = DialogResult.OK;
+        public Action<Form> Answer = form =>
+        {
+            Button button = (Button)All(form).FirstOrDefault(c => c is Button && new[] { "Open", "Save", "Yes", "OK" }.Contains(c.Text));
+            if (button != null) button.PerformClick();
+            else form.DialogResult = DialogResult.OK;
+        };
         public string Output;
 
         public FamilyProcessorRun(string model = Family)

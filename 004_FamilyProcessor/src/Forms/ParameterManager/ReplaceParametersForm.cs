@@ -54,7 +54,7 @@ namespace FamilyProcessor.Forms.ParameterManager
                 for (int i = 0; i < selected; i++)
                 {
                     commands.Add(new ReplaceParameterCommand(parametersGrid.SelectedRows[0].Cells[0].Value.ToString(),
-                        ProcessorCommand.Application.ActiveUIDocument.Document) { SharedParameter = sharedParameter });
+                        ProcessorCommand.Application.ActiveUIDocument.Document) { SharedParameter = sharedParameter, SharedParameterFileName = _sharedParametersService.GetFilename() });
                     parametersGrid.Rows.RemoveAt(parametersGrid.SelectedRows[0].Index);
                 }
             }

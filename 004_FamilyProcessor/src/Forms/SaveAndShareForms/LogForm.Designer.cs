@@ -110,7 +110,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             this.originalFolderCheckBox.Name = "originalFolderCheckBox";
             this.originalFolderCheckBox.Size = new System.Drawing.Size(141, 17);
             this.originalFolderCheckBox.TabIndex = 23;
-            this.originalFolderCheckBox.Text = "Salvează cu folderul:";
+            this.originalFolderCheckBox.Text = "Salvează cu prefixul:";
             this.originalFolderCheckBox.UseVisualStyleBackColor = true;
 
             this.customFolderCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -199,7 +199,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
 
             this.actionCommandListBox.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.actionCommandListBox.DisplayMember = "CommandDescription";
+            this.actionCommandListBox.DisplayMember = string.Empty;
             this.actionCommandListBox.FormattingEnabled = true;
             this.actionCommandListBox.Location = new System.Drawing.Point(16, 31);
             this.actionCommandListBox.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);

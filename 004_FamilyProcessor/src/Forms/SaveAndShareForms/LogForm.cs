@@ -15,6 +15,9 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             // Reading Handle makes the list box create its native window now, before the panel is
             // shown.
             IntPtr handle = this.actionCommandListBox.Handle;
+            // Each item shows its CommandDescription. It is read through ICommand, since the queue
+            // mixes command classes and Mono binds a DisplayMember to the first item's class only.
+            this.actionCommandListBox.Format += (sender, e) => e.Value = ((ICommand)e.ListItem).CommandDescription;
             // Syncs the sub-options with the initial state of the custom-folder check box.
             ToggleSaveInAnotherFolderOptions();
         }
@@ -22,8 +25,8 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             // The list is bound by reference, so later reorders and removals change the caller's
             // list too.
             this.actionCommandListBox.DataSource = actions;
-            this.actionCommandListBox.DisplayMember = "CommandDescription";
-            this.actionCommandListBox.ValueMember = "CommandDescription";
+            this.actionCommandListBox.DisplayMember = string.Empty;
+            this.actionCommandListBox.ValueMember = string.Empty;
             this.actionCommandListBox.Refresh();
         }
         public void SetFileList(List<string> files) {
@@ -69,8 +72,8 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
 
             this.actionCommandListBox.DataSource = null;
             this.actionCommandListBox.DataSource = actions;
-            // DisplayMember is set again after rebinding so items show their CommandDescription.
-            this.actionCommandListBox.DisplayMember = "CommandDescription";
+            // DisplayMember is set again after rebinding; the Format handler shows each CommandDescription.
+            this.actionCommandListBox.DisplayMember = string.Empty;
             this.actionCommandListBox.Refresh();
             // Reselects the moved item so repeated clicks keep moving the same action.
             this.actionCommandListBox.SetSelected(newIndex, true);
@@ -83,7 +86,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             actions.RemoveAll(IsActionSelected);
             this.actionCommandListBox.DataSource = null;
             this.actionCommandListBox.DataSource = actions;
-            this.actionCommandListBox.DisplayMember = "CommandDescription";
+            this.actionCommandListBox.DisplayMember = string.Empty;
             this.actionCommandListBox.Refresh();
             MainWindow main = this.Host as MainWindow;
             // Passes the edited list to the host window.

@@ -301,7 +301,7 @@ namespace FamilyProcessor.Forms.SharedParameterFile
                     // stay in the file.
                     sharedParameterService.CreateDefinition(name, parameterType, definitionGroup);
                 }
-                TaskDialog.Show("Fail", "The parameters have been added successfully");
+                TaskDialog.Show("Success", "The parameters have been added successfully");
             }
             catch (Exception)
             {
@@ -432,7 +432,7 @@ namespace FamilyProcessor.Forms.SharedParameterFile
             btnMerge.Name = "btnClearDestination";
             btnMerge.Size = new Size(111, 23);
             btnMerge.TabIndex = 8;
-            btnMerge.Text = "Clear List";
+            btnMerge.Text = "Merge";
             btnMerge.UseVisualStyleBackColor = true;
             btnMerge.Click += btnMerge_Click;
             btnExport.Location = new Point(339, 19);
