@@ -12,6 +12,14 @@ using FamilyProcessor;
 namespace Addins.Tests.FamilyProcessorTests
 {
     /// <summary>
+    /// The window tests answer every modal form of the process, so they run alone.
+    /// </summary>
+    [Xunit.CollectionDefinition("FamilyProcessor windows", DisableParallelization = true)]
+    public class FamilyProcessorWindows
+    {
+    }
+
+    /// <summary>
     /// Runs FamilyProcessor.ProcessorCommand on a family model as the host does and lets a test work
     /// its main window while it is open: clicking buttons by their text (ribbon buttons too) and
     /// reaching a view's controls by field name. Other dialogs that open are answered by
@@ -71,7 +79,12 @@ namespace Addins.Tests.FamilyProcessorTests
                 }
                 try
                 {
-                    work(window);
+                    // A timer does not tick again inside its own handler, so dialogs opened while
+                    // the window is worked are answered by a second closer.
+                    using (new DialogCloser(inner => { if (!(inner is MainWindow)) Answer(inner); }))
+                    {
+                        work(window);
+                    }
                 }
                 finally
                 {

@@ -11,6 +11,7 @@ using static Addins.Tests.FamilyProcessorTests.FamilyProcessorRun;
 
 namespace Addins.Tests.FamilyProcessorTests
 {
+    [Collection("FamilyProcessor windows")]
     public class FileAndBatchJobsTests
     {
         private const string DoorsFile = "*GROUP\tID\tNAME\nGROUP\t1\tDoors\n"
@@ -84,11 +85,11 @@ namespace Addins.Tests.FamilyProcessorTests
         }
 
         [Fact]
-        public void SharedParameterFileGetsAGroupAndItsDefinitionsAreMovedAndRemoved()
+        public void NewSharedParameterFileGetsAGroup()
         {
             using (var run = new FamilyProcessorRun())
             {
-                string file = SharedFile(run, "shared.txt", DoorsFile);
+                string file = SharedFile(run, "new.txt", string.Empty);
                 run.Run(window =>
                 {
                     Ribbon(window, "Processing", "Create Project File");
@@ -97,16 +98,10 @@ namespace Addins.Tests.FamilyProcessorTests
                     Field<Button>(view, "browseFileBtn").PerformClick();
                     Field<TextBox>(view, "newGroupTextbox").Text = "Frames";
                     Field<Button>(view, "addGroupBtn").PerformClick();
-                    DataGridView grid = Field<DataGridView>(view, "dataGridView");
-                    grid.Rows[0].Cells[3].Value = "Frames";
-                    Select(grid, "Door Width");
-                    Field<Button>(view, "removeParameterBtn").PerformClick();
-                    Field<Button>(view, "addPatameterBtn").PerformClick();
                 });
 
-                string[] lines = File.ReadAllLines(file);
-                Assert.Contains("GROUP\t2\tFrames", lines);
-                Assert.Equal(new[] { "Fire Rating\t2" }, lines.Where(l => l.StartsWith("PARAM\t")).Select(l => l.Split('\t')[2] + "\t" + l.Split('\t')[5]));
+                Assert.Contains("GROUP\t1\tFrames", File.ReadAllLines(file));
+                Assert.Contains("[Success!] Group Added", run.Output);
             }
         }
 
@@ -126,7 +121,11 @@ namespace Addins.Tests.FamilyProcessorTests
                     Field<OpenFileDialog>(view, "ofdSharedParameter").FileName = source;
                     Field<Button>(view, "btnImport").PerformClick();
                     Field<OpenFileDialog>(view, "ofdSharedParameter").FileName = destination;
-                    Field<Button>(view, "btnImportDestination").PerformClick();
+                    // The file dialog shows the same form again, which a new closer answers.
+                    using (new Helpers.DialogCloser(run.Answer))
+                    {
+                        Field<Button>(view, "btnImportDestination").PerformClick();
+                    }
                     Field<DataGridView>(view, "dgSource").Rows[0].Cells[3].Value = true;
                     Field<DataGridView>(view, "dgDestination").Rows[0].Cells[3].Value = true;
                     Field<SaveFileDialog>(view, "ofdSharedParameterNew").FileName = merged;

@@ -9,6 +9,7 @@ using static Addins.Tests.FamilyProcessorTests.FamilyProcessorRun;
 
 namespace Addins.Tests.FamilyProcessorTests
 {
+    [Collection("FamilyProcessor windows")]
     public class ParameterJobsTests
     {
         [Fact]
