@@ -169,6 +169,37 @@ namespace Autodesk.Revit.DB
                 ParameterList.Add(p);
             }
         }
+
+        /// <summary>
+        /// The BoundingBox attribute "minX,minY,minZ;maxX,maxY,maxZ", else the extent of a room's, space's or
+        /// area's boundary; null when the element has neither. The view is not used.
+        /// </summary>
+        public BoundingBoxXYZ get_BoundingBox(View view)
+        {
+            string box = GetAttribute("BoundingBox");
+            if (box != null)
+                return new BoundingBoxXYZ { Min = XYZ.Parse(box.Split(';')[0]), Max = XYZ.Parse(box.Split(';')[1]) };
+            SpatialElement spatial = this as SpatialElement;
+            if (spatial == null || spatial.Boundary.Count == 0) return null;
+            List<XYZ> points = spatial.Boundary.SelectMany(b => new[] { b.GetCurve().GetEndPoint(0), b.GetCurve().GetEndPoint(1) }).ToList();
+            return new BoundingBoxXYZ {
+                Min = new XYZ(points.Min(p => p.X), points.Min(p => p.Y), points.Min(p => p.Z)),
+                Max = new XYZ(points.Max(p => p.X), points.Max(p => p.Y), points.Max(p => p.Z)) };
+        }
+
+        /// <summary>The type's layer materials, then the Material parameters' values (see CompoundStructure.cs).</summary>
+        public ICollection<ElementId> GetMaterialIds(bool returnPaintMaterials)
+        {
+            List<ElementId> ids = new List<ElementId>();
+            Element type = Document.GetElement(GetTypeId());
+            HostObjAttributes host = type as HostObjAttributes;
+            CompoundStructure structure = host == null ? null : host.GetCompoundStructure();
+            if (structure != null)
+                ids.AddRange(structure.GetLayers().Select(l => l.MaterialId));
+            foreach (Element e in new[] { this, type }.Where(e => e != null))
+                ids.AddRange(e.ParameterList.Where(p => p.Definition.ParameterType == ParameterType.Material && p.HasValue).Select(p => p.AsElementId()));
+            return ids.Where(id => Document.GetElement(id) is Material).GroupBy(id => id.IntegerValue).Select(g => g.First()).ToList();
+        }
     }
 
     public class ElementType : Element
@@ -183,6 +214,7 @@ namespace Autodesk.Revit.DB
         // Family editor (FamilyManager.cs, Units.cs)
         public BuiltInParameterGroup ParameterGroup { get; internal set; }
         public UnitType UnitType { get { return Units.UnitTypeOf(ParameterType); } }
+        public BuiltInParameterGroup ParameterGroup { get; internal set; } = BuiltInParameterGroup.INVALID;
     }
 
     public class InternalDefinition : Definition
@@ -257,6 +289,8 @@ namespace Autodesk.Revit.DB
                 return Set(d);
             if (StorageType == StorageType.Integer && int.TryParse(valueString, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
                 return Set(i);
+            if (StorageType == StorageType.String)
+                return Set(valueString);
             return false;
         }
 

@@ -65,11 +65,15 @@ namespace Autodesk.Revit.DB
 
     public class AnnotationSymbolType : FamilySymbol { }
 
-    public class WallType : ElementType { }
+    public class WallType : HostObjAttributes { }
 
     public class TextNoteType : ElementType { }
 
     public class Instance : Element { }
+
+    public class RevitLinkType : ElementType { }
+
+    public class RevitLinkInstance : Instance { }
 
     public class FamilyInstance : Instance
     {
@@ -78,6 +82,8 @@ namespace Autodesk.Revit.DB
         public Room Room { get { return GetLinkedElement("Room") as Room; } }
         public Room FromRoom { get { return GetLinkedElement("FromRoom") as Room; } }
         public Room ToRoom { get { return GetLinkedElement("ToRoom") as Room; } }
+        // The Facing attribute "x,y,z" of the model file; no attribute gives the zero vector (no facing known).
+        public XYZ FacingOrientation { get { string v = GetAttribute("Facing"); return v == null ? XYZ.Zero : XYZ.Parse(v); } }
     }
 
     public class AnnotationSymbol : FamilyInstance
@@ -238,6 +244,13 @@ namespace Autodesk.Revit.DB
 
         internal override BuiltInParameter NameParameter { get { return BuiltInParameter.ROOM_NAME; } }
 
+        /// <summary>As in the host, the name followed by the number; setting it sets only the name.</summary>
+        public override string Name
+        {
+            get { string number = Number; return string.IsNullOrEmpty(number) ? base.Name : base.Name + " " + number; }
+            set { base.Name = value; }
+        }
+
         public string Number
         {
             get { return GetText(BuiltInParameter.ROOM_NUMBER, "Number"); }
@@ -274,7 +287,11 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.DB.Architecture
 {
-    public class Room : SpatialElement { }
+    public class Room : SpatialElement
+    {
+        /// <summary>The level the room reaches up to (the UpperLimit attribute, a level id).</summary>
+        public Level UpperLimit { get { return GetLinkedElement("UpperLimit") as Level; } }
+    }
 
     public class RoomTag : SpatialElementTag
     {
