@@ -36,26 +36,7 @@ namespace Autodesk.Revit.ApplicationServices
 
         internal void CloseDocument(Document document) { _documents.Remove(document); }
 
-        // ---- shared parameter file (DB/DefinitionFile.cs) ----
-
-        /// <summary>The session's shared parameter file; until set, the one named by the first opened model's
-        /// SharedParametersFilename attribute.</summary>
-        public string SharedParametersFilename
-        {
-            get
-            {
-                string name = null;
-                if (_sharedParametersFilename == null && _documents.Count > 0)
-                    _documents[0].ModelAttributes.TryGetValue("SharedParametersFilename", out name);
-                return _sharedParametersFilename ?? name ?? string.Empty;
-            }
-            set { _sharedParametersFilename = value ?? string.Empty; }
-        }
-
-        private string _sharedParametersFilename;
-
-        /// <summary>The shared parameter file, or null when none is set or it does not exist.</summary>
-        public DefinitionFile OpenSharedParameterFile() { return DefinitionFile.Open(SharedParametersFilename); }
+        // ---- family editor ----
 
         /// <summary>The host's version name, as the model file's VersionName attribute gives it.</summary>
         public string VersionName

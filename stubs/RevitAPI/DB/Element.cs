@@ -212,7 +212,6 @@ namespace Autodesk.Revit.DB
         public string Name { get; internal set; }
         public ParameterType ParameterType { get; internal set; }
         // Family editor (FamilyManager.cs, Units.cs)
-        public BuiltInParameterGroup ParameterGroup { get; internal set; }
         public UnitType UnitType { get { return Units.UnitTypeOf(ParameterType); } }
         public BuiltInParameterGroup ParameterGroup { get; internal set; } = BuiltInParameterGroup.INVALID;
     }

@@ -24,28 +24,6 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public enum BuiltInParameterGroup
-    {
-        INVALID = -1,
-        PG_CONSTRAINTS = -5000000,
-        PG_CONSTRUCTION,
-        PG_DATA,
-        PG_DIMENSIONS,
-        PG_ELECTRICAL,
-        PG_GENERAL,
-        PG_GEOMETRY,
-        PG_GRAPHICS,
-        PG_IDENTITY_DATA,
-        PG_IFC_EXPORT,
-        PG_MATERIALS,
-        PG_MECHANICAL,
-        PG_PHASING,
-        PG_PLUMBING,
-        PG_STRUCTURAL,
-        PG_TEXT,
-        PG_VISIBILITY,
-    }
-
     public class FamilyParameter : Element
     {
         protected FamilyParameter() { }

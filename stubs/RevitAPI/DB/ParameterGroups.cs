@@ -27,5 +27,8 @@ namespace Autodesk.Revit.DB
     public static class LabelUtils
     {
         public static string GetLabelFor(BuiltInParameterGroup parameterGroup) { return parameterGroup.ToString(); }
+        // family editor (Units.cs)
+        public static string GetLabelFor(ParameterType parameterType) { return parameterType.ToString(); }
+        public static string GetLabelFor(DisplayUnitType displayUnitType) { return displayUnitType.ToString(); }
     }
 }

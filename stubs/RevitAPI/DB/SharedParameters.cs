@@ -17,27 +17,29 @@ namespace Autodesk.Revit.DB
     {
         public Guid GUID { get; internal set; }
 
-        // ---- shared parameter file (DefinitionFile.cs) ----
-        internal DefinitionGroup OwnerGroupValue;
-
-        /// <summary>The group of the file the definition is in; setting another group of the file moves it there.</summary>
+        /// <summary>
+        /// The group of the file the definition is in; setting another group of the same file moves the
+        /// definition there and writes the file (family editor, SharedParameterForm).
+        /// </summary>
         public DefinitionGroup OwnerGroup
         {
-            get { return OwnerGroupValue; }
+            get { return _ownerGroup; }
             set
             {
-                if (value == null || OwnerGroupValue == null || value.File != OwnerGroupValue.File)
-                    throw new Autodesk.Revit.Exceptions.ArgumentException("The group is not in the definition's shared parameter file.");
-                OwnerGroupValue.Definitions.List.Remove(this);
-                value.Definitions.List.Add(this);
-                OwnerGroupValue = value;
-                value.File.Save();
+                if (_ownerGroup != null && value != _ownerGroup)
+                {
+                    if (value == null || value.File != _ownerGroup.File)
+                        throw new Autodesk.Revit.Exceptions.ArgumentException("The group is not in the definition's shared parameter file.");
+                    _ownerGroup.Definitions.List.Remove(this);
+                    value.Definitions.List.Add(this);
+                    _ownerGroup = value;
+                    value.File.Write();
+                    return;
+                }
+                _ownerGroup = value;
             }
         }
-
-        public bool Visible { get; internal set; }
-        public string Description { get; internal set; }
-        public DefinitionGroup OwnerGroup { get; internal set; }
+        private DefinitionGroup _ownerGroup;
     }
 
     public class ExternalDefinitionCreationOptions
@@ -121,9 +123,10 @@ namespace Autodesk.Revit.DB
 
     public class DefinitionGroup
     {
-        internal DefinitionGroup(DefinitionFile file, string name) { Name = name; Definitions = new Definitions(file, this); }
+        internal DefinitionGroup(DefinitionFile file, string name) { Name = name; Definitions = new Definitions(file, this); File = file; }
         public string Name { get; private set; }
         public Definitions Definitions { get; private set; }
+        internal DefinitionFile File { get; private set; }
     }
 
     public class Definitions : IEnumerable<Definition>

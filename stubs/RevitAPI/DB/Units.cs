@@ -1,7 +1,7 @@
 // Stand-in for the host API's units and labels (Autodesk.Revit.DB.UnitType, DisplayUnitType, Units,
-// FormatOptions, LabelUtils). A document's display units come from the model attribute DisplayUnits, a
+// FormatOptions). A document's display units come from the model attribute DisplayUnits, a
 // space-separated list of UnitType:DisplayUnitType pairs (DisplayUnits="UT_Length:DUT_MILLIMETERS"); a unit
-// type the model does not list is shown in DUT_UNDEFINED. Labels are the enum names.
+// type the model does not list is shown in DUT_UNDEFINED. Labels (LabelUtils in ParameterGroups.cs) are the enum names.
 using System;
 using System.Collections.Generic;
 
@@ -91,14 +91,5 @@ namespace Autodesk.Revit.DB
                 default: return UnitType.UT_Undefined;
             }
         }
-    }
-
-    public static class LabelUtils
-    {
-        public static string GetLabelFor(ParameterType parameterType) { return parameterType.ToString(); }
-        public static string GetLabelFor(BuiltInParameterGroup parameterGroup) { return parameterGroup.ToString(); }
-        public static string GetLabelFor(DisplayUnitType displayUnitType) { return displayUnitType.ToString(); }
-        public static string GetLabelFor(UnitType unitType) { return unitType.ToString(); }
-        public static string GetLabelFor(BuiltInParameter parameter) { return parameter.ToString(); }
     }
 }
