@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using FamilyProcessor.Commands;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
@@ -142,6 +144,34 @@ namespace Addins.Tests.FamilyProcessorTests
             {
                 Assert.Equal(Result.Cancelled, run.Run(window => { }));
                 Assert.Contains("[Error]", run.Output);
+            }
+        }
+
+        [Fact]
+        public void LogMovesTheSelectedActionUpAndApplyKeepsTheQueue()
+        {
+            using (var run = new FamilyProcessorRun())
+            {
+                List<string> before = null, order = null;
+                int queued = 0;
+                run.Run(window =>
+                {
+                    Ribbon(window, "Processing", "Delete Parameters");
+                    Select(Field<DataGridView>(window.RightView, "DataGrid_Parameters"), "Width", "Note");
+                    Click(window.RightView, "Add all listed");
+                    Click(window.RightView, "Delete Parameters");
+                    ListBox actions = Field<ListBox>(window.RightView, "actionCommandListBox");
+                    before = ((List<ICommand>)actions.DataSource).Select(c => c.ToString()).ToList();
+                    actions.ClearSelected();
+                    actions.SetSelected(1, true);
+                    Click(window, "În sus");
+                    order = ((List<ICommand>)actions.DataSource).Select(c => c.ToString()).ToList();
+                    Click(window, "Apply Actions");
+                    queued = ((List<ICommand>)Field<ListBox>(window.RightView, "actionCommandListBox").DataSource).Count;
+                });
+
+                Assert.Equal(new[] { before[1], before[0] }, order);
+                Assert.Equal(2, queued);
             }
         }
 
