@@ -16,7 +16,30 @@ namespace Autodesk.Revit.DB
     public class ExternalDefinition : Definition
     {
         public Guid GUID { get; internal set; }
-        public DefinitionGroup OwnerGroup { get; internal set; }
+
+        /// <summary>
+        /// The group of the file the definition is in; setting another group of the same file moves the
+        /// definition there and writes the file (family editor, SharedParameterForm).
+        /// </summary>
+        public DefinitionGroup OwnerGroup
+        {
+            get { return _ownerGroup; }
+            set
+            {
+                if (_ownerGroup != null && value != _ownerGroup)
+                {
+                    if (value == null || value.File != _ownerGroup.File)
+                        throw new Autodesk.Revit.Exceptions.ArgumentException("The group is not in the definition's shared parameter file.");
+                    _ownerGroup.Definitions.List.Remove(this);
+                    value.Definitions.List.Add(this);
+                    _ownerGroup = value;
+                    value.File.Write();
+                    return;
+                }
+                _ownerGroup = value;
+            }
+        }
+        private DefinitionGroup _ownerGroup;
     }
 
     public class ExternalDefinitionCreationOptions
@@ -100,9 +123,10 @@ namespace Autodesk.Revit.DB
 
     public class DefinitionGroup
     {
-        internal DefinitionGroup(DefinitionFile file, string name) { Name = name; Definitions = new Definitions(file, this); }
+        internal DefinitionGroup(DefinitionFile file, string name) { Name = name; Definitions = new Definitions(file, this); File = file; }
         public string Name { get; private set; }
         public Definitions Definitions { get; private set; }
+        internal DefinitionFile File { get; private set; }
     }
 
     public class Definitions : IEnumerable<Definition>
