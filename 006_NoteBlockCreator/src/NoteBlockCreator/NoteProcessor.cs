@@ -19,6 +19,22 @@ namespace NoteBlockCreator
     }
 
     /// <summary>
+    /// True when a family of that name is loaded in the project.
+    /// </summary>
+    public static bool FamilyExists(Application application, string familyName)
+    {
+      foreach (Element element in application.ActiveDocument.get_Elements(typeof(Family)))
+      {
+        if (element.Name == familyName)
+        {
+          return true;
+        }
+      }
+
+      return false;
+    }
+
+    /// <summary>
     /// Collects every annotation symbol that has both "Note Number Param" and "NOTE". The view
     /// comes from "Owner ID" when it names a sheet or plan. An ID that cannot be parsed is caught,
     /// and the symbol is left to the view search below.
@@ -81,8 +97,7 @@ namespace NoteBlockCreator
       List<NoteBlockAnnotationContainer> nullList = list.Where(e => e.ViewName == string.Empty).ToList();
       if (nullList.Count > 0)
       {
-        WindowPleaseWait windowPleaseWait = new WindowPleaseWait();
-        windowPleaseWait.Show();
+        Action hidePleaseWait = ShowPleaseWait();
         // Views named like the active view are searched first, so a symbol found there is
         // attributed to it. Matched symbols leave nullList, so later views cannot claim them.
         // Plans go before sections, then all views.
@@ -145,10 +160,21 @@ namespace NoteBlockCreator
             UpdateListWithElements(nullList, view);
           }
         }
-        windowPleaseWait.Hide();
+        hidePleaseWait();
       }
 
       return list;
+    }
+
+    /// <summary>
+    /// Shows the wait window and returns what hides it. The window is made here, not in
+    /// GetNoteBlockAnnotations, so the gathering compiles where WPF can't be loaded.
+    /// </summary>
+    private static Action ShowPleaseWait()
+    {
+      WindowPleaseWait windowPleaseWait = new WindowPleaseWait();
+      windowPleaseWait.Show();
+      return windowPleaseWait.Hide;
     }
 
     /// <summary>
@@ -469,7 +495,7 @@ namespace NoteBlockCreator
         }
       }
       result = viewName + ":" + "//-" + result;
-      result = result.Substring(0, result.Length - 9);
+      result = result.Substring(0, result.Length - 3);
 
       return result;
     }

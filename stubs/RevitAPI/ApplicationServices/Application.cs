@@ -35,6 +35,19 @@ namespace Autodesk.Revit.ApplicationServices
         public Autodesk.Revit.Creation.Application Create { get; } = new Autodesk.Revit.Creation.Application();
 
         internal void CloseDocument(Document document) { _documents.Remove(document); }
+
+        // ---- family editor ----
+
+        /// <summary>The host's version name, as the model file's VersionName attribute gives it.</summary>
+        public string VersionName
+        {
+            get
+            {
+                string name = null;
+                if (_documents.Count > 0) _documents[0].ModelAttributes.TryGetValue("VersionName", out name);
+                return name ?? string.Empty;
+            }
+        }
     }
 
     public class DocumentSet : IEnumerable

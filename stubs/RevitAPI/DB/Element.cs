@@ -10,7 +10,33 @@ namespace Autodesk.Revit.DB
 {
     public enum StorageType { None, Integer, Double, String, ElementId }
 
-    public enum ParameterType { Invalid, Text, Integer, Number, Length, Area, Volume, Angle, URL, Material, YesNo, FamilyType }
+    public enum ParameterType
+    {
+        Invalid, Text, Integer, Number, Length, Area, Volume, Angle, URL, Material, YesNo, FamilyType,
+        // the rest of the pre-2022 parameter types the family editor lists
+        Slope, Currency, MassDensity, Image, MultilineText,
+        Force, LinearForce, AreaForce, Moment, LinearMoment, Stress, UnitWeight, Weight, Mass, MassPerUnitArea,
+        DisplacementDeflection, Rotation, Period, StructuralFrequency, Pulsation, StructuralVelocity, Acceleration, Energy,
+        ReinforcementVolume, ReinforcementLength, ReinforcementArea, ReinforcementAreaPerUnitLength, ReinforcementSpacing,
+        ReinforcementCover, BarDiameter, CrackWidth, SectionDimension, SectionProperty, SectionArea, SectionModulus,
+        MomentOfInertia, WarpingConstant, MassPerUnitLength, WeightPerUnitLength, SurfaceArea,
+        HVACDensity, HVACFriction, HVACPower, HVACPowerDensity, HVACPressure, HVACTemperature, HVACTemperatureDifference,
+        HVACVelocity, HVACAirflow, HVACDuctSize, HVACCrossSection, HVACHeatGain, HVACRoughness, HVACViscosity,
+        HVACAirflowDensity, HVACCoolingLoad, HVACHeatingLoad, HVACCoolingLoadDividedByArea, HVACHeatingLoadDividedByArea,
+        HVACCoolingLoadDividedByVolume, HVACHeatingLoadDividedByVolume, HVACAirflowDividedByVolume,
+        HVACAirflowDividedByCoolingLoad, HVACAreaDividedByCoolingLoad, HVACAreaDividedByHeatingLoad, HVACSlope,
+        HVACFactor, HVACDuctInsulationThickness, HVACDuctLiningThickness,
+        ElectricalCurrent, ElectricalPotential, ElectricalFrequency, ElectricalIlluminance, ElectricalLuminance,
+        ElectricalLuminousFlux, ElectricalLuminousIntensity, ElectricalEfficacy, ElectricalWattage, ColorTemperature,
+        ElectricalPower, ElectricalApparentPower, ElectricalPowerDensity, ElectricalResistivity, WireSize,
+        ElectricalTemperature, ElectricalTemperatureDifference, ElectricalCableTraySize, ElectricalConduitSize,
+        ElectricalDemandFactor, NumberOfPoles, LoadClassification,
+        PipingDensity, PipingFlow, PipingFriction, PipingPressure, PipingTemperature, PipingTemperatureDifference,
+        PipingVelocity, PipingViscosity, PipeSize, PipingRoughness, PipingVolume, PipingSlope, PipeInsulationThickness,
+        PipeDimension, PipingMass, PipeMassPerUnitLength, FixtureUnit,
+        HVACEnergy, HVACCoefficientOfHeatTransfer, HVACThermalResistance, HVACThermalMass, HVACThermalConductivity,
+        HVACSpecificHeat, HVACSpecificHeatOfVaporization, HVACPermeability,
+    }
 
     public class Element
     {
@@ -160,6 +186,20 @@ namespace Autodesk.Revit.DB
                 Min = new XYZ(points.Min(p => p.X), points.Min(p => p.Y), points.Min(p => p.Z)),
                 Max = new XYZ(points.Max(p => p.X), points.Max(p => p.Y), points.Max(p => p.Z)) };
         }
+
+        /// <summary>The type's layer materials, then the Material parameters' values (see CompoundStructure.cs).</summary>
+        public ICollection<ElementId> GetMaterialIds(bool returnPaintMaterials)
+        {
+            List<ElementId> ids = new List<ElementId>();
+            Element type = Document.GetElement(GetTypeId());
+            HostObjAttributes host = type as HostObjAttributes;
+            CompoundStructure structure = host == null ? null : host.GetCompoundStructure();
+            if (structure != null)
+                ids.AddRange(structure.GetLayers().Select(l => l.MaterialId));
+            foreach (Element e in new[] { this, type }.Where(e => e != null))
+                ids.AddRange(e.ParameterList.Where(p => p.Definition.ParameterType == ParameterType.Material && p.HasValue).Select(p => p.AsElementId()));
+            return ids.Where(id => Document.GetElement(id) is Material).GroupBy(id => id.IntegerValue).Select(g => g.First()).ToList();
+        }
     }
 
     public class ElementType : Element
@@ -171,6 +211,9 @@ namespace Autodesk.Revit.DB
     {
         public string Name { get; internal set; }
         public ParameterType ParameterType { get; internal set; }
+        // Family editor (FamilyManager.cs, Units.cs)
+        public UnitType UnitType { get { return Units.UnitTypeOf(ParameterType); } }
+        public BuiltInParameterGroup ParameterGroup { get; internal set; } = BuiltInParameterGroup.INVALID;
     }
 
     public class InternalDefinition : Definition
@@ -245,6 +288,8 @@ namespace Autodesk.Revit.DB
                 return Set(d);
             if (StorageType == StorageType.Integer && int.TryParse(valueString, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
                 return Set(i);
+            if (StorageType == StorageType.String)
+                return Set(valueString);
             return false;
         }
 
