@@ -8,7 +8,9 @@ namespace Addins.Tests.Helpers
     /// Answers the modal Windows Forms dialogs (forms and message boxes) that open while it lives:
     /// each new dialog is handed to <c>answer</c> once, on the UI thread, from inside its own modal
     /// loop. The answer usually sets <c>form.DialogResult</c>, which closes it. Every dialog seen is
-    /// kept in <see cref="Seen"/> (its Text) so a test can check what was shown.
+    /// kept in <see cref="Seen"/> (its Text) so a test can check what was shown. Mono does not tick
+    /// the timer again while an answer runs: an answer that clicks something opening another dialog
+    /// does it in <c>form.BeginInvoke(...)</c>.
     /// </summary>
     public sealed class DialogCloser : IDisposable
     {
