@@ -21,12 +21,6 @@ namespace FamilyProcessor.Utils
         {
             DataTable dataTable = new DataTable();
 
-            dataTable.Columns.Add(new DataColumn("Parameter"));            
-            dataTable.Columns.Add(new DataColumn("Type"));            
-            dataTable.Columns.Add(new DataColumn("Group"));            
-            dataTable.Columns.Add(new DataColumn("Shared"));
-            dataTable.Columns.Add(new DataColumn("DisplayUnit"));
-
             BindingSource bindingSource = new BindingSource();
             bindingSource.DataSource = dataTable;
             // With auto-generation off, the grid does not create columns from the table. It shows
@@ -37,6 +31,12 @@ namespace FamilyProcessor.Utils
             // overload casts DataSource back to DataTable, and gets null (then throws on Rows.Add)
             // if an init method has not run first.
             datagrid.DataSource = dataTable;
+
+            dataTable.Columns.Add(new DataColumn("Parameter"));            
+            dataTable.Columns.Add(new DataColumn("Type"));            
+            dataTable.Columns.Add(new DataColumn("Group"));            
+            dataTable.Columns.Add(new DataColumn("Shared"));
+            dataTable.Columns.Add(new DataColumn("DisplayUnit"));
 
             AddToDataGrid(datagrid, parameters);
         }
@@ -53,17 +53,17 @@ namespace FamilyProcessor.Utils
         {
             DataTable dataTable = new DataTable();
 
-            dataTable.Columns.Add(new DataColumn("Name"));
-            dataTable.Columns.Add(new DataColumn("Red"));
-            dataTable.Columns.Add(new DataColumn("Green"));
-            dataTable.Columns.Add(new DataColumn("Blue"));
-            dataTable.Columns.Add(new DataColumn("Transparency"));
-
             BindingSource bindingSource = new BindingSource();
             bindingSource.DataSource = dataTable;
             datagrid.AutoGenerateColumns = false;
             datagrid.DataSource = bindingSource;
             datagrid.DataSource = dataTable;
+
+            dataTable.Columns.Add(new DataColumn("Name"));
+            dataTable.Columns.Add(new DataColumn("Red"));
+            dataTable.Columns.Add(new DataColumn("Green"));
+            dataTable.Columns.Add(new DataColumn("Blue"));
+            dataTable.Columns.Add(new DataColumn("Transparency"));
 
             AddToDataGrid(datagrid, materials);
         }
