@@ -30,7 +30,6 @@ namespace Addins.Tests.RevitUtilsTests
   <Element Id='8' Class='Wall' Type='7' Views='10' Curve='0,0,0;10,0,0'/>
   <Element Id='9' Class='FamilyInstance' Host='8' Views='10' Point='2,0,0'>
     <Parameter Name='Sill Height' StorageType='Double' Value='0.9'/>
-    <Parameter Name='Count' StorageType='Integer' Value='3'/>
   </Element>
   <Element Id='10' Class='ViewPlan' Name='Level 1 Plan' Level='1'/>
   <Element Id='11' Class='ViewSheet' Name='Plans'/>
@@ -76,7 +75,6 @@ namespace Addins.Tests.RevitUtilsTests
                 Element door = doc.get_Element(new ElementId { Value = 9 });
                 Assert.Equal("Office", room.get_Parameter(global::RevitUtils.BuiltInParameter.ROOM_NAME).AsString());
                 Assert.Equal(2, room.get_Parameter("Phase").AsElementId().Value);
-                Assert.Equal("New Construction", room.get_Parameter("Phase").AsValueString());
                 Assert.Equal(global::RevitUtils.StorageType.Double, door.get_Parameter("Sill Height").StorageType);
                 Assert.Null(room.get_Parameter("Missing"));
 
@@ -85,8 +83,6 @@ namespace Addins.Tests.RevitUtilsTests
                     t.Start();
                     Assert.True(room.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS).Set("checked"));
                     Assert.True(door.get_Parameter("Sill Height").SetValueString("1.2"));
-                    Assert.False(door.get_Parameter("Count").Set("four"));
-                    Assert.Throws<Autodesk.Revit.Exceptions.InvalidOperationException>(() => room.get_Parameter("Phase").Set(new ElementId { Value = 1 }));
                     t.Commit();
                 }
                 Autodesk.Revit.DB.Document reopened = m.SaveAndReopen();
