@@ -138,51 +138,50 @@ namespace RoomPhaseCopy
 
                                 }
                             }
+                        }
 
-                            // Tags are copied only when updateParameters is also true, because
-                            // this block sits inside that branch.
-                            if (createTags)
+                        // Tags are copied whether or not the parameters are.
+                        if (createTags)
+                        {
+                            // Only tags attached to the source space are copied, each placed
+                            // at the old tag's X and Y.
+                            foreach (SpaceTag etAttachedTag in tagElements.Where((Element x) => ((SpaceTag)x).Space.Id == space.Id).ToList<Element>())
                             {
-                                // Only tags attached to the source space are copied, each placed
-                                // at the old tag's X and Y.
-                                foreach (SpaceTag etAttachedTag in tagElements.Where((Element x) => ((SpaceTag)x).Space.Id == space.Id).ToList<Element>())
+                                LocationPoint location = etAttachedTag.Location;
+                                // The tag is created with a null view argument.
+                                SpaceTag tag = application.ActiveDocument.Create.NewSpaceTag(new_e, new UV(location.X, location.Y), null);
+
+                                if (updateParameters)
                                 {
-                                    LocationPoint location = etAttachedTag.Location;
-                                    // The tag is created with a null view argument.
-                                    SpaceTag tag = application.ActiveDocument.Create.NewSpaceTag(new_e, new UV(location.X, location.Y), null);
-
-                                    if (updateParameters)
+                                    Dictionary<string, Parameter> tagSource = new Dictionary<string, Parameter>();
+                                    foreach (Parameter item in tag.Parameters)
                                     {
-                                        Dictionary<string, Parameter> tagSource = new Dictionary<string, Parameter>();
-                                        foreach (Parameter item in tag.Parameters)
+                                        tagSource.Add(item.Name, item);
+                                    }
+                                    foreach (Parameter parameter in etAttachedTag.Parameters)
+                                    {
+                                        try
                                         {
-                                            tagSource.Add(item.Name, item);
+                                            switch (parameter.StorageType)
+                                            {
+                                                case StorageType.String:
+                                                    tagSource[parameter.Name].Set(parameter.AsString());
+                                                    break;
+                                                case StorageType.Double:
+                                                    tagSource[parameter.Name].Set(parameter.AsDouble());
+                                                    break;
+                                                case StorageType.Integer:
+                                                    tagSource[parameter.Name].Set(parameter.AsInteger());
+                                                    break;
+                                                case StorageType.ElementId:
+                                                    ElementId id_value = parameter.AsElementId();
+                                                    tagSource[parameter.Name].Set(id_value);
+                                                    break;
+                                            }
                                         }
-                                        foreach (Parameter parameter in etAttachedTag.Parameters)
+                                        catch
                                         {
-                                            try
-                                            {
-                                                switch (parameter.StorageType)
-                                                {
-                                                    case StorageType.String:
-                                                        tagSource[parameter.Name].Set(parameter.AsString());
-                                                        break;
-                                                    case StorageType.Double:
-                                                        tagSource[parameter.Name].Set(parameter.AsDouble());
-                                                        break;
-                                                    case StorageType.Integer:
-                                                        tagSource[parameter.Name].Set(parameter.AsInteger());
-                                                        break;
-                                                    case StorageType.ElementId:
-                                                        ElementId id_value = parameter.AsElementId();
-                                                        tagSource[parameter.Name].Set(id_value);
-                                                        break;
-                                                }
-                                            }
-                                            catch
-                                            {
 
-                                            }
                                         }
                                     }
                                 }
@@ -309,61 +308,61 @@ namespace RoomPhaseCopy
 
                             }
                         }
+                    }
 
-                        // As with spaces, tags are recreated only when updateParameters is on.
-                        if (createTags)
+                    // As with spaces, tags are recreated whether or not the parameters are copied.
+                    if (createTags)
+                    {
+                        foreach (RoomTag etAttachedTag in tagElements.Where((Element x) => ((RoomTag)x).Room.Id == room.Id).ToList<Element>())
                         {
-                            foreach (RoomTag etAttachedTag in tagElements.Where((Element x) => ((RoomTag)x).Room.Id == room.Id).ToList<Element>())
+                            LocationPoint location = etAttachedTag.Location;
+                            // Each copied tag keeps the source tag's plan position but is
+                            // attached to the new room.
+                            RoomTag tag = application.ActiveDocument.Create.NewRoomTag(new_room, new UV(location.X, location.Y), null);
+
+                            if (updateParameters)
                             {
-                                LocationPoint location = etAttachedTag.Location;
-                                // Each copied tag keeps the source tag's plan position but is
-                                // attached to the new room.
-                                RoomTag tag = application.ActiveDocument.Create.NewRoomTag(new_room, new UV(location.X, location.Y), null);
 
-                                if (updateParameters)
+                                Dictionary<string, Parameter> tagSource = new Dictionary<string, Parameter>();
+
+                                // A repeated parameter name on the new tag makes Add throw
+                                // outside the try, failing this level's room copy.
+                                foreach (Parameter param in tag.Parameters)
                                 {
-
-                                    Dictionary<string, Parameter> tagSource = new Dictionary<string, Parameter>();
-
-                                    // A repeated parameter name on the new tag makes Add throw
-                                    // outside the try, failing this level's room copy.
-                                    foreach (Parameter param in tag.Parameters)
-                                    {
-                                        tagSource.Add(param.Name, param);
-                                    }
-
-                                    foreach (Parameter parameter in etAttachedTag.Parameters)
-                                    {
-                                        try
-                                        {
-
-                                            switch (parameter.StorageType)
-                                            {
-                                                case StorageType.String:
-                                                    tagSource[parameter.Name].Set(parameter.AsString());
-                                                    break;
-                                                case StorageType.Double:
-                                                    tagSource[parameter.Name].Set(parameter.AsDouble());
-                                                    break;
-                                                case StorageType.Integer:
-                                                    tagSource[parameter.Name].Set(parameter.AsInteger());
-                                                    break;
-                                                case StorageType.ElementId:
-                                                    ElementId id_value = parameter.AsElementId();
-                                                    tagSource[parameter.Name].Set(id_value);
-                                                    break;
-                                            }
-                                        }
-                                        catch
-                                        {
-
-                                        }
-                                    }
+                                    tagSource.Add(param.Name, param);
                                 }
 
+                                foreach (Parameter parameter in etAttachedTag.Parameters)
+                                {
+                                    try
+                                    {
+
+                                        switch (parameter.StorageType)
+                                        {
+                                            case StorageType.String:
+                                                tagSource[parameter.Name].Set(parameter.AsString());
+                                                break;
+                                            case StorageType.Double:
+                                                tagSource[parameter.Name].Set(parameter.AsDouble());
+                                                break;
+                                            case StorageType.Integer:
+                                                tagSource[parameter.Name].Set(parameter.AsInteger());
+                                                break;
+                                            case StorageType.ElementId:
+                                                ElementId id_value = parameter.AsElementId();
+                                                tagSource[parameter.Name].Set(id_value);
+                                                break;
+                                        }
+                                    }
+                                    catch
+                                    {
+
+                                    }
+                                }
                             }
 
                         }
+
                     }
 
                     continue;

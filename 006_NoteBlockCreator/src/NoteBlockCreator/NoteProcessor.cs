@@ -431,8 +431,8 @@ namespace NoteBlockCreator
     }
 
     /// <summary>
-    /// Counts the run of spaces after the first ". ", or else from the first space: "1.   Note"
-    /// gives three. Text with no space, or text ending inside the run, falls back to three spaces.
+    /// Counts the run of spaces after the first ". ", or else from the first space: "1.    Note"
+    /// (". " and three spaces) gives three. Text with no space, or text ending inside the run, falls back to three spaces.
     /// </summary>
     public static string GetSpaceString(string textNote)
     {
@@ -442,7 +442,7 @@ namespace NoteBlockCreator
       {
         if (textNote.IndexOf(". ") > 0)
         {
-          for (int i = textNote.IndexOf(". ") + 1; textNote.Substring(i, 1) == " "; i++)
+          for (int i = textNote.IndexOf(". ") + 2; textNote.Substring(i, 1) == " "; i++)
           {
             spaceString += " ";
           }

@@ -58,6 +58,22 @@ namespace Addins.Tests.NoteBlockCreatorTests
         }
 
         [Fact]
+        public void AnUpdatedNoteBlockKeepsTheIndentItWasWrittenWith()
+        {
+            using (TestModel m = new TestModel(Model))
+            {
+                Application app = new Application(m.UIApplication);
+                new Autodesk.Revit.DB.Transaction(m.Document, "Creation du cartouche").Start();
+                List<NoteBlockAnnotationContainer> block = NoteProcessor.AddChildrenAndCounts(NoteProcessor.GetNoteBlockAnnotations(app).Where(n => n.ViewName == "Level 1").ToList());
+                TextNote note = NoteProcessor.AddNoteBlock(app, (ViewSheet)NoteProcessor.GetViewSheets(app).Single(), block, 3, 1, true);
+                string spaces = NoteProcessor.GetSpaceString(note.Text);
+                Assert.Equal("   ", spaces);
+                MethodInfo rebuild = typeof(NoteProcessor).GetMethod("GetViewString", BindingFlags.NonPublic | BindingFlags.Static);
+                Assert.Equal(note.Text, rebuild.Invoke(null, new object[] { block, "Level 1", true, spaces, Environment.NewLine }) + Environment.NewLine);
+            }
+        }
+
+        [Fact]
         public void TheViewSearchGivesANoteTheViewItShowsInAndRecordsItsId()
         {
             using (TestModel m = new TestModel(Model))

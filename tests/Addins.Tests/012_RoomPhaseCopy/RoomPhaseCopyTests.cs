@@ -125,15 +125,21 @@ namespace Addins.Tests.RoomPhaseCopyTests
         }
 
         [Fact]
-        public void WithoutUpdateParametersNeitherParametersNorTagsAreCopied()
+        public void WithoutUpdateParametersTagsAreMadeButNoParametersCopied()
         {
             using (TestModel m = Open(6))
             {
                 new Transaction(m.Document, "Copy Rooms").Start();
                 RoomProcessor.CopyLevel(Id(1), Id(5), Id(6), new RevitUtils.Application(m.UIApplication), false, true, Log);
+                RoomProcessor.CopyLevelSpaces(Id(1), Id(5), Id(6), new RevitUtils.Application(m.UIApplication), false, true, Log);
                 Element[] made = new FilteredElementCollector(m.Document).ToElements().Where(e => e.Id.IntegerValue > 33).ToArray();
-                Assert.Equal(new object[] { "1,1,0", null }, new object[] { Point(made.OfType<Room>().Single()), made[0].LookupParameter("Comments").AsString() });
-                Assert.Single(made);
+                Room room = made.OfType<Room>().Single();
+                RoomTag roomTag = made.OfType<RoomTag>().Single();
+                Assert.Equal(new object[] { "1,1,0", null, room.Id, "1.5,1,0", false },
+                    new object[] { Point(room), room.LookupParameter("Comments").AsString(), roomTag.Room.Id, Point(roomTag), roomTag.LookupParameter("Leader").HasValue });
+                Space space = made.OfType<Space>().Single();
+                Assert.Equal(space.Id, made.OfType<SpaceTag>().Single().Space.Id);
+                Assert.Equal(4, made.Length);
             }
         }
 
