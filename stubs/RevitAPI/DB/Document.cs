@@ -140,8 +140,9 @@ namespace Autodesk.Revit.DB
             {
                 if (a.Value != null) e.Attributes[a.Key] = a.Value;
             }
-            // Elements of a class share their parameters, so the new one gets those of another (without values).
-            Element model = Elements.Values.FirstOrDefault(x => x.GetType() == typeof(T));
+            // Elements of a class share their parameters, so the new one gets those of another (without values);
+            // a family parameter's are its values per type, made when they are set.
+            Element model = e is FamilyParameter ? null : Elements.Values.FirstOrDefault(x => x.GetType() == typeof(T));
             if (model != null)
             {
                 foreach (Parameter p in model.ParameterList)

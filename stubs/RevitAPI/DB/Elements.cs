@@ -212,12 +212,23 @@ namespace Autodesk.Revit.DB
         {
             View view = document.GetElement(viewId) as View;
             if (view == null) throw new Autodesk.Revit.Exceptions.ArgumentException("viewId is not a view.");
-            return document.AddElement<TextNote>(new Dictionary<string, string> {
+            TextNote note = document.AddElement<TextNote>(new Dictionary<string, string> {
                 { "Category", CategoryName(document, BuiltInCategory.OST_TextNotes) },
                 { "Type", options.TypeId != null ? options.TypeId.IntegerValue.ToString() : null },
                 { "OwnerView", viewId.IntegerValue.ToString() },
                 { "Point", position.Format() },
                 { "Text", text } });
+            note.JoinText();
+            return note;
+        }
+
+        // The text is the TEXT_TEXT parameter, made where the note has none; a Text attribute becomes its value.
+        internal void JoinText()
+        {
+            Parameter p = get_Parameter(BuiltInParameter.TEXT_TEXT) ?? Document.AddParameter(this,
+                new InternalDefinition { Name = "Text", BuiltInParameter = BuiltInParameter.TEXT_TEXT, ParameterType = ParameterType.Text }, StorageType.String, null, false);
+            if (GetAttribute("Text") != null) p.RawValue = GetAttribute("Text");
+            Attributes.Remove("Text");
         }
 
         internal static string CategoryName(Document document, BuiltInCategory category)

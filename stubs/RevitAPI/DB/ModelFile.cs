@@ -9,7 +9,8 @@
 // </Model>
 //
 // Model attributes: ActiveView (view id), IsFamilyDocument, Default<ElementTypeGroup> (default type ids, e.g.
-//   DefaultTextNoteType), CentralPath (a workshared model's central file). All are kept and saved as given.
+//   DefaultTextNoteType), CentralPath (a workshared model's central file), Selection (space-separated ids: the
+//   current selection when the model opens). All are kept and saved as given.
 // Element: Id (int, unique) and Class (the stand-in class name: Wall, FamilyInstance, Room, Space, ViewPlan,
 //   TextNote, Level, Phase ... see Elements.cs) are required. Every other attribute is kept as written and
 //   read where it is used:
@@ -26,8 +27,8 @@
 //   Group (a BuiltInParameterGroup name, the group the parameter is listed under).
 // Rooms, spaces and areas keep their name and number in the ROOM_NAME and ROOM_NUMBER parameters (else in
 //   Name/Number attributes); their Name reads "name number", as in the host. Views keep theirs in VIEW_NAME,
-//   sheets in SHEET_NAME and SHEET_NUMBER, text notes in TEXT_TEXT, levels in LEVEL_ELEV, where the element
-//   has these parameters.
+//   sheets in SHEET_NAME and SHEET_NUMBER, levels in LEVEL_ELEV, where the element has these parameters. A text
+//   note always keeps its text in TEXT_TEXT: a Text attribute is read into it, and saved as that parameter.
 // Boundary (in a Room/Space): <Boundary Loop="0" Element="7" Start="0,0,0" End="10,0,0"/>, one per segment.
 using System;
 using System.Collections.Generic;
@@ -93,8 +94,12 @@ namespace Autodesk.Revit.DB
                         spatial.Boundary.Add(new BoundarySegment((int)b.Attribute("Loop"), new ElementId((int)b.Attribute("Element")),
                             Line.CreateBound(XYZ.Parse((string)b.Attribute("Start")), XYZ.Parse((string)b.Attribute("End")))));
                 }
+                (e as TextNote)?.JoinText();
                 doc.Elements.Add(e.Id.IntegerValue, e);
             }
+            string selection;
+            if (doc.ModelAttributes.TryGetValue("Selection", out selection))
+                doc.SelectedIds = selection.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(id => new ElementId(int.Parse(id, CultureInfo.InvariantCulture))).ToList();
             return doc;
         }
 

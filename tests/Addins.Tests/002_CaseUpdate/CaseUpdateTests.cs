@@ -90,6 +90,34 @@ namespace Addins.Tests.CaseUpdateTests
             }
         }
 
+        [Fact]
+        public void UpperCaseOfTheSelectionTheModelOpensWithChangesOnlyThatNote()
+        {
+            using (TestModel model = new TestModel(Model.Replace("<Model ", "<Model Selection='30' ")))
+            {
+                using (DialogCloser closer = new DialogCloser(f =>
+                {
+                    if (!(f is FormCaseUpdate))
+                    {
+                        f.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                    f.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Field<RadioButton>(f, "radioUpperCase").Checked = true;
+                        Field<RadioButton>(f, "radioCurrentSelection").Checked = true;
+                        Field<Button>(f, "buttonFixText").PerformClick();
+                    });
+                }))
+                {
+                    string message = null;
+                    new CaseUpdateCommand().Execute(model.CommandData, ref message, new Autodesk.Revit.DB.ElementSet());
+                }
+                Assert.Equal(new[] { "level one", "first floor plan", "main office", "basic wall", "general notes", "FIRST FLOOR NOTES", "fire rated" },
+                    Texts(model.SaveAndReopen()));
+            }
+        }
+
         [Theory]
         [InlineData("radioUpperCase", "FIRST FLOOR NOTES", null)]
         [InlineData("radioLowerCase", "first floor notes", "level one")]

@@ -40,7 +40,8 @@ namespace Addins.Tests.FamilyProcessorTests
         [Fact]
         public void AddedParameterGetsItsFormulaAndValueInEveryType()
         {
-            using (var run = new FamilyProcessorRun())
+            // The first family parameter (Width) is a Text one with values
+            using (var run = new FamilyProcessorRun(FamilyProcessorRun.Family.Replace("'Length'", "'Text'").Replace("'Double'", "'String'")))
             {
                 run.Run(window =>
                 {

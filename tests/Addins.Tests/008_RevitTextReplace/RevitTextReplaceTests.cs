@@ -15,7 +15,7 @@ namespace Addins.Tests.RevitTextReplaceTests
     public class RevitTextReplaceTests
     {
         // Each kind the search reads holds "Office": view and sheet names, a view's sheet name, a text
-        // note, a room and an area (with their numbers), marks and type marks, annotation parameters.
+        // note (given by its Text attribute), a room and an area (with their numbers), marks and type marks, annotation parameters.
         private const string Model = @"<Model ActiveView='10'>
   <Category Name='Rooms' BuiltIn='OST_Rooms'/>
   <Category Name='Text Notes' BuiltIn='OST_TextNotes'/>
@@ -27,9 +27,7 @@ namespace Addins.Tests.RevitTextReplaceTests
   <Element Id='12' Class='ViewPlan' Name='Level 1' Level='1'>
     <Parameter Name='Sheet Name' StorageType='String' Value='Office plans'/>
   </Element>
-  <Element Id='20' Class='TextNote' Category='Text Notes' OwnerView='10' Point='1,1,0'>
-    <Parameter Name='Text' BuiltIn='TEXT_TEXT' StorageType='String' Value='Office entrance (north)'/>
-  </Element>
+  <Element Id='20' Class='TextNote' Category='Text Notes' OwnerView='10' Point='1,1,0' Text='Office entrance (north)'/>
   <Element Id='30' Class='Room' Category='Rooms' Level='1' Views='10' Point='5,5,0'>
     <Parameter Name='Name' BuiltIn='ROOM_NAME' StorageType='String' Value='Office'/>
     <Parameter Name='Number' BuiltIn='ROOM_NUMBER' StorageType='String' Value='101'/>
