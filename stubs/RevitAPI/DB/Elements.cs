@@ -197,8 +197,8 @@ namespace Autodesk.Revit.DB
     {
         public string Text
         {
-            get { return GetText(BuiltInParameter.TEXT_TEXT, "Text"); }
-            set { SetText(BuiltInParameter.TEXT_TEXT, "Text", value); }
+            get { return get_Parameter(BuiltInParameter.TEXT_TEXT).AsString(); }
+            set { get_Parameter(BuiltInParameter.TEXT_TEXT).Set(value); }
         }
 
         public TextNoteType TextNoteType

@@ -95,7 +95,7 @@ namespace Addins.Tests.CaseUpdateTests
         {
             using (TestModel model = new TestModel(Model.Replace("<Model ", "<Model Selection='30' ")))
             {
-                using (DialogCloser closer = new DialogCloser(f =>
+                using (new DialogCloser(f =>
                 {
                     if (!(f is FormCaseUpdate))
                     {

@@ -15,7 +15,8 @@ namespace Addins.Tests.RevitTextReplaceTests
     public class RevitTextReplaceTests
     {
         // Each kind the search reads holds "Office": view and sheet names, a view's sheet name, a text
-        // note (given by its Text attribute), a room and an area (with their numbers), marks and type marks, annotation parameters.
+        // note (given by its Text attribute), a room and an area (with their numbers), marks and type marks,
+        // annotation parameters.
         private const string Model = @"<Model ActiveView='10'>
   <Category Name='Rooms' BuiltIn='OST_Rooms'/>
   <Category Name='Text Notes' BuiltIn='OST_TextNotes'/>
