@@ -436,9 +436,9 @@ namespace CaseUpdate
         {
             try
             {
-                // CodeBase is a file URI, so GetDirectoryName is applied to it to find the help
-                // file beside the add-in assembly.
-                string helpFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\CaseUpdate.chm";
+                // Location is the assembly's file path, so GetDirectoryName is applied to it to
+                // find the help file beside the add-in assembly.
+                string helpFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\CaseUpdate.chm";
 
                 Help.ShowHelp(null, helpFile, HelpNavigator.TopicId, "0");
             }
