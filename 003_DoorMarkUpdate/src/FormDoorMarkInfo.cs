@@ -185,11 +185,10 @@ namespace DoorMarkUpdate
         /// </value>
         public List<DoorInfo> DoorList
         {
-            // After any filter change this returns only the filtered subset, not every door,
-            // because ApplyFilter swaps the DataSource.
+            // Returns the full door list, whatever the combos currently let through.
             get
             {
-                return (List<DoorInfo>)this.dataGridView.DataSource;
+                return this.doorInfoList;
             }
         }
 

@@ -60,9 +60,8 @@ namespace DoorMarkUpdate
         {
             get
             {
-                // Returns the currently filtered list, which holds only the doors the combos let
-                // through.
-                return (List<DoorInfo>)this.doorGrid.ItemsSource;
+                // Returns the full door list, whatever the combos currently let through.
+                return this.doorInfoList;
             }
         }
 

@@ -74,7 +74,8 @@ namespace Addins.Tests.DoorMarkUpdateTests
                 Autodesk.Revit.DB.Transaction transaction = new Autodesk.Revit.DB.Transaction(model.Document, "DoorMarkUpdate");
                 transaction.Start();
                 FormDoorMarkInfo form = new FormDoorMarkInfo(app, ProposeMarks(app), ControllerDoorMarkUpdate.AppPath);
-                using (new DialogCloser(f => Field<Button>(f, "buttonOk").PerformClick()))
+                // A door filtered out of the grid by its to room is written too.
+                using (new DialogCloser(f => { Field<ComboBox>(f, "comboTo").SelectedIndex = 1; Field<Button>(f, "buttonOk").PerformClick(); }))
                 {
                     Assert.Equal(DialogResult.OK, form.ShowDialog());
                 }
