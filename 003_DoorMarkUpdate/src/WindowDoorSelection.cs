@@ -106,9 +106,9 @@ namespace DoorMarkUpdate
             try
             {
                 // The help file is expected in the folder of the executing assembly.
-                string assemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\DoorMarkUpdateHelp.chm";
+                string assemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\DoorMarkUpdateHelp.chm";
                 // The help file opens at the Overview.htm topic.
-                System.Windows.Forms.Help.ShowHelp(null, assemblyPath, System.Windows.Forms.HelpNavigator.TopicId, "Overview.htm");
+                System.Windows.Forms.Help.ShowHelp(null, assemblyPath, System.Windows.Forms.HelpNavigator.Topic, "Overview.htm");
             }
             catch
             {
