@@ -16,7 +16,7 @@ namespace FamilyProcessor.Commands
         #region Variables
         /// <summary>
         /// Instance flag at construction time; Execute switches instance/type only when Instance
-        /// now differs from it.
+        /// differs from the parameter's current flag in the document.
         /// </summary>
         private bool _instancePreviousValue;
         private ExternalDefinition _sharedParameter;
@@ -139,9 +139,9 @@ namespace FamilyProcessor.Commands
                 SetValue(parameter, Value, document);
             }
 
-            // After XML deserialization the previous flag is false, so a replayed Instance of true
-            // always calls MakeInstance.
-            if (Instance != _instancePreviousValue)
+            // The current flag is read from the document, so a replayed command switches the
+            // parameter whenever it differs from Instance.
+            if (Instance != parameter.IsInstance)
             {
                 if (Instance)
                 {

@@ -157,6 +157,12 @@ namespace Addins.Tests.FamilyProcessorTests
                     Select(Field<DataGridView>(window.RightView, "availableParametersGrid"), "Fire Rating");
                     Click(window.RightView, "Add Selected");
                     Click(window.RightView, "Save changes");
+                    // An instance parameter made a type parameter: the saved change keeps no flag of what it was
+                    Ribbon(window, "Processing", "Change Parameters");
+                    Select(Field<DataGridView>(window.RightView, "dataGridView_project"), "Note");
+                    Click(window.RightView, "Add To New File");
+                    Field<DataGridView>(window.RightView, "dataGridView_family").Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == "Instance").Value = false;
+                    Click(window.RightView, "Edit Family Parameters");
                     Field<SaveFileDialog>(window, "saveFileDialog").FileName = actions;
                     Click(window, "Save Actions");
                 });
@@ -171,6 +177,7 @@ namespace Addins.Tests.FamilyProcessorTests
                 FamilyManager manager = run.Reopen().FamilyManager;
                 Assert.Equal(new[] { "Door Width", "Note", "Fire Rating" }, manager.GetParameters().Select(p => p.Name));
                 Assert.All(manager.GetParameters().Where(p => p.Name != "Note"), p => Assert.True(p.IsShared));
+                Assert.False(manager.get_Parameter("Note").IsInstance);
             }
         }
 
