@@ -91,6 +91,8 @@ namespace FamilyProcessor
 				Execute( commandsToExecute, document );
 				_log += "\n";
 				document.Save();
+				if ( !document.Equals( Application.ActiveUIDocument.Document ) )
+					document.Close( false );
 			}
 		}
 		/// <summary>
@@ -104,13 +106,21 @@ namespace FamilyProcessor
 				foreach ( var path in documentsToProcess )
 				{
 					var document = Application.Application.OpenDocumentFile( path );
-					// Example: folder "C:\Out", prefix "A_", title "Door.rfa" and suffix "_v2"
-					// give "C:\Out\A_Door_v2.rfa".
-					var newFileLocation = newFolder + @"\" + prefix + Path.GetFileNameWithoutExtension( document.Title ) + suffix + ".rfa";
-					Execute( commandsToExecute, document );
-					var newLocation = newFileLocation;
-					document.SaveAs( newLocation );
-					_log += "Document saved: " + newFileLocation + ".\r";
+					try
+					{
+						// Example: folder "C:\Out", prefix "A_", title "Door.rfa" and suffix "_v2"
+						// give "C:\Out\A_Door_v2.rfa".
+						var newFileLocation = newFolder + @"\" + prefix + Path.GetFileNameWithoutExtension( document.Title ) + suffix + ".rfa";
+						Execute( commandsToExecute, document );
+						var newLocation = newFileLocation;
+						document.SaveAs( newLocation );
+						_log += "Document saved: " + newFileLocation + ".\r";
+					}
+					finally
+					{
+						if ( !document.Equals( Application.ActiveUIDocument.Document ) )
+							document.Close( false );
+					}
 				}
 			}
 			catch ( Exception e )
