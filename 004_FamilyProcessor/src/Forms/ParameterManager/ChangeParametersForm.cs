@@ -368,7 +368,7 @@ namespace FamilyProcessor.Forms.ParameterManager
                         {
                             ParameterType = type,
                             Label = type == ParameterType.FamilyType
-                                ? "Multiline Text"
+                                ? "Family Type"
                                 : LabelUtils.GetLabelFor(type)
                         })
                         .ToList();
