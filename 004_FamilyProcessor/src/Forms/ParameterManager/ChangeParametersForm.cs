@@ -96,7 +96,7 @@ namespace FamilyProcessor.Forms.ParameterManager
         /// isn't closed early. For example, "50%" becomes "50[%]" and "O'Neil" becomes "O''Neil".
         /// Null is treated as empty, giving "like '%%'", which keeps every row.
         /// </summary>
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             var builder = new StringBuilder();
             foreach (char c in value ?? string.Empty)

@@ -110,7 +110,7 @@ namespace FamilyProcessor.Forms.ParameterManager
         private void Click_NameFilter(object sender, EventArgs e)
         {
             (DataGrid_Parameters.DataSource as System.Data.DataTable).DefaultView.RowFilter = string.Format(
-                Constants.Settings.ParameterDataGridNameFilter, TextBox_NameFilter.Text);
+                Constants.Settings.ParameterDataGridNameFilter, ChangeParametersForm.EscapeLikeValue(TextBox_NameFilter.Text));
         }
 
         private void ButtonClick_ShowAllParameters(object sender, EventArgs e)
