@@ -148,7 +148,7 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.ComboBox_ParameterDiscipline.SelectedIndexChanged += new System.EventHandler((sender, e) =>
             {
                 var functionalTypesList = ParameterUtils.GetParameterTypes(ComboBox_ParameterDiscipline.SelectedValue as string)
-                .Select(type => new { Type = type, Label = type != ParameterType.FamilyType ? LabelUtils.GetLabelFor(type) : Constants.Settings.MultilineText })
+                .Select(type => new { Type = type, Label = type != ParameterType.FamilyType ? LabelUtils.GetLabelFor(type) : "Family Type" })
                 .ToList();
                 this.ComboBox_ParameterTypes.DataSource = functionalTypesList;
             });
