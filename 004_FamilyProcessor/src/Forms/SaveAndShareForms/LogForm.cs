@@ -76,6 +76,7 @@ namespace FamilyProcessor.Forms.SaveAndShareForms {
             this.actionCommandListBox.DisplayMember = string.Empty;
             this.actionCommandListBox.Refresh();
             // Reselects the moved item so repeated clicks keep moving the same action.
+            this.actionCommandListBox.ClearSelected();
             this.actionCommandListBox.SetSelected(newIndex, true);
 
             return;
