@@ -273,6 +273,10 @@ namespace FamilyProcessor.Forms.SharedParameterFile
             // can open it.
             File.Create(path).Close();
             LoadSharedFile(path);
+            if (sharedParameterService.GetFilename() != path)
+            {
+                throw new InvalidOperationException();
+            }
         }
 
         private void LoadSharedFile(string path)
