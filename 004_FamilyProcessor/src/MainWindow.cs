@@ -477,10 +477,20 @@ namespace FamilyProcessor
                     // Type.GetType returns null when the name does not resolve, and the
                     // XmlSerializer constructor then throws, so one unknown line aborts the whole
                     // load before anything is distributed.
-                    XmlSerializer serializer = new XmlSerializer(Type.GetType("FamilyProcessor.Commands" + classNameLine));
+                    ICommand command;
+                    try
+                    {
+                        XmlSerializer serializer = new XmlSerializer(Type.GetType("FamilyProcessor.Commands" + classNameLine));
 
-                    var command = (ICommand)serializer
-                        .Deserialize(new MemoryStream(Encoding.Unicode.GetBytes(line ?? string.Empty)));
+                        command = (ICommand)serializer
+                            .Deserialize(new MemoryStream(Encoding.Unicode.GetBytes(line ?? string.Empty)));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("The actions file could not be read: " + ex.Message, "Load Actions",
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     // Shared parameter definitions are not part of the serialized data and have to
                     // be looked up again from the shared parameter file named in the command.
