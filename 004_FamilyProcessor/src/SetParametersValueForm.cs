@@ -56,10 +56,9 @@ namespace FamilyProcessor
         {
             this.cmbDocuments.DisplayMember = "Item1";
             this.cmbDocuments.ValueMember = "Item2";
-            // TrimEnd removes any trailing '.', 'r', 'f' or 'a' characters, not just the suffix:
-            // "Bar.rfa" becomes "B". Titles are used as keys, so every place must trim the same
-            // way.
-            this.cmbDocuments.DataSource = this.documents.Select(x => new NamedDocument<string, Document>(x.Title.TrimEnd(".rfa".ToCharArray()), x)).ToList();
+            // Only a trailing ".rfa" suffix is removed from the title. Titles are used as keys, so
+            // every place must trim the same way.
+            this.cmbDocuments.DataSource = this.documents.Select(x => new NamedDocument<string, Document>(TrimFamilyExtension(x.Title), x)).ToList();
             this.cmbDocuments.SelectedValue = this.documents[0];
         }
         private void FillTypeValuesGrid()
@@ -77,7 +76,7 @@ namespace FamilyProcessor
                     dt.Columns.Add(temp.Name);
                 }
             }
-            var currentDoc = document.Title.TrimEnd(".rfa".ToCharArray());
+            var currentDoc = TrimFamilyExtension(document.Title);
             // One row per add command, in list order. The header loop below relies on grid row i
             // matching addCommands[i].
             foreach (var item in this.addCommands)
@@ -111,7 +110,7 @@ namespace FamilyProcessor
         private void cmbDocuments_SelectedIndexChanged(object sender, EventArgs e)
         {
             var doc = this.cmbDocuments.SelectedValue as Document;
-            this.lblDocumentTitle.Text = doc.Title.TrimEnd(".rfa".ToCharArray());
+            this.lblDocumentTitle.Text = TrimFamilyExtension(doc.Title);
             FillTypeValuesGrid();
         }
 
@@ -125,6 +124,10 @@ namespace FamilyProcessor
             var typeName = currentCell.OwningColumn.HeaderText;
             // A cell cleared to null makes Value.ToString() throw here.
             DataGridValuesDictionary[Tuple.Create(currentDocument, typeName, parameterName)] = currentCell.Value.ToString();
+        }
+        internal static string TrimFamilyExtension(string title)
+        {
+            return title.EndsWith(".rfa", StringComparison.OrdinalIgnoreCase) ? title.Substring(0, title.Length - 4) : title;
         }
         /// <summary>
         /// Overwrites values under matching keys and never removes keys from destination.

@@ -148,10 +148,8 @@ namespace FamilyProcessor.Commands
         /// </summary>
         private void SetTypeParameterValues(Document document, FamilyParameter parameter)
         {
-            // TrimEnd strips any trailing run of '.', 'r', 'f', 'a' characters, not only an ".rfa"
-            // suffix, so "Sofa.rfa" becomes "So"; the stored keys must be built the same way to
-            // match.
-            string title = document.Title.TrimEnd('.', 'r', 'f', 'a');
+            // Only a trailing ".rfa" suffix is removed, as the form does when it stores the keys.
+            string title = SetParametersValueForm.TrimFamilyExtension(document.Title);
             FamilyTypeSetIterator familyTypeIterator = document.FamilyManager.Types.ForwardIterator();
             familyTypeIterator.Reset();
             while (familyTypeIterator.MoveNext())
