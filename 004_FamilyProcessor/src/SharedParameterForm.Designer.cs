@@ -134,6 +134,7 @@ namespace FamilyProcessor
             }
 
             _service.RemoveSharedParameters(_parameterstoDelete);
+            _parameterstoDelete = new List<string>();
             TaskDialog.Show("Success!", "Changes Applied");
         }
 
