@@ -140,7 +140,7 @@ namespace FamilyProcessor.Utils
                 // the label of their built-in parameter group.
                 var row = new object[] {
                                 definition.Name,
-				                definition.ParameterType == ParameterType.FamilyType ? "LoadClassifications" : LabelUtils.GetLabelFor(definition.ParameterType),
+				                definition.ParameterType == ParameterType.FamilyType ? "Family Type" : LabelUtils.GetLabelFor(definition.ParameterType),
                                 
                                 // Special case for ExternalDefinition
                                 definition is ExternalDefinition ? (definition as ExternalDefinition).OwnerGroup.Name : LabelUtils.GetLabelFor(definition.ParameterGroup), 

@@ -51,8 +51,8 @@ namespace FamilyProcessor.Utils
         };
 
         /// <summary>
-        /// LoadClassification sits here under electrical, while FamilyType, which the grid shows as
-        /// "LoadClassifications", sits in the any-discipline list.
+        /// LoadClassification sits here under electrical, while FamilyType sits in the
+        /// any-discipline list.
         /// </summary>
         private static List<ParameterType> mepElectricalParameter = new List<ParameterType>()
         {
