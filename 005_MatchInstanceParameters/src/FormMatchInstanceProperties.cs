@@ -557,7 +557,8 @@ namespace MatchInstanceParameters
 
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            ((List<MIPParameter>)targetDataGridView.DataSource)[e.RowIndex].Update = true;
+            if (e.ColumnIndex != 0)
+                ((List<MIPParameter>)targetDataGridView.DataSource)[e.RowIndex].Update = true;
             UpdateSameInstanceTypeNameTextBox();
         }
 
@@ -929,7 +930,7 @@ namespace MatchInstanceParameters
             this.CurrentParameterValue.DataPropertyName = "ParameterValue";
             this.CurrentParameterValue.HeaderText = "New Paramter Value";
             this.CurrentParameterValue.Name = "CurrentParameterValue";
-            this.CurrentParameterValue.ReadOnly = true;
+            this.CurrentParameterValue.ReadOnly = false;
             this.CurrentParameterValue.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.CurrentParameterValue.Width = 185;
             // 

@@ -614,7 +614,8 @@ namespace MatchInstanceParameters
 		//set update to true
 		private void dataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
 		{
-			((List<MIPParameter>)parameterDataGrid.ItemsSource)[e.Row.GetIndex()].Update = true;
+			if (parameterDataGrid.Columns.IndexOf(e.Column) != 0)
+				((List<MIPParameter>)parameterDataGrid.ItemsSource)[e.Row.GetIndex()].Update = true;
 			UpdateVisualProperties();
 		}
 
