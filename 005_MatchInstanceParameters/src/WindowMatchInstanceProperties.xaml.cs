@@ -781,10 +781,10 @@ namespace MatchInstanceParameters
 		{
 			try
 			{
-				// CodeBase is a file URI, so the joined path may keep a URI prefix; errors opening
+				// The help file is resolved from the assembly's local path; errors opening
 				// help are ignored.
-				string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Association_Help_Files\Actions.chm";
-				System.Windows.Forms.Help.ShowHelp(null, dir, System.Windows.Forms.HelpNavigator.TopicId, "Actions");
+				string dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Association_Help_Files\Actions.chm";
+				System.Windows.Forms.Help.ShowHelp(null, dir, System.Windows.Forms.HelpNavigator.KeywordIndex, "Actions");
 			}
 			catch { }
 		}
