@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Xaml;
 using System.Xml.Serialization;
 using System.Windows.Documents;
@@ -147,7 +148,7 @@ namespace NoteBlockCreator
             get
             {
                 double value;
-                if (double.TryParse(this.Number, out value))
+                if (double.TryParse(this.Number, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
                 {
                     return value;
                 }
