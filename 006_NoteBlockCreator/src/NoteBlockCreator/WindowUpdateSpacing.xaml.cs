@@ -17,6 +17,7 @@ namespace NoteBlockCreator
         /// </summary>
         private Dictionary<string, string> _levelNoteTextDictChanges = new Dictionary<string, string>();
         private Dictionary<string, TextNote> _levelNoteDict;
+        private bool _settingPreview;
 
         public WindowUpdateSpacing(Dictionary<string, string> levelNoteTextDict, Dictionary<string, TextNote> levelNoteDict)
         {
@@ -70,10 +71,12 @@ namespace NoteBlockCreator
                 string newLineStr = NoteProcessor.GetNewLineString(noteText);
 
                 // Update text boxes
+                _settingPreview = true;
                 indentTextBox.Text = indentStr.Length.ToString();
                 // Halved because each line break counts as two characters; a "\r\n\r\n" string
                 // gives 2 lines.
                 lineTextBox.Text = (newLineStr.Length / 2).ToString();
+                _settingPreview = false;
 
                 // Update preview
                 previewText.Text = _defaultText.Replace(CommonGeneral.STR_NoteIndentSpaces, indentStr).Replace(CommonGeneral.STR_NoteLineBreaks, newLineStr);
@@ -99,7 +102,7 @@ namespace NoteBlockCreator
                 return;
             }
 
-            if (indentTextBox != null && lineTextBox != null)
+            if (indentTextBox != null && lineTextBox != null && _defaultText != null)
             {
                 int numSpaces;
                 int numLines;
@@ -123,7 +126,7 @@ namespace NoteBlockCreator
                 }
             }
 
-            if (levelComboBox.SelectedItem != null)
+            if (!_settingPreview && levelComboBox.SelectedItem != null)
             {
                 string viewName = (string)levelComboBox.SelectedItem;
                 _levelNoteTextDictChanges[viewName] = previewText.Text;
