@@ -418,7 +418,7 @@ namespace ProjectCleaner2009
             this.btnHelp.TabIndex = 2;
             this.btnHelp.Text = "Help";
             this.btnHelp.UseVisualStyleBackColor = true;
-            this.btnHelp.Click += new System.EventHandler(this.btnLoadDefault_Click);
+            this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
             // 
             // btnResetDefaults
             // 
@@ -458,7 +458,7 @@ namespace ProjectCleaner2009
             this.btnSaveDefault.TabIndex = 4;
             this.btnSaveDefault.Text = "Load Default";
             this.btnSaveDefault.UseVisualStyleBackColor = true;
-            this.btnSaveDefault.Click += new System.EventHandler(this.btnHelp_Click);
+            this.btnSaveDefault.Click += new System.EventHandler(this.btnLoadDefault_Click);
             // 
             // typeNameDataGridViewTextBoxColumn
             // 
