@@ -214,7 +214,7 @@ namespace ProjectCleaner
       if (_internalChange) return;
 
       // The flag is stored on the type, and every element of that type is then checked to match.
-      if (this.elementsGrid.ItemsSource != null)
+      if (this.elementsGrid.ItemsSource != null && this.contentTypesGrid.SelectedIndex > -1)
         (this.contentTypesGrid.ItemsSource as List<ContentType>)[this.contentTypesGrid.SelectedIndex].RemoveAll = true;
 
       if (this.contentTypesGrid.SelectedIndex > -1 && this.contentTypesGrid.ItemsSource != null)
@@ -231,7 +231,7 @@ namespace ProjectCleaner
       // unchecked.
       if (_internalChange) return;
 
-      if (this.elementsGrid.ItemsSource != null)
+      if (this.elementsGrid.ItemsSource != null && this.contentTypesGrid.SelectedIndex > -1)
         (this.contentTypesGrid.ItemsSource as List<ContentType>)[this.contentTypesGrid.SelectedIndex].RemoveAll = false;
 
       if (this.contentTypesGrid.SelectedIndex > -1 && this.contentTypesGrid.ItemsSource != null)
