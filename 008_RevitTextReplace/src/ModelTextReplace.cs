@@ -134,7 +134,7 @@ namespace RevitTextReplace
         }
 
         /// <summary>
-        /// Duplicates are judged by the (Id, InstanceId) pair. This lets every wall or family
+        /// Duplicates are judged by the (Id, InstanceId, Type) triple. This lets every wall or family
         /// instance that shares one type mark appear as its own entry. It also keeps a room's name
         /// and number results apart, because only the number result sets InstanceId.
         /// </summary>
@@ -142,7 +142,7 @@ namespace RevitTextReplace
         {
             foreach (FindTextResult text in textList)
             {
-                if (text.Id == result.Id && text.InstanceId == result.InstanceId)
+                if (text.Id == result.Id && text.InstanceId == result.InstanceId && text.Type == result.Type)
                 {
                     return true;
                 }
@@ -642,8 +642,8 @@ namespace RevitTextReplace
 
         /// <summary>
         /// Only rooms are handled here. The result's Type picks the field: "RoomName" rewrites the
-        /// name, and any other type rewrites the number. The name is trimmed through GetRoomText
-        /// again before it is written back, so the number suffix is removed on the way in too.
+        /// name, and any other type rewrites the number. The current name is trimmed through
+        /// GetRoomText before the replacement runs, so the number suffix is not written back.
         /// </summary>
         private void ReplaceTextOnRoom(FindTextResult result, Element element, string findText, string replaceText, bool matchCase, bool matchWholeWord, bool useRegEx)
         {
@@ -659,9 +659,8 @@ namespace RevitTextReplace
                     }
                     else
                     {
-                        str = MatchAndReplaceText(room.Name, findText, replaceText, matchCase, matchWholeWord, useRegEx);
+                        str = MatchAndReplaceText(GetRoomText(room, room.Name), findText, replaceText, matchCase, matchWholeWord, useRegEx);
                     }
-                    str = GetRoomText(room, str);
 
 
                     room.Name = str;

@@ -224,5 +224,19 @@ namespace Addins.Tests.RevitTextReplaceTests
                 Assert.Equal(new[] { text, room }, new[] { Value(m.Document, 20, "Text"), Value(m.Document, 30, "Name") });
             }
         }
+
+        [Fact]
+        public void ReplacingARoomNumberLeavesTheRoomNameAsItWas()
+        {
+            using (TestModel m = new TestModel(Model))
+            {
+                RevitUtils.Application app = new RevitUtils.Application(m.UIApplication);
+                // The room's name ends with its number, so its name row is found as well as its number row
+                List<FindTextResult> results = ModelTextReplace.FindElements(app, "101", false, false, false, false, false);
+                new Transaction(m.Document, "Text Replace").Start();
+                new ModelTextReplace(app).ReplaceText("101", "102", false, false, false, results);
+                Assert.Equal(new[] { "Office", "102" }, new[] { Value(m.Document, 30, "Name"), Value(m.Document, 30, "Number") });
+            }
+        }
     }
 }
