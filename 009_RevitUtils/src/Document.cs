@@ -197,9 +197,9 @@ namespace RevitUtils
             }
             else if (elementType == typeof(AreaTag))
             {
-                // Area tags are queried as room tags, and the final exact-type check admits only
-                // room tags.
-                type = typeof(Autodesk.Revit.DB.Architecture.RoomTag);
+                // Area tags share the spatial element tag class, so the loop below tells them
+                // apart by runtime type.
+                type = typeof(Autodesk.Revit.DB.SpatialElementTag);
             }
             else if (elementType == typeof(FamilyInstance))
             {
@@ -299,6 +299,14 @@ namespace RevitUtils
                     }
                     continue;
                 }
+                if (elementType == typeof(AreaTag))
+                {
+                    if (iterator.Current is Autodesk.Revit.DB.AreaTag)
+                    {
+                        elements.Add(Element.GetElementFromAutodeskType(iterator.Current as Autodesk.Revit.DB.AreaTag));
+                    }
+                    continue;
+                }
                 if (elementType == typeof(SpaceTag))
                 {
                     if (iterator.Current is Autodesk.Revit.DB.Mechanical.SpaceTag)
@@ -322,9 +330,9 @@ namespace RevitUtils
                     elements.Add(new Instance(iterator.Current as Autodesk.Revit.DB.Instance));
                     continue;
                 }
-                // Exact type match, not "is", so subclasses are excluded; filtering by Element
-                // therefore returns only elements of that exact class.
-                if (iterator.Current.GetType() == type)
+                // Exact type match, so each kind keeps apart from its subclasses; asking for
+                // generic elements or the ceiling and floor base type also keeps subclasses.
+                if (iterator.Current.GetType() == type || ((elementType == typeof(Element) || elementType == typeof(CeilingAndFloor)) && type.IsInstanceOfType(iterator.Current)))
                 {
                     elements.Add(Element.GetElementFromAutodeskType(iterator.Current));
                 }
