@@ -166,7 +166,13 @@ namespace RevitUtils
             List<string> paramList = new List<string>();
             if (revit.RevitApplication.Application.SharedParametersFilename != string.Empty)
             {
-                foreach (DefinitionGroup grp in revit.RevitApplication.Application.OpenSharedParameterFile().Groups)
+                Autodesk.Revit.DB.DefinitionFile defFile = revit.RevitApplication.Application.OpenSharedParameterFile();
+                if (defFile == null)
+                {
+                    return paramList;
+                }
+
+                foreach (DefinitionGroup grp in defFile.Groups)
                 {
                     foreach (Autodesk.Revit.DB.Definition def in grp.Definitions)
                     {
@@ -193,31 +199,27 @@ namespace RevitUtils
                         if (deleteList.Contains(def.Name))
                         {
                             revit.RevitApplication.ActiveUIDocument.Document.ParameterBindings.Remove(def);
-                            try
+                            string[] lines = System.IO.File.ReadAllLines(revit.RevitApplication.Application.SharedParametersFilename);
+                            System.IO.File.Delete(revit.RevitApplication.Application.SharedParametersFilename);
+                            foreach (string s in lines)
                             {
-                                string[] lines = System.IO.File.ReadAllLines(revit.RevitApplication.Application.SharedParametersFilename);
-                                System.IO.File.Delete(revit.RevitApplication.Application.SharedParametersFilename);
-                                foreach (string s in lines)
+                                // Drops every line with the name surrounded by tab characters,
+                                // so the same name in any group is removed.
+                                if (!s.Contains("\t" + def.Name + "\t"))
                                 {
-                                    // Drops every line with the name surrounded by tab characters,
-                                    // so the same name in any group is removed.
-                                    if (!s.Contains("\t" + def.Name + "\t"))
-                                    {
-                                        System.IO.File.AppendAllText(revit.RevitApplication.Application.SharedParametersFilename, s + System.Environment.NewLine);
-                                    }
+                                    System.IO.File.AppendAllText(revit.RevitApplication.Application.SharedParametersFilename, s + System.Environment.NewLine);
                                 }
-
-                                string r = revit.RevitApplication.Application.SharedParametersFilename;
-                                // Pointing the setting at a temporary file and then back forces
-                                // Revit to reread the rewritten file.
-                                string fileName = r.Replace(".txt", "_xyz.txt");
-                                System.IO.File.Create(fileName).Close();
-
-                                revit.RevitApplication.Application.SharedParametersFilename = fileName;
-                                revit.RevitApplication.Application.SharedParametersFilename = r;
-                                System.IO.File.Delete(fileName);
                             }
-                            catch { }
+
+                            string r = revit.RevitApplication.Application.SharedParametersFilename;
+                            // Pointing the setting at a temporary file and then back forces
+                            // Revit to reread the rewritten file.
+                            string fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(r), System.IO.Path.GetFileNameWithoutExtension(r) + "_xyz" + System.IO.Path.GetExtension(r));
+                            System.IO.File.Create(fileName).Close();
+
+                            revit.RevitApplication.Application.SharedParametersFilename = fileName;
+                            revit.RevitApplication.Application.SharedParametersFilename = r;
+                            System.IO.File.Delete(fileName);
                         }
                     }
                 }

@@ -55,7 +55,8 @@ namespace Addins.Tests.ProjectCleanerTests
         {
             using (TestModel m = new TestModel(Model))
             {
-                string sharedFile = Path.Combine(Path.GetTempPath(), "shared-" + Guid.NewGuid().ToString("N") + ".txt");
+                // An upper-case extension: the temporary file that makes the host reread it must not be the file itself
+                string sharedFile = Path.Combine(Path.GetTempPath(), "shared-" + Guid.NewGuid().ToString("N") + ".TXT");
                 File.WriteAllLines(sharedFile, new[] { "*GROUP\tID\tNAME", "GROUP\t1\tCommon", "*PARAM\tGUID\tNAME\tDATATYPE\tDATACATEGORY\tGROUP\tVISIBLE",
                     "PARAM\t" + Guid.NewGuid() + "\tDrop Me\tTEXT\t\t1\t1", "PARAM\t" + Guid.NewGuid() + "\tKeep Me\tTEXT\t\t1\t1" });
                 m.UIApplication.Application.SharedParametersFilename = sharedFile;
