@@ -14,11 +14,11 @@ namespace RevitUtils
         public string SheetNumber
         {
             get { return ((Autodesk.Revit.DB.ViewSheet)_element).SheetNumber; }
-            // Sets the number through the parameter named "SHEET NUMBER"; if that lookup fails,
+            // Sets the number through the built-in sheet number parameter; if that lookup fails,
             // nothing happens.
             set
             {
-                Autodesk.Revit.DB.Parameter p = _element.LookupParameter("SHEET NUMBER");
+                Autodesk.Revit.DB.Parameter p = _element.get_Parameter(Autodesk.Revit.DB.BuiltInParameter.SHEET_NUMBER);
                 if (p != null)
                 {
                     p.Set(value);

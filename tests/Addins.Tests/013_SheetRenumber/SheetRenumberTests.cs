@@ -9,14 +9,14 @@ namespace Addins.Tests.SheetRenumberTests
 {
     public class SheetRenumberTests
     {
-        // Four sheets; the number is written through the parameter named "SHEET NUMBER".
+        // Four sheets; the number is written through the built-in sheet number parameter.
         private static readonly string Model = "<Model ActiveView='10'><Element Id='10' Class='ViewPlan' Name='Level 1'/>"
             + Sheet(51, "A101") + Sheet(52, "A102") + Sheet(53, "A105") + Sheet(54, "A120") + "</Model>";
 
         private static string Sheet(int id, string number)
         {
             return "<Element Id='" + id + "' Class='ViewSheet' Name='Sheet " + id + "'>"
-                + "<Parameter Name='SHEET NUMBER' BuiltIn='SHEET_NUMBER' StorageType='String' Value='" + number + "'/></Element>";
+                + "<Parameter Name='Sheet Number' BuiltIn='SHEET_NUMBER' StorageType='String' Value='" + number + "'/></Element>";
         }
 
         private static T Field<T>(object form, string name)
