@@ -25,7 +25,7 @@ namespace RoomNumberUpdate
       }
 
       // Ends with a number
-      if (int.TryParse(number.Substring(number.Length - 1), out tmpInt))
+      if (number.Length > 0 && int.TryParse(number.Substring(number.Length - 1), out tmpInt))
       {
         // Trailing digits are stripped to leave the prefix, keeping at least one character. "B12"
         // gives prefix "B" and returns "B13".
@@ -44,7 +44,7 @@ namespace RoomNumberUpdate
       }
 
       // Starts with a number
-      if (int.TryParse(number.Substring(0, 1), out tmpInt))
+      if (number.Length > 0 && int.TryParse(number.Substring(0, 1), out tmpInt))
       {
         // Leading digits are kept and the rest is the suffix. "12A" returns "13A".
         alphaCharacters = number;

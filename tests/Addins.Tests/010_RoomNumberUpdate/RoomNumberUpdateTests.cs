@@ -121,6 +121,7 @@ namespace Addins.Tests.RoomNumberUpdateTests
         [InlineData("12A", 2, "14A", 14)]
         [InlineData("A12B", 1, "A13B", 13)]
         [InlineData("ABC", 1, "ABC", 0)]
+        [InlineData("", 1, "", 0)]         // a cleared starting number
         public void IncrementChangesOnlyTheNumberPart(string number, int increment, string expected, int expectedInteger)
         {
             int integer;
