@@ -136,8 +136,8 @@ namespace RoomNumberUpdate
         {
             try
             {
-                string file = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Help.chm";
-                Help.ShowHelp(null, file, HelpNavigator.TopicId, @"htmlfiles/Revit Room Number Update.htm");
+                string file = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Help.chm";
+                Help.ShowHelp(null, file, HelpNavigator.Topic, @"htmlfiles/Revit Room Number Update.htm");
             }
             catch
             {
