@@ -707,18 +707,14 @@ namespace RoomParameterExtractor
                 List<RevitUtils.Room> roomList = new List<RevitUtils.Room>();
                 foreach (Document document in app.Documents)
                 {
-                    foreach (string provider in keynoteProviders)
+                    // The active document is always searched once. Any other document is
+                    // searched when its path contains a collected instance type name.
+                    if (keynoteProviders.Any(provider => document.PathName.Contains(provider)) ||
+                        app.ActiveDocument.PathName == document.PathName)
                     {
-                        // The active document matches for every provider, so its rooms are added
-                        // once per provider and may appear more than once. With no providers
-                        // nothing is added.
-                        if (document.PathName.Contains(provider) ||
-                            app.ActiveDocument.PathName == document.PathName)
+                        foreach (Element element in document.get_Elements(typeof(Room)))
                         {
-                            foreach (Element element in document.get_Elements(typeof(Room)))
-                            {
-                                roomList.Add((Room)element);
-                            }
+                            roomList.Add((Room)element);
                         }
                     }
                 }

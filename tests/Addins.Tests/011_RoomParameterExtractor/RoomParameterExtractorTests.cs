@@ -168,7 +168,7 @@ namespace Addins.Tests.RoomParameterExtractorTests
         }
 
         [Fact]
-        public void SpacesFindRoomsByCommentOnlyWhenTheScopeHoldsAnInstance()
+        public void SpacesFindRoomsByCommentWithOrWithoutAnInstanceInTheScope()
         {
             using (TestModel m = new TestModel(Model))
             {
@@ -176,7 +176,7 @@ namespace Addins.Tests.RoomParameterExtractorTests
                 // The selection holds space 21 alone
                 m.UIApplication.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { new ElementId(21) });
                 Extract(m, "Selected Elements", mappings, DialogResult.Yes);
-                Assert.Null(m[21].LookupParameter("Floor Finish").AsString());
+                Assert.Equal("Tile, Concrete", m[21].LookupParameter("Floor Finish").AsString());
 
                 m.UIApplication.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { new ElementId(21), new ElementId(71) });
                 Extract(m, "Selected Elements", mappings, DialogResult.Yes);
