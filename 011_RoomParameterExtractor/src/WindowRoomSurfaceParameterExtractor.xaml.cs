@@ -126,7 +126,7 @@ namespace RoomParameterExtractor
         {
             try
             {
-                string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase);
+                string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 path += @"\Layer_Content\43-RoomParameterExtractor_WhatsNew_0.pdf";
                 System.Windows.Forms.Help.ShowHelp(null, path, System.Windows.Forms.HelpNavigator.TopicId,
                     Strings._22_Room_Parameter_Extractor_ReadMe);
