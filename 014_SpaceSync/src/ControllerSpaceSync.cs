@@ -48,125 +48,117 @@ namespace SpaceSync
         /// </summary>
         public void StartSpaceSync()
         {
+            this.LoadPhaseNames();
+            // Counted up front so the scope dialog can report how many spaces are currently
+            // selected.
+            List<Space> space = this.GetSpace();
+            string phaseName = string.Empty;
+            // A view without a readable phase leaves phaseName empty, and the dialog then
+            // starts with no phase preselected.
             try
             {
-                this.LoadPhaseNames();
-                // Counted up front so the scope dialog can report how many spaces are currently
-                // selected.
-                List<Space> space = this.GetSpace();
-                string phaseName = string.Empty;
-                // A view without a readable phase leaves phaseName empty, and the dialog then
-                // starts with no phase preselected.
-                try
+                Parameter parameter = this.application.ActiveDocument.ActiveView.get_Parameter("Phase");
+                if (parameter != null)
                 {
-                    Parameter parameter = this.application.ActiveDocument.ActiveView.get_Parameter("Phase");
-                    if (parameter != null)
+                    ElementId elementIdValue = parameter.AsElementId();
+                    if (this.application.ActiveDocument.get_Element(elementIdValue) is Phase phase)
+                        phaseName = phase.Name;
+                }
+            }
+            catch
+            {
+            }
+            WindowSyncType windowSyncType = new WindowSyncType();
+            windowSyncType.ShowDialog();
+            bool? dialogResult = windowSyncType.DialogResult;
+            bool flag1 = true;
+            // WindowSyncType only sets DialogResult from its buttons, so closing the window
+            // leaves it null and ends the command here.
+            if (dialogResult.GetValueOrDefault() != flag1 || !dialogResult.HasValue)
+                return;
+            if (windowSyncType.SpaceSelected)
+            {
+                WindowSpaceSynchronize spaceSynchronize = new WindowSpaceSynchronize(this.application.ActiveDocument.ActiveView.Name, this.phaseNames, space.Count, ControllerSpaceSync.AppPath, phaseName);
+                spaceSynchronize.ShowDialog();
+                dialogResult = spaceSynchronize.DialogResult;
+                bool flag2 = true;
+                if (dialogResult.GetValueOrDefault() == flag2 && dialogResult.HasValue)
+                {
+                    dialogResult = spaceSynchronize.LevelSelect;
+                    bool flag3 = true;
+                    if (dialogResult.GetValueOrDefault() == flag3 && dialogResult.HasValue)
                     {
-                        ElementId elementIdValue = parameter.AsElementId();
-                        if (this.application.ActiveDocument.get_Element(elementIdValue) is Phase phase)
-                            phaseName = phase.Name;
+                        // Level scope means the spaces visible in the active view, not a level
+                        // picked by name.
+                        space = this.GetLevelSpaces();
                     }
-                }
-                catch
-                {
-                }
-                WindowSyncType windowSyncType = new WindowSyncType();
-                windowSyncType.ShowDialog();
-                bool? dialogResult = windowSyncType.DialogResult;
-                bool flag1 = true;
-                // WindowSyncType only sets DialogResult from its buttons, so closing the window
-                // leaves it null and ends the command here.
-                if (dialogResult.GetValueOrDefault() != flag1 || !dialogResult.HasValue)
-                    return;
-                if (windowSyncType.SpaceSelected)
-                {
-                    WindowSpaceSynchronize spaceSynchronize = new WindowSpaceSynchronize(this.application.ActiveDocument.ActiveView.Name, this.phaseNames, space.Count, ControllerSpaceSync.AppPath, phaseName);
-                    spaceSynchronize.ShowDialog();
-                    dialogResult = spaceSynchronize.DialogResult;
-                    bool flag2 = true;
-                    if (dialogResult.GetValueOrDefault() == flag2 && dialogResult.HasValue)
+                    else
                     {
-                        dialogResult = spaceSynchronize.LevelSelect;
-                        bool flag3 = true;
-                        if (dialogResult.GetValueOrDefault() == flag3 && dialogResult.HasValue)
+                        dialogResult = spaceSynchronize.AllSelect;
+                        bool flag4 = true;
+                        if (dialogResult.GetValueOrDefault() == flag4 && dialogResult.HasValue)
                         {
-                            // Level scope means the spaces visible in the active view, not a level
-                            // picked by name.
-                            space = this.GetLevelSpaces();
+                            space = this.GetAllSpaces();
                         }
                         else
                         {
-                            dialogResult = spaceSynchronize.AllSelect;
-                            bool flag4 = true;
-                            if (dialogResult.GetValueOrDefault() == flag4 && dialogResult.HasValue)
-                            {
-                                space = this.GetAllSpaces();
-                            }
-                            else
-                            {
-                                dialogResult = spaceSynchronize.CurrentSelection;
-                                bool flag5 = true;
-                                // If no scope radio button was clicked, every flag is still null
-                                // and the space list from the start of the method is kept.
-                                if (dialogResult.GetValueOrDefault() == flag5 && dialogResult.HasValue)
-                                    space = this.GetSpace();
-                            }
+                            dialogResult = spaceSynchronize.CurrentSelection;
+                            bool flag5 = true;
+                            // If no scope radio button was clicked, every flag is still null
+                            // and the space list from the start of the method is kept.
+                            if (dialogResult.GetValueOrDefault() == flag5 && dialogResult.HasValue)
+                                space = this.GetSpace();
                         }
-                        // Spaces whose phase is not the chosen phase are skipped inside
-                        // UpdateSpaces.
-                        SpaceProcessor.UpdateSpaces(space, this.application, spaceSynchronize.Phase);
-                        int num = (int)MessageBox.Show(Resources.UPDATED_N_SPACES_SUCCESSFULLY);
                     }
+                    // Spaces whose phase is not the chosen phase are skipped inside
+                    // UpdateSpaces.
+                    SpaceProcessor.UpdateSpaces(space, this.application, spaceSynchronize.Phase);
+                    int num = (int)MessageBox.Show(Resources.UPDATED_N_SPACES_SUCCESSFULLY);
+                }
+            }
+            else
+            {
+                WindowRoomSync windowRoomSync = new WindowRoomSync(this.application.ActiveDocument.ActiveView.Name);
+                windowRoomSync.ShowDialog();
+                dialogResult = windowRoomSync.DialogResult;
+                bool flag6 = false;
+                // An explicit false or a null result from closing the window stops here.
+                if (dialogResult.GetValueOrDefault() == flag6 || !dialogResult.HasValue)
+                    return;
+                dialogResult = windowRoomSync.LevelSelect;
+                bool flag7 = true;
+                if (dialogResult.GetValueOrDefault() == flag7 && dialogResult.HasValue)
+                {
+                    List<Element> elementList = new List<Element>();
+                    foreach (Element element in this.application.ActiveDocument.ActiveView.Elements)
+                    {
+                        if (element is Room)
+                            elementList.Add(element);
+                    }
+                    // Level scope for rooms is the rooms visible in the active view.
+                    RoomSnycProcessor.UpdateRooms(elementList, this.application);
                 }
                 else
                 {
-                    WindowRoomSync windowRoomSync = new WindowRoomSync(this.application.ActiveDocument.ActiveView.Name);
-                    windowRoomSync.ShowDialog();
-                    dialogResult = windowRoomSync.DialogResult;
-                    bool flag6 = false;
-                    // Only an explicit false stops here; a null result from closing the window
-                    // still runs the room sync.
-                    if (dialogResult.GetValueOrDefault() == flag6 && dialogResult.HasValue)
-                        return;
-                    dialogResult = windowRoomSync.LevelSelect;
-                    bool flag7 = true;
-                    if (dialogResult.GetValueOrDefault() == flag7 && dialogResult.HasValue)
+                    dialogResult = windowRoomSync.CurrentSelection;
+                    bool flag8 = true;
+                    if (dialogResult.GetValueOrDefault() == flag8 && dialogResult.HasValue)
                     {
                         List<Element> elementList = new List<Element>();
-                        foreach (Element element in this.application.ActiveDocument.ActiveView.Elements)
+                        foreach (Element element in this.application.ActiveDocument.Selection.Elements)
                         {
                             if (element is Room)
                                 elementList.Add(element);
                         }
-                        // Level scope for rooms is the rooms visible in the active view.
                         RoomSnycProcessor.UpdateRooms(elementList, this.application);
                     }
                     else
                     {
-                        dialogResult = windowRoomSync.CurrentSelection;
-                        bool flag8 = true;
-                        if (dialogResult.GetValueOrDefault() == flag8 && dialogResult.HasValue)
-                        {
-                            List<Element> elementList = new List<Element>();
-                            foreach (Element element in this.application.ActiveDocument.Selection.Elements)
-                            {
-                                if (element is Room)
-                                    elementList.Add(element);
-                            }
-                            RoomSnycProcessor.UpdateRooms(elementList, this.application);
-                        }
-                        else
-                        {
-                            // With neither level nor selection chosen, every room in the document
-                            // is used.
-                            RoomSnycProcessor.UpdateRooms(this.application.ActiveDocument.get_Elements(typeof(Room)), this.application);
-                        }
+                        // With neither level nor selection chosen, every room in the document
+                        // is used.
+                        RoomSnycProcessor.UpdateRooms(this.application.ActiveDocument.get_Elements(typeof(Room)), this.application);
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                SpaceSyncCommand.ShowErrorDialog(ex);
             }
         }
 
