@@ -75,13 +75,12 @@ namespace SpaceSync
                     if (room.Id == mapping.MappedRoom.Id)
                         list1.Remove(room);
                 }
-                foreach (Room room in list1)
-                {
-                    // This loop sits inside the per-mapping loop, so the same rooms are added once
-                    // per mapping row.
-                    this.CmbUpdateRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, false, true));
-                    this.CmbUpdateRoomSelector.SelectedIndex = 0;
-                }
+            }
+            foreach (Room room in list1)
+            {
+                // Each remaining room is added once, after all mapped rooms are removed.
+                this.CmbUpdateRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, false, true));
+                this.CmbUpdateRoomSelector.SelectedIndex = 0;
             }
             this.LstlinkedFiles.ItemsSource = (IEnumerable)this.mappingList;
         }
@@ -158,7 +157,7 @@ namespace SpaceSync
                         foreach (RoomMappingContainer _roomMap in this.mappingList)
                         {
                             string str1 = strArray[0].Split(new string[1] { " - " }, StringSplitOptions.None)[0];
-                            if (_roomMap.MappedRoom != null && str1 == _roomMap.MappedRoom.Number)
+                            if (_roomMap.MappedRoom != null && this.CmbUpdateRoomSelector.SelectedItem.ToString() == this.GetEQMRoomName(_roomMap.MappedRoom.Number, _roomMap.MappedRoom.Name, _roomMap.MappedRoom.Level, false, true))
                             {
                                 string str2 = _roomMap.MappedRoom.Number + " - " + _roomMap.MappedRoom.Name + "  <" + _roomMap.MappedRoom.Level.Name + ">";
                                 if (this.CmbUpdateRoomSelector.Items.Contains((object)str2))
@@ -171,7 +170,7 @@ namespace SpaceSync
                         // Writes the combo text straight into the host room name, inside the open
                         // command transaction.
                         mapping.CurrentRoom.LookupParameter("Room Name").Set(this.CmbUpdateRoomSelector.Text);
-                        this.CmbUpdateRoomSelector.Items.RemoveAt(0);
+                        this.CmbUpdateRoomSelector.Items.Remove(this.CmbUpdateRoomSelector.SelectedItem);
                         if (this.CmbUpdateRoomSelector.Items.Count > 0)
                             this.CmbUpdateRoomSelector.SelectedIndex = 0;
                         // Reset to null first so the list rebinds and shows the changed rows.
@@ -214,7 +213,7 @@ namespace SpaceSync
                         this.LstlinkedFiles.ItemsSource = this.LstlinkedFiles.ItemsSource.OfType<object>().Where<object>((Func<object, bool>) (obj =>
                         {
                             RoomMappingContainer container = (RoomMappingContainer) obj;
-                            return container != null && (!container.CurrentRoomName.Equals(this.GetEQMRoomName(mapping.CurrentRoom.Number, mapping.CurrentRoomName, mapping.CurrentRoom.Level, false, false)) || !container.MappedRoomName.Equals(this.GetEQMRoomName(mapping.CurrentRoom.Number, mapping.CurrentRoomName, mapping.CurrentRoom.Level, false, false)));
+                            return container != null && container != mapping;
                         }));
                 }
             }
