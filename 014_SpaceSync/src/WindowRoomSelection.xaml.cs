@@ -37,7 +37,7 @@ namespace SpaceSync
             // not empty.
             this.currentLevel = this.rooms[0].Level;
             foreach (Room room in roomList)
-                this.CmbRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, false, true));
+                this.CmbRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, true, true));
             this.CmbRoomSelector.SelectedIndex = 0;
             if (string.Compare(levelName, string.Empty) == 0)
                 return;
