@@ -65,8 +65,8 @@ namespace SpaceSync
     private void BtnCancelOkSyncSpace_OnClick(object sender, RoutedEventArgs e)
     {
       this.DialogResult = new bool?(true);
-      // Cancel reads the phase too, so with no phase selected both buttons throw on SelectedValue.
-      this.Phase = this.CmbPhase.SelectedValue.ToString();
+      // Cancel reads the phase too; with no phase selected it throws on SelectedValue.
+      this.Phase = this.CmbPhase.SelectedValue?.ToString();
       this.Close();
     }
 
