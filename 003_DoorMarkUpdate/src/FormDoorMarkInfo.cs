@@ -202,9 +202,8 @@ namespace DoorMarkUpdate
             try
             {
                 // Show help.
-                string helpPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\DoorMarkUpdate.chm";
-                // Topic id "632" must match a topic inside DoorMarkUpdate.chm; CodeBase is a URI,
-                // so the built path starts with the file scheme.
+                string helpPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\DoorMarkUpdate.chm";
+                // Topic id "632" must match a topic inside DoorMarkUpdate.chm.
                 Help.ShowHelp(null, helpPath, HelpNavigator.TopicId, "632");
             }
             catch (Exception ex)

@@ -258,9 +258,8 @@ namespace DoorMarkUpdate
         private void ButtonHelp_Click(object sender, RoutedEventArgs e)
         {
             // Show help.
-            string helpPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\DoorMarkUpdate.chm";
-            // Topic id "632" has to exist in DoorMarkUpdate.chm; since CodeBase is a URI, the
-            // resulting path keeps the file scheme prefix.
+            string helpPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\DoorMarkUpdate.chm";
+            // Topic id "632" has to exist in DoorMarkUpdate.chm.
             System.Windows.Forms.Help.ShowHelp(null, helpPath, HelpNavigator.TopicId, "632");
         }
 

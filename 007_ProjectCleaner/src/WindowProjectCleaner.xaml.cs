@@ -179,7 +179,7 @@ namespace ProjectCleaner
       {
         // The help file is expected in a Resources folder beside the assembly. Any failure opening
         // it is swallowed so the dialog stays usable.
-        string chmFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Resources\Help.chm";
+        string chmFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Resources\Help.chm";
         WinForms.Help.ShowHelp(null, chmFilePath, WinForms.HelpNavigator.TopicId, "HELP_TOPIC_PLACEHOLDER");
       }
       catch { }

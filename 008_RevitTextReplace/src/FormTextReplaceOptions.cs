@@ -411,8 +411,8 @@ namespace RevitTextReplace
 			{
 				// The help file is looked for next to the executing assembly; any failure to open
 				// it is ignored.
-				string str = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + "\\help.mht";
-				Help.ShowHelp(null, str, HelpNavigator.TopicId, "text_replace_help.htm");
+				string str = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\help.mht";
+				Help.ShowHelp(null, str, HelpNavigator.Topic, "text_replace_help.htm");
 			}
 			catch
 			{

@@ -143,7 +143,7 @@ namespace RoomNumberUpdate
       {
         // Launch help CHM file in this folder to the topic ID
         string helpPath = System.IO.Path.GetDirectoryName(
-          System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\HelpRoomNumber.chm";
+          System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\HelpRoomNumber.chm";
 
         // Any failure while opening help is ignored, so the dialog stays open.
         Help.ShowHelp(null, helpPath, HelpNavigator.TopicId, "RenumberSheetsForm");

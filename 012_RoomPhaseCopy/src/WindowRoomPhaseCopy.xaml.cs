@@ -252,9 +252,7 @@ namespace RoomPhaseCopy
         {
             try
             {
-                // CodeBase is a file URI, so the help path is built in URI form rather than as a
-                // plain file path.
-                string helpUrl = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + @"\" + "index.html";
+                string helpUrl = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\" + "index.html";
                 HelpNavigator navigator = HelpNavigator.TopicId;
                 // Help failures are swallowed on purpose, so a missing help file never interrupts
                 // the dialog.

@@ -178,8 +178,8 @@ namespace SheetRenumber
         {
             try
             {
-                string helpFile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + "\\SheetRenumber.chm";
-                Help.ShowHelp(null, helpFile, HelpNavigator.TopicId, "SheetRenumber.htm");
+                string helpFile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\SheetRenumber.chm";
+                Help.ShowHelp(null, helpFile, HelpNavigator.Topic, "SheetRenumber.htm");
             }
             catch
             {

@@ -389,8 +389,8 @@ namespace SpaceSync
             {
                 // Pfad den Système
                 string helpFile = Path.GetDirectoryName
-                    (Assembly.GetExecutingAssembly().CodeBase) + @"\..\..\..\Hilfe\Hilfe.chm";
-                Help.ShowHelp(null, helpFile, HelpNavigator.TopicId, "RoomsSync.htm");
+                    (Assembly.GetExecutingAssembly().Location) + @"\..\..\..\Hilfe\Hilfe.chm";
+                Help.ShowHelp(null, helpFile, HelpNavigator.Topic, "RoomsSync.htm");
             }
             catch
             {

@@ -226,8 +226,8 @@ namespace SpaceSync
             {
                 // Pfad den Système
                 string helpFile = Path.GetDirectoryName
-                    (Assembly.GetExecutingAssembly().CodeBase) + @"\..\..\..\Hilfe\Hilfe.chm";
-                Help.ShowHelp(null, helpFile, HelpNavigator.TopicId, "RoomProperties.htm");
+                    (Assembly.GetExecutingAssembly().Location) + @"\..\..\..\Hilfe\Hilfe.chm";
+                Help.ShowHelp(null, helpFile, HelpNavigator.Topic, "RoomProperties.htm");
             }
             catch
             {

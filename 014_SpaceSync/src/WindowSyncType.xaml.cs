@@ -100,8 +100,8 @@ namespace SpaceSync
             {
                 // Pfad den Système
                 string helpFile = Path.GetDirectoryName
-                    (Assembly.GetExecutingAssembly().CodeBase) + @"\..\..\..\Hilfe\Hilfe.chm";
-                Help.ShowHelp(null, helpFile, HelpNavigator.TopicId, "RoomSyncType.htm");
+                    (Assembly.GetExecutingAssembly().Location) + @"\..\..\..\Hilfe\Hilfe.chm";
+                Help.ShowHelp(null, helpFile, HelpNavigator.Topic, "RoomSyncType.htm");
             }
             catch
             {

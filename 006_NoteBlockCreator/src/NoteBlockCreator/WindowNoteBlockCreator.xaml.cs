@@ -234,7 +234,7 @@ namespace NoteBlockCreator
         {
             try
             {
-                string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + CommonGeneral.HELP_DIRECTORY_INDIVIDUAL;
+                string path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + CommonGeneral.HELP_DIRECTORY_INDIVIDUAL;
                 // Failures to open help are swallowed so a missing help file never raises an error
                 // dialog.
                 Help.ShowHelp(null, path, HelpNavigator.TopicId, CommonGeneral.HELP_TOPICNUMBER_INDIVIDUAL_NOTE_BLOCKS);

@@ -64,7 +64,7 @@ namespace ProjectCleaner2009
             {
                 // The help file is expected in a Resources folder beside the assembly. Failures
                 // are swallowed so the form stays usable.
-                string chmFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase) + @"\Resources\Help.chm";
+                string chmFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Resources\Help.chm";
                 Help.ShowHelp(null, chmFilePath, HelpNavigator.TopicId, "HELP_TOPIC_PLACEHOLDER");
             }
             catch { }
