@@ -71,22 +71,19 @@ namespace SpaceSync
             WindowSyncType windowSyncType = new WindowSyncType();
             windowSyncType.ShowDialog();
             bool? dialogResult = windowSyncType.DialogResult;
-            bool flag1 = true;
             // WindowSyncType only sets DialogResult from its buttons, so closing the window
             // leaves it null and ends the command here.
-            if (dialogResult.GetValueOrDefault() != flag1 || !dialogResult.HasValue)
+            if (dialogResult != true)
                 return;
             if (windowSyncType.SpaceSelected)
             {
                 WindowSpaceSynchronize spaceSynchronize = new WindowSpaceSynchronize(this.application.ActiveDocument.ActiveView.Name, this.phaseNames, space.Count, ControllerSpaceSync.AppPath, phaseName);
                 spaceSynchronize.ShowDialog();
                 dialogResult = spaceSynchronize.DialogResult;
-                bool flag2 = true;
-                if (dialogResult.GetValueOrDefault() == flag2 && dialogResult.HasValue)
+                if (dialogResult == true)
                 {
                     dialogResult = spaceSynchronize.LevelSelect;
-                    bool flag3 = true;
-                    if (dialogResult.GetValueOrDefault() == flag3 && dialogResult.HasValue)
+                    if (dialogResult == true)
                     {
                         // Level scope means the spaces visible in the active view, not a level
                         // picked by name.
@@ -95,25 +92,23 @@ namespace SpaceSync
                     else
                     {
                         dialogResult = spaceSynchronize.AllSelect;
-                        bool flag4 = true;
-                        if (dialogResult.GetValueOrDefault() == flag4 && dialogResult.HasValue)
+                        if (dialogResult == true)
                         {
                             space = this.GetAllSpaces();
                         }
                         else
                         {
                             dialogResult = spaceSynchronize.CurrentSelection;
-                            bool flag5 = true;
                             // If no scope radio button was clicked, every flag is still null
                             // and the space list from the start of the method is kept.
-                            if (dialogResult.GetValueOrDefault() == flag5 && dialogResult.HasValue)
+                            if (dialogResult == true)
                                 space = this.GetSpace();
                         }
                     }
                     // Spaces whose phase is not the chosen phase are skipped inside
                     // UpdateSpaces.
                     SpaceProcessor.UpdateSpaces(space, this.application, spaceSynchronize.Phase);
-                    int num = (int)MessageBox.Show(Resources.UPDATED_N_SPACES_SUCCESSFULLY);
+                    MessageBox.Show(Resources.UPDATED_N_SPACES_SUCCESSFULLY);
                 }
             }
             else
@@ -121,13 +116,11 @@ namespace SpaceSync
                 WindowRoomSync windowRoomSync = new WindowRoomSync(this.application.ActiveDocument.ActiveView.Name);
                 windowRoomSync.ShowDialog();
                 dialogResult = windowRoomSync.DialogResult;
-                bool flag6 = false;
                 // An explicit false or a null result from closing the window stops here.
-                if (dialogResult.GetValueOrDefault() == flag6 || !dialogResult.HasValue)
+                if (dialogResult != true)
                     return;
                 dialogResult = windowRoomSync.LevelSelect;
-                bool flag7 = true;
-                if (dialogResult.GetValueOrDefault() == flag7 && dialogResult.HasValue)
+                if (dialogResult == true)
                 {
                     List<Element> elementList = new List<Element>();
                     foreach (Element element in this.application.ActiveDocument.ActiveView.Elements)
@@ -141,8 +134,7 @@ namespace SpaceSync
                 else
                 {
                     dialogResult = windowRoomSync.CurrentSelection;
-                    bool flag8 = true;
-                    if (dialogResult.GetValueOrDefault() == flag8 && dialogResult.HasValue)
+                    if (dialogResult == true)
                     {
                         List<Element> elementList = new List<Element>();
                         foreach (Element element in this.application.ActiveDocument.Selection.Elements)

@@ -51,11 +51,11 @@ namespace SpaceSync
             // if the count of linkedList is equal to 0, let the user know because there are no rooms 
             if (linkedList.Count == 0)
             {
-                int num1 = (int)System.Windows.Forms.MessageBox.Show(Resources.NO_ROOMS_FOUND_IN_LINK);
+                System.Windows.Forms.MessageBox.Show(Resources.NO_ROOMS_FOUND_IN_LINK);
             }
             else
             {
-                int num2 = (int)System.Windows.Forms.MessageBox.Show(Resources.SELECT_A_ROOM_TO_BE_MAPPED);
+                System.Windows.Forms.MessageBox.Show(Resources.SELECT_A_ROOM_TO_BE_MAPPED);
                 // Remove all selected items from the current active document.
                 application.ActiveDocument.Selection.Clear();
                 // Create a Element object called selectedElement set equal to null. It will be used to temporarily hold the Element object the user is required to select from the active document
@@ -65,19 +65,19 @@ namespace SpaceSync
                     // If the value of selectedElement is equal to null(user didnt select anything), inform the user using a MessageBox(). Then, exit the method
                     if (pickedElement == null)
                     {
-                        int num3 = (int)MessageBox.Show(Resources.NO_ELEMENT_WAS_SELECTED);
+                        MessageBox.Show(Resources.NO_ELEMENT_WAS_SELECTED);
                         return;
                     }
                     // If the selected element is not a Room object and is not a RoomTag object, inform the user. Then exit the method
                     if (!(pickedElement is Room) && !(pickedElement is RoomTag))
                     {
-                        int num4 = (int)MessageBox.Show(Resources.GIVEN_ELEMENT_IS_NOT_VALID);
+                        MessageBox.Show(Resources.GIVEN_ELEMENT_IS_NOT_VALID);
                         return;
                     }
                 }
                 else
                 {
-                    int num5 = (int)System.Windows.Forms.MessageBox.Show(Resources.NO_ELEMENT_WAS_SELECTED);
+                    System.Windows.Forms.MessageBox.Show(Resources.NO_ELEMENT_WAS_SELECTED);
                     return;
                 }
 
@@ -88,8 +88,7 @@ namespace SpaceSync
                 WindowRoomSelection window1 = new WindowRoomSelection(linkedList, Resources.MAPPED_ROOMS_CHECK_NAME, false, string.Empty);
                 window1.ShowDialog();
                 bool? dialogResult = window1.DialogResult;
-                bool flag1 = false;
-                if (dialogResult.GetValueOrDefault() == flag1 && dialogResult.HasValue)
+                if (dialogResult == false)
                     return;
                 Room selectedRoom = window1.SelectedRoom;
                 // Areas are compared after rounding to one decimal; a mismatch only asks, it does
@@ -103,8 +102,7 @@ namespace SpaceSync
                 WindowRoomMapping window2 = new WindowRoomMapping(room2_1, linkedList, roomList);
                 window2.ShowDialog();
                 bool? _dialogResult = window2.DialogResult;
-                bool flag2 = true;
-                if (_dialogResult.GetValueOrDefault() == flag2 && _dialogResult.HasValue)
+                if (_dialogResult == true)
                 {
                     RoomSnycProcessor.UpdateRoomNumbers(window2.MappingList);
                 }
