@@ -13,7 +13,7 @@ namespace SpaceSync
     {
       this.InitializeComponent();
       // The first entry is preselected, so OK always yields a file name.
-      linkFileName.ForEach((System.Action<string>) (item => this.CmbLinkedFileSelector.Items.Add((object) item)));
+      linkFileName.ForEach(item => this.CmbLinkedFileSelector.Items.Add(item));
       this.CmbLinkedFileSelector.SelectedIndex = 0;
     }
 

@@ -70,7 +70,7 @@ namespace SpaceSync
                 list1.Add((Room)room);
             foreach (RoomMappingContainer mapping in this.mappingList)
             {
-                foreach (Room room in (IEnumerable<Room>)rooms)
+                foreach (Room room in rooms)
                 {
                     if (room.Id == mapping.MappedRoom.Id)
                         list1.Remove(room);
@@ -79,10 +79,10 @@ namespace SpaceSync
             foreach (Room room in list1)
             {
                 // Each remaining room is added once, after all mapped rooms are removed.
-                this.CmbUpdateRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, false, true));
+                this.CmbUpdateRoomSelector.Items.Add(this.GetEQMRoomName(room.Number, room.Name, room.Level, false, true));
                 this.CmbUpdateRoomSelector.SelectedIndex = 0;
             }
-            this.LstlinkedFiles.ItemsSource = (IEnumerable)this.mappingList;
+            this.LstlinkedFiles.ItemsSource = this.mappingList;
         }
 
         public List<RoomMappingContainer> MappingList
@@ -130,14 +130,14 @@ namespace SpaceSync
 #if PLAIN_TWIN
         /// <summary>
         /// Moves the linked room of the highlighted row onto the first row that has none, after
-        /// clearing any row already holding the room number chosen in the combo box.
+        /// clearing any row already holding the room chosen in the combo box.
         /// </summary>
         private void BtnMapRoom_OnClick(object sender, RoutedEventArgs e)
         {
             int selectedIndex = this.LstlinkedFiles.SelectedIndex;
             if (selectedIndex == -1)
             {
-                int num1 = (int)MessageBox.Show(SpaceSync.Resources.CHOOSE_AN_UNMAPPED_ROOM, SpaceSync.Resources.TITLE_MSG, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(SpaceSync.Resources.CHOOSE_AN_UNMAPPED_ROOM, SpaceSync.Resources.TITLE_MSG, MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
             else
             {
@@ -145,28 +145,18 @@ namespace SpaceSync
                 {
                     if (mapping.MappedRoom == null)
                     {
-                        // Combo entries look like "101 - Office  <Level 1>"; splitting on two
-                        // spaces and trimming the trailing character leaves "101 - Office", whose
-                        // part before " - " is the room number.
-                        string[] strArray = this.CmbUpdateRoomSelector.SelectedItem.ToString().Split(new string[1]
-                        {
-                "  "
-                        }, StringSplitOptions.None);
-                        if (strArray.Length > 1)
-                            strArray[0] = strArray[0].Remove(strArray[0].Length - 1, 1);
                         foreach (RoomMappingContainer _roomMap in this.mappingList)
                         {
-                            string str1 = strArray[0].Split(new string[1] { " - " }, StringSplitOptions.None)[0];
                             if (_roomMap.MappedRoom != null && this.CmbUpdateRoomSelector.SelectedItem.ToString() == this.GetEQMRoomName(_roomMap.MappedRoom.Number, _roomMap.MappedRoom.Name, _roomMap.MappedRoom.Level, false, true))
                             {
-                                string str2 = _roomMap.MappedRoom.Number + " - " + _roomMap.MappedRoom.Name + "  <" + _roomMap.MappedRoom.Level.Name + ">";
-                                if (this.CmbUpdateRoomSelector.Items.Contains((object)str2))
-                                    this.CmbUpdateRoomSelector.Items.Remove((object)str2);
-                                _roomMap.MappedRoom = (Room)null;
+                                string mappedEntry = _roomMap.MappedRoom.Number + " - " + _roomMap.MappedRoom.Name + "  <" + _roomMap.MappedRoom.Level.Name + ">";
+                                if (this.CmbUpdateRoomSelector.Items.Contains(mappedEntry))
+                                    this.CmbUpdateRoomSelector.Items.Remove(mappedEntry);
+                                _roomMap.MappedRoom = null;
                             }
                         }
                         mapping.MappedRoom = this.mappingList[selectedIndex].MappedRoom;
-                        this.mappingList[selectedIndex].MappedRoom = (Room)null;
+                        this.mappingList[selectedIndex].MappedRoom = null;
                         // Writes the combo text straight into the host room name, inside the open
                         // command transaction.
                         mapping.CurrentRoom.LookupParameter("Room Name").Set(this.CmbUpdateRoomSelector.Text);
@@ -174,8 +164,8 @@ namespace SpaceSync
                         if (this.CmbUpdateRoomSelector.Items.Count > 0)
                             this.CmbUpdateRoomSelector.SelectedIndex = 0;
                         // Reset to null first so the list rebinds and shows the changed rows.
-                        this.LstlinkedFiles.ItemsSource = (IEnumerable<Room>)null;
-                        this.LstlinkedFiles.ItemsSource = (IEnumerable)this.mappingList;
+                        this.LstlinkedFiles.ItemsSource = null;
+                        this.LstlinkedFiles.ItemsSource = this.mappingList;
                         break;
                     }
                 }
@@ -210,19 +200,19 @@ namespace SpaceSync
                     // Check if the MappedRoom object equals null
                     if (mapping.MappedRoom == null)
                         // Remove the current item from the LstlinkedFiles ItemsSource
-                        this.LstlinkedFiles.ItemsSource = this.LstlinkedFiles.ItemsSource.OfType<object>().Where<object>((Func<object, bool>) (obj =>
+                        this.LstlinkedFiles.ItemsSource = this.LstlinkedFiles.ItemsSource.OfType<object>().Where<object>(obj =>
                         {
                             RoomMappingContainer container = (RoomMappingContainer) obj;
                             return container != null && container != mapping;
-                        }));
+                        });
                 }
             }
             else
             {
                 // Clear all the items in LstlinkedFiles
-                this.LstlinkedFiles.ItemsSource = (IEnumerable<Room>) null;
+                this.LstlinkedFiles.ItemsSource = null;
                 // Re-Assign LstlinkedFiles ItemsSource to be all the mapped rooms and the unmapped rooms
-                this.LstlinkedFiles.ItemsSource = (IEnumerable) this.mappingList;
+                this.LstlinkedFiles.ItemsSource = this.mappingList;
             }
         }
 

@@ -30,14 +30,14 @@ namespace SpaceSync
           string levelName)
         {
             this.InitializeComponent();
-            this.Header.Content = (object)title;
+            this.Header.Content = title;
             this.Title = title;
             this.rooms = roomList;
             // Needs at least one room; the caller only opens this window when the linked list is
             // not empty.
             this.currentLevel = this.rooms[0].Level;
             foreach (Room room in roomList)
-                this.CmbRoomSelector.Items.Add((object)this.GetEQMRoomName(room.Number, room.Name, room.Level, true, true));
+                this.CmbRoomSelector.Items.Add(this.GetEQMRoomName(room.Number, room.Name, room.Level, true, true));
             this.CmbRoomSelector.SelectedIndex = 0;
             if (string.Compare(levelName, string.Empty) == 0)
                 return;
@@ -81,20 +81,20 @@ namespace SpaceSync
 
         private void BtnOk_OnClick(object sender, RoutedEventArgs e)
         {
-            string[] strArray = this.CmbRoomSelector.SelectedItem.ToString().Split(new string[1]
+            string[] nameAndLevel = this.CmbRoomSelector.SelectedItem.ToString().Split(new string[1]
             {
         "  "
             }, StringSplitOptions.None);
-            if (strArray.Length > 1)
-                strArray[0] = strArray[0].Remove(strArray[0].Length - 1, 1);
+            if (nameAndLevel.Length > 1)
+                nameAndLevel[0] = nameAndLevel[0].Remove(nameAndLevel[0].Length - 1, 1);
             // A room is chosen only if its number matches and it is on the level of the first room
             // in the list; otherwise SelectedRoom stays null.
             foreach (Room room in this.rooms)
             {
-                string[] strArray1 = strArray[0].Split(new string[1] { " - " }, StringSplitOptions.None);
-                if(strArray1.Length > 0)
+                string[] numberAndName = nameAndLevel[0].Split(new string[1] { " - " }, StringSplitOptions.None);
+                if(numberAndName.Length > 0)
                 { 
-                    if (strArray1[0] == room.Number && this.currentLevel == room.Level)
+                    if (numberAndName[0] == room.Number && this.currentLevel == room.Level)
                         this.selectedRoom = room;
                 }
                     

@@ -33,11 +33,11 @@ namespace SpaceSync
     {
       this.InitializeComponent();
       this.Title = displayName;
-      this.Header.Content = (object) ("  You have " + count.ToString() + " spaces selected");
+      this.Header.Content = "  You have " + count.ToString() + " spaces selected";
       this.AppPath = AppPatth;
-      this.Logo.Source = (ImageSource) new BitmapImage(new Uri(Path.Combine(this.AppPath, "SpaceSync_32.png"), UriKind.Absolute));
-      phaseName.ForEach((System.Action<string>) (item => this.CmbPhase.Items.Add((object) item)));
-      this.CmbPhase.SelectedValue = (object) currentPhasename;
+      this.Logo.Source = new BitmapImage(new Uri(Path.Combine(this.AppPath, "SpaceSync_32.png"), UriKind.Absolute));
+      phaseName.ForEach(item => this.CmbPhase.Items.Add(item));
+      this.CmbPhase.SelectedValue = currentPhasename;
     }
 
     /// <summary>
