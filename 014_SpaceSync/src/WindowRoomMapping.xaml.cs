@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using System.Windows.Markup;
 
 
-using SpaceSync.l;
+using SpaceSync.Localization;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 

@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using SpaceSync.l;
+using SpaceSync.Localization;
 
 namespace SpaceSync
 {

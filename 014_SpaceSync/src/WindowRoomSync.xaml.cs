@@ -7,7 +7,7 @@ using System.Windows.Controls;
 // Benötigt Hilfedatei
 using System.Windows.Forms;
 
-using SpaceSync.l;
+using SpaceSync.Localization;
 
 namespace SpaceSync
 {

@@ -12,7 +12,7 @@ using System.Windows.Documents;
 // Benötigt Hilfedatei
 using System.Windows.Forms;
 
-using SpaceSync.l;
+using SpaceSync.Localization;
 
 namespace SpaceSync
 {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 
 
-using SpaceSync.l;
+using SpaceSync.Localization;
 
 namespace SpaceSync
 {

@@ -1,4 +1,4 @@
-namespace SpaceSync.l
+namespace SpaceSync.Localization
 {
     /// <summary>
     /// Texts of the SpaceSync windows.
