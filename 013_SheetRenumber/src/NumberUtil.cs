@@ -16,90 +16,90 @@ namespace SheetRenumber
         /// <returns>Output the full incremented number as a string</returns>
         public static string IncremenNumber(string number, int incrementValue, out int integerNum)
         {
-            int num5;
-            string str = string.Empty;
-            string str2 = string.Empty;
+            int tmpInt;
+            string blankCharacters = string.Empty;
+            string alphaCharacters = string.Empty;
             // A wholly numeric value is just added to, e.g. "12" plus 1 gives "13".
-            if (int.TryParse(number, out num5))
+            if (int.TryParse(number, out tmpInt))
             {
-                integerNum = num5 + incrementValue;
+                integerNum = tmpInt + incrementValue;
                 return integerNum.ToString();
             }
 
             // Trailing digits after a prefix: "A09" plus 1 gives "A10"; leading zeros are not
             // kept, so "A009" gives "A10".
-            if (int.TryParse(number.Substring(number.Length - 1), out num5))
+            if (int.TryParse(number.Substring(number.Length - 1), out tmpInt))
             {
-                str = number;
-                while (str.Length > 1 && int.TryParse(str.Substring(str.Length - 1), out num5))
+                blankCharacters = number;
+                while (blankCharacters.Length > 1 && int.TryParse(blankCharacters.Substring(blankCharacters.Length - 1), out tmpInt))
                 {
-                    str = str.Substring(0, str.Length - 1);
+                    blankCharacters = blankCharacters.Substring(0, blankCharacters.Length - 1);
                 }
-                number = number.Replace(str, string.Empty);
+                number = number.Replace(blankCharacters, string.Empty);
 
-                int.TryParse(number, out num5);
+                int.TryParse(number, out tmpInt);
 
-                num5 += incrementValue;
+                tmpInt += incrementValue;
 
-                integerNum = num5;
-                return str + num5.ToString();
+                integerNum = tmpInt;
+                return blankCharacters + tmpInt.ToString();
             }
 
             // Leading digits with a text suffix: "12B" plus 1 gives "13B".
-            if (int.TryParse(number.Substring(0, 1), out num5))
+            if (int.TryParse(number.Substring(0, 1), out tmpInt))
             {
-                str2 = number;
-                while (str2.Length > 0 && int.TryParse(str2.Substring(0, 1), out num5))
+                alphaCharacters = number;
+                while (alphaCharacters.Length > 0 && int.TryParse(alphaCharacters.Substring(0, 1), out tmpInt))
                 {
-                    str2 = str2.Substring(1);
+                    alphaCharacters = alphaCharacters.Substring(1);
                 }
-                number = number.Replace(str2, string.Empty);
+                number = number.Replace(alphaCharacters, string.Empty);
 
-                int.TryParse(number, out num5);
+                int.TryParse(number, out tmpInt);
 
-                num5 += incrementValue;
+                tmpInt += incrementValue;
 
-                integerNum = num5;
-                return num5.ToString() + str2;
+                integerNum = tmpInt;
+                return tmpInt.ToString() + alphaCharacters;
             }
 
             // Digits inside text: the trailing text is split off first, e.g. "A12-B" gives prefix
             // "A", digits "12", suffix "-B", giving "A13-B".
-            while (((number.Length > 0) && !int.TryParse(number.Substring(number.Length - 1), out num5)))
+            while (((number.Length > 0) && !int.TryParse(number.Substring(number.Length - 1), out tmpInt)))
             {
-                string str3 = number.Substring(number.Length - 1);
+                string tmp = number.Substring(number.Length - 1);
                 number = number.Substring(0, number.Length - 1);
-                str2 = str3 + str2;
+                alphaCharacters = tmp + alphaCharacters;
             }
 
             // Nothing but text: there are no digits to increment.
             if (number.Length == 0)
             {
                 integerNum = 0;
-                return str2;
+                return alphaCharacters;
             }
 
-            str = number;
-            int num6 = 0;
-            while (int.TryParse(number.Substring(number.Length - 1), out num5))
+            blankCharacters = number;
+            int tmpPlace = 0;
+            while (int.TryParse(number.Substring(number.Length - 1), out tmpInt))
             {
                 number = number.Substring(0, number.Length - 1);
-                num6++;
+                tmpPlace++;
             }
 
-            number = str.Substring(str.Length - num6);
-            str = str.Substring(0, str.Length - number.Length);
-            if ((str + str2) != number)
+            number = blankCharacters.Substring(blankCharacters.Length - tmpPlace);
+            blankCharacters = blankCharacters.Substring(0, blankCharacters.Length - number.Length);
+            if ((blankCharacters + alphaCharacters) != number)
             {
-                number = number.Replace(str, string.Empty);
-                number = number.Replace(str2, string.Empty);
+                number = number.Replace(blankCharacters, string.Empty);
+                number = number.Replace(alphaCharacters, string.Empty);
 
-                int.TryParse(number, out num5);
+                int.TryParse(number, out tmpInt);
 
-                num5 += incrementValue;
+                tmpInt += incrementValue;
 
-                integerNum = num5;
-                return str + num5.ToString() + str2;
+                integerNum = tmpInt;
+                return blankCharacters + tmpInt.ToString() + alphaCharacters;
             }
             else
             {
