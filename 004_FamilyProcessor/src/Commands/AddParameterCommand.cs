@@ -178,8 +178,6 @@ namespace FamilyProcessor.Commands
         /// </summary>
         private void SetValue(FamilyParameter parameter, string value, Document document)
         {
-            string title = document.Title.TrimEnd('.', 'r', 'f', 'a');
-
             FamilyTypeSetIterator familyTypeIterator = document.FamilyManager.Types.ForwardIterator();
             familyTypeIterator.Reset();
             while (familyTypeIterator.MoveNext())
@@ -196,8 +194,6 @@ namespace FamilyProcessor.Commands
         /// </summary>
         private void SetFormula(FamilyParameter parameter, string formula, Document document)
         {
-            string title = document.Title.TrimEnd('.', 'r', 'f', 'a');
-
             FamilyTypeSetIterator familyTypeIterator = document.FamilyManager.Types.ForwardIterator();
             familyTypeIterator.Reset();
             while (familyTypeIterator.MoveNext())

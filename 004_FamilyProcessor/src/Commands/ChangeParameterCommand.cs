@@ -14,11 +14,6 @@ namespace FamilyProcessor.Commands
     public class ChangeParameterCommand : ICommand
     {
         #region Variables
-        /// <summary>
-        /// Instance flag at construction time; Execute switches instance/type only when Instance
-        /// differs from the parameter's current flag in the document.
-        /// </summary>
-        private bool _instancePreviousValue;
         private ExternalDefinition _sharedParameter;
         #endregion
 
@@ -32,7 +27,6 @@ namespace FamilyProcessor.Commands
             ParameterName = fp.Definition.Name;
             ParameterType = fp.Definition.ParameterType;
             Instance = fp.IsInstance;
-            _instancePreviousValue = fp.IsInstance;
             Value = string.Empty;
             Formula = string.Empty;
             Group = fp.Definition.ParameterGroup;
@@ -46,7 +40,6 @@ namespace FamilyProcessor.Commands
             ParameterName = parameterName;
             ParameterType = parameterType;
             Instance = false;
-            _instancePreviousValue = false;
             Value = string.Empty;
             Formula = string.Empty;
             Group = BuiltInParameterGroup.PG_IFC_EXPORT;
@@ -160,8 +153,6 @@ namespace FamilyProcessor.Commands
         /// </summary>
         private void SetValue(FamilyParameter parameter, string value, Document document)
         {
-            string title = document.Title.TrimEnd('.', 'r', 'f', 'a');
-
             FamilyTypeSetIterator familyTypeIterator = document.FamilyManager.Types.ForwardIterator();
             familyTypeIterator.Reset();
             while (familyTypeIterator.MoveNext())
@@ -177,8 +168,6 @@ namespace FamilyProcessor.Commands
         /// </summary>
         private void SetFormula(FamilyParameter parameter, string formula, Document document)
         {
-            string title = document.Title.TrimEnd('.', 'r', 'f', 'a');
-
             FamilyTypeSetIterator familyTypeIterator = document.FamilyManager.Types.ForwardIterator();
             familyTypeIterator.Reset();
             while (familyTypeIterator.MoveNext())
