@@ -430,7 +430,6 @@ namespace RevitTextReplace
 
 		private void _selectToggleButton_Click(object sender, EventArgs e)
 		{
-			bool flag = true;
 			// The toggle state is kept in the form, not read from the rows, so after rows are
 			// ticked by hand the next click may set them all to the state they already have.
 			_toggleState = !_toggleState;
@@ -438,14 +437,9 @@ namespace RevitTextReplace
 			{
 				_tableResults.Rows[i].Cells["Render"].Value = _toggleState;
 			}
-			bool flag1 = _toggleState;
-			if (flag1)
+			if (_toggleState)
 			{
-				if (flag1 == flag)
-				{
-					_selectToggleButton.Text = "Deselect All";
-					return;
-				}
+				_selectToggleButton.Text = "Deselect All";
 			}
 			else
 			{
