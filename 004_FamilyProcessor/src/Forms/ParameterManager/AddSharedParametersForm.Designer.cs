@@ -21,10 +21,10 @@ namespace FamilyProcessor.Forms.ParameterManager
         private DataGridViewTextBoxColumn columnDescription;
         private DataGridViewTextBoxColumn columnOrder;
         private DataGridViewComboBoxColumn columnParameterGroup;
+        private Button buttonRemoveAll;
         private Button buttonRemoveSelected;
-        private Button buttonApply;
         private Label labelWarning;
-        private Button buttonClearAll;
+        private Button buttonAddSelected;
         private Button buttonDeselectAll;
         private Button buttonSelectAll;
         private System.Windows.Forms.TextBox textBoxFilter;
@@ -137,10 +137,10 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.columnDescription = new DataGridViewTextBoxColumn();
             this.columnOrder = new DataGridViewTextBoxColumn();
             this.columnParameterGroup = new DataGridViewComboBoxColumn();
+            this.buttonRemoveAll = new Button();
             this.buttonRemoveSelected = new Button();
-            this.buttonApply = new Button();
             this.labelWarning = new Label();
-            this.buttonClearAll = new Button();
+            this.buttonAddSelected = new Button();
             this.buttonDeselectAll = new Button();
             this.buttonSelectAll = new Button();
             this.textBoxFilter = new System.Windows.Forms.TextBox();
@@ -261,27 +261,27 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.columnParameterGroup.Resizable = DataGridViewTriState.True;
             this.columnParameterGroup.SortMode = DataGridViewColumnSortMode.Automatic;
             // 
+            // buttonRemoveAll
+            // 
+            this.buttonRemoveAll.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Left));
+            this.buttonRemoveAll.Location = new Point(146, 299);
+            this.buttonRemoveAll.Name = "buttonRemoveAll";
+            this.buttonRemoveAll.Size = new Size(130, 23);
+            this.buttonRemoveAll.TabIndex = 3;
+            this.buttonRemoveAll.Text = "Remove All";
+            this.buttonRemoveAll.UseVisualStyleBackColor = true;
+            this.buttonRemoveAll.Click += this.RemoveAllPending;
+            // 
             // buttonRemoveSelected
             // 
             this.buttonRemoveSelected.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Left));
-            this.buttonRemoveSelected.Location = new Point(146, 299);
+            this.buttonRemoveSelected.Location = new Point(10, 299);
             this.buttonRemoveSelected.Name = "buttonRemoveSelected";
             this.buttonRemoveSelected.Size = new Size(130, 23);
-            this.buttonRemoveSelected.TabIndex = 3;
-            this.buttonRemoveSelected.Text = "Remove All";
+            this.buttonRemoveSelected.TabIndex = 2;
+            this.buttonRemoveSelected.Text = "Remove Selected";
             this.buttonRemoveSelected.UseVisualStyleBackColor = true;
-            this.buttonRemoveSelected.Click += this.RemoveAllPending;
-            // 
-            // buttonApply
-            // 
-            this.buttonApply.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Left));
-            this.buttonApply.Location = new Point(10, 299);
-            this.buttonApply.Name = "buttonApply";
-            this.buttonApply.Size = new Size(130, 23);
-            this.buttonApply.TabIndex = 2;
-            this.buttonApply.Text = "Remove Selected";
-            this.buttonApply.UseVisualStyleBackColor = true;
-            this.buttonApply.Click += delegate (object sender, EventArgs args)
+            this.buttonRemoveSelected.Click += delegate (object sender, EventArgs args)
             {
                 var values = pendingCommandsGrid.SelectedRows.Cast<DataGridViewRow>().Select(x => (IAddCommand)x.DataBoundItem).ToList();
                 DataGridUtils.AddToDataGrid(availableParametersGrid, values);
@@ -303,15 +303,15 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.labelWarning.TabIndex = 0;
             this.labelWarning.Text = "Selected Parameters (Update or Delete Existing)";
             // 
-            // buttonClearAll
+            // buttonAddSelected
             // 
-            this.buttonClearAll.Location = new Point(202, 135);
-            this.buttonClearAll.Name = "buttonClearAll";
-            this.buttonClearAll.Size = new Size(150, 23);
-            this.buttonClearAll.TabIndex = 28;
-            this.buttonClearAll.Text = "Add Selected";
-            this.buttonClearAll.UseVisualStyleBackColor = true;
-            this.buttonClearAll.Click += this.AddSelectedParameters;
+            this.buttonAddSelected.Location = new Point(202, 135);
+            this.buttonAddSelected.Name = "buttonAddSelected";
+            this.buttonAddSelected.Size = new Size(150, 23);
+            this.buttonAddSelected.TabIndex = 28;
+            this.buttonAddSelected.Text = "Add Selected";
+            this.buttonAddSelected.UseVisualStyleBackColor = true;
+            this.buttonAddSelected.Click += this.AddSelectedParameters;
             // 
             // buttonDeselectAll
             // 
@@ -440,12 +440,12 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.pendingCommandsGrid);
-            base.Controls.Add(this.buttonRemoveSelected);
+            base.Controls.Add(this.buttonRemoveAll);
             base.Controls.Add(this.buttonDiscardUpdates);
-            base.Controls.Add(this.buttonApply);
+            base.Controls.Add(this.buttonRemoveSelected);
             base.Controls.Add(this.buttonProceed);
             base.Controls.Add(this.labelWarning);
-            base.Controls.Add(this.buttonClearAll);
+            base.Controls.Add(this.buttonAddSelected);
             base.Controls.Add(this.buttonDeselectAll);
             base.Controls.Add(this.buttonSelectAll);
             base.Controls.Add(this.textBoxFilter);

@@ -254,8 +254,8 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.button_AddCustomFilter = new System.Windows.Forms.Button();
             this.TextBox_CustomFilter = new System.Windows.Forms.TextBox();
             this.Label_CustomFilter = new System.Windows.Forms.Label();
-            this.Button_Save = new System.Windows.Forms.Button();
             this.Button_Cancel = new System.Windows.Forms.Button();
+            this.Button_Save = new System.Windows.Forms.Button();
             this.CheckBox_FilterToSharedParameters = new System.Windows.Forms.CheckBox();
             this.ButtonClick_AddSelectedParameters = new System.Windows.Forms.Button();
             this.ButtonClick_RemoveSelectedParameters = new System.Windows.Forms.Button();
@@ -303,27 +303,27 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.Label_CustomFilter.Text = "To remove a custom label like \"Line on 'x' layer\" type 'line' and then click \'Add t" +
     "o delete label\'";
             // 
-            // Button_Save
-            // 
-            this.Button_Save.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.Button_Save.Location = new System.Drawing.Point(556, 385);
-            this.Button_Save.Name = "Button_Save";
-            this.Button_Save.Size = new System.Drawing.Size(90, 23);
-            this.Button_Save.TabIndex = 38;
-            this.Button_Save.Text = "Cancel";
-            this.Button_Save.UseVisualStyleBackColor = true;
-            this.Button_Save.Click += new System.EventHandler((sender, e) => { OnCancel(new EventArgs()); });
-            // 
             // Button_Cancel
             // 
             this.Button_Cancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.Button_Cancel.Location = new System.Drawing.Point(652, 385);
+            this.Button_Cancel.Location = new System.Drawing.Point(556, 385);
             this.Button_Cancel.Name = "Button_Cancel";
-            this.Button_Cancel.Size = new System.Drawing.Size(130, 23);
-            this.Button_Cancel.TabIndex = 37;
-            this.Button_Cancel.Text = "Delete Parameters";
+            this.Button_Cancel.Size = new System.Drawing.Size(90, 23);
+            this.Button_Cancel.TabIndex = 38;
+            this.Button_Cancel.Text = "Cancel";
             this.Button_Cancel.UseVisualStyleBackColor = true;
-            this.Button_Cancel.Click += new System.EventHandler(this.ButtonClick_Save);
+            this.Button_Cancel.Click += new System.EventHandler((sender, e) => { OnCancel(new EventArgs()); });
+            // 
+            // Button_Save
+            // 
+            this.Button_Save.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.Button_Save.Location = new System.Drawing.Point(652, 385);
+            this.Button_Save.Name = "Button_Save";
+            this.Button_Save.Size = new System.Drawing.Size(130, 23);
+            this.Button_Save.TabIndex = 37;
+            this.Button_Save.Text = "Delete Parameters";
+            this.Button_Save.UseVisualStyleBackColor = true;
+            this.Button_Save.Click += new System.EventHandler(this.ButtonClick_Save);
             // 
             // CheckBox_FilterToSharedParameters
             // 
@@ -560,8 +560,8 @@ namespace FamilyProcessor.Forms.ParameterManager
             this.Controls.Add(this.ListBox_ParametersToDelete);
             this.Controls.Add(this.Label_SelectedParameters);
             this.Controls.Add(this.Label_CustomFilter);
-            this.Controls.Add(this.Button_Save);
             this.Controls.Add(this.Button_Cancel);
+            this.Controls.Add(this.Button_Save);
             this.Controls.Add(this.CheckBox_FilterToSharedParameters);
             this.Controls.Add(this.Button_DeleteSelected);
             this.Controls.Add(this.Button_DeselectAllParameters);
@@ -582,8 +582,8 @@ namespace FamilyProcessor.Forms.ParameterManager
         private Button button_AddCustomFilter;
         private System.Windows.Forms.TextBox TextBox_CustomFilter;
         private Label Label_CustomFilter;
-        private Button Button_Save;
         private Button Button_Cancel;
+        private Button Button_Save;
         private CheckBox CheckBox_FilterToSharedParameters;
         private Button Button_DeleteSelected;
         private Button Button_DeselectAllParameters;
