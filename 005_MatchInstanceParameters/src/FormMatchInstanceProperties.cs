@@ -603,8 +603,8 @@ namespace MatchInstanceParameters
             this.radioDocument = new System.Windows.Forms.RadioButton();
             this.radioCurrentView = new System.Windows.Forms.RadioButton();
             this.radioWindowSelect = new System.Windows.Forms.RadioButton();
-            this.btnUpdateTargets = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.btnOk = new System.Windows.Forms.Button();
             this.Update = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.ParameterName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ParameterValue = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -878,27 +878,27 @@ namespace MatchInstanceParameters
             this.radioWindowSelect.Text = "Select Targets";
             this.radioWindowSelect.UseVisualStyleBackColor = true;
             // 
-            // btnUpdateTargets
-            // 
-            this.btnUpdateTargets.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnUpdateTargets.Location = new System.Drawing.Point(973, 351);
-            this.btnUpdateTargets.Name = "btnUpdateTargets";
-            this.btnUpdateTargets.Size = new System.Drawing.Size(75, 23);
-            this.btnUpdateTargets.TabIndex = 2;
-            this.btnUpdateTargets.Text = "Cancel";
-            this.btnUpdateTargets.UseVisualStyleBackColor = true;
-            this.btnUpdateTargets.Click += new System.EventHandler(this.Close_Click);
-            // 
             // btnCancel
             // 
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.Location = new System.Drawing.Point(892, 351);
+            this.btnCancel.Location = new System.Drawing.Point(973, 351);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.TabIndex = 3;
-            this.btnCancel.Text = "OK";
+            this.btnCancel.TabIndex = 2;
+            this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnOk_Click);
+            this.btnCancel.Click += new System.EventHandler(this.Close_Click);
+            // 
+            // btnOk
+            // 
+            this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOk.Location = new System.Drawing.Point(892, 351);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(75, 23);
+            this.btnOk.TabIndex = 3;
+            this.btnOk.Text = "OK";
+            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // Update
             // 
@@ -1025,8 +1025,8 @@ namespace MatchInstanceParameters
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1058, 380);
             this.ControlBox = false;
+            this.Controls.Add(this.btnOk);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnUpdateTargets);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupInstance);
             this.Name = "FormMatchInstanceProperties";
@@ -1060,8 +1060,8 @@ namespace MatchInstanceParameters
         private System.Windows.Forms.RadioButton radioDocument;
         private System.Windows.Forms.RadioButton radioCurrentView;
         private System.Windows.Forms.RadioButton radioWindowSelect;
-        private System.Windows.Forms.Button btnUpdateTargets;
         private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnApplyChangesToInstance;
         private System.Windows.Forms.Button btnReloadTargetProperties;
         private System.Windows.Forms.Label label4;
