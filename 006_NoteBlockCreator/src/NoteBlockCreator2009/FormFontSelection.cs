@@ -14,7 +14,7 @@ namespace NoteBlockCreator2009
         private List<Element> _elementList;
         private List<string> _nameList;
         private IContainer components;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonApply;
         private System.Windows.Forms.ComboBox comboBoxOriginView;
 
         public FormFontSelection(TextNote note)
@@ -75,16 +75,16 @@ namespace NoteBlockCreator2009
         private void InitializeComponent()
         {
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(FormFontSelection));
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonApply = new System.Windows.Forms.Button();
             this.comboBoxOriginView = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
-            this.button1.Location = new System.Drawing.Point(340, 44);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Apply";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.OnReflectButtonClick);
+            this.buttonApply.Location = new System.Drawing.Point(340, 44);
+            this.buttonApply.Name = "buttonApply";
+            this.buttonApply.Size = new System.Drawing.Size(75, 23);
+            this.buttonApply.TabIndex = 0;
+            this.buttonApply.Text = "Apply";
+            this.buttonApply.UseVisualStyleBackColor = true;
+            this.buttonApply.Click += new System.EventHandler(this.OnReflectButtonClick);
             this.comboBoxOriginView.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxOriginView.FormattingEnabled = true;
             this.comboBoxOriginView.Location = new System.Drawing.Point(12, 12);
@@ -95,7 +95,7 @@ namespace NoteBlockCreator2009
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(427, 72);
             this.Controls.Add(this.comboBoxOriginView);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonApply);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
             this.Name = "FormFontSelection";
