@@ -16,10 +16,10 @@ namespace ProjectCleaner2009
         private System.Windows.Forms.GroupBox grpElements;
         private System.Windows.Forms.CheckBox chkRemoveAll;
         private System.Windows.Forms.DataGridView dgvElements;
-        private System.Windows.Forms.Button btnSaveDefault;
+        private System.Windows.Forms.Button btnLoadDefault;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOK;
-        private System.Windows.Forms.Button btnResetDefaults;
+        private System.Windows.Forms.Button btnSaveDefaults;
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.DataGridView dgvContentTypes;
         private System.Windows.Forms.DataGridViewTextBoxColumn typeNameDataGridViewTextBoxColumn;
@@ -73,7 +73,7 @@ namespace ProjectCleaner2009
         /// <summary>
         /// Writes the current choices to the parameter file as the new defaults.
         /// </summary>
-        private void btnResetDefaults_Click(object sender, System.EventArgs e)
+        private void btnSaveDefaults_Click(object sender, System.EventArgs e)
         {
             ContentType.Save(this.dgvContentTypes.DataSource as List<ContentType>);
             MessageBox.Show(Resources.MessageParametersSaved);
@@ -284,10 +284,10 @@ namespace ProjectCleaner2009
             this.detailsDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.chkRemoveAll = new System.Windows.Forms.CheckBox();
             this.btnHelp = new System.Windows.Forms.Button();
-            this.btnResetDefaults = new System.Windows.Forms.Button();
+            this.btnSaveDefaults = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.btnSaveDefault = new System.Windows.Forms.Button();
+            this.btnLoadDefault = new System.Windows.Forms.Button();
             this.typeNameDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.nUM_ELEMENTSDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.elementTypeDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -420,15 +420,15 @@ namespace ProjectCleaner2009
             this.btnHelp.UseVisualStyleBackColor = true;
             this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
             // 
-            // btnResetDefaults
+            // btnSaveDefaults
             // 
-            this.btnResetDefaults.Location = new System.Drawing.Point(121, 393);
-            this.btnResetDefaults.Name = "btnResetDefaults";
-            this.btnResetDefaults.Size = new System.Drawing.Size(103, 23);
-            this.btnResetDefaults.TabIndex = 3;
-            this.btnResetDefaults.Text = "Save";
-            this.btnResetDefaults.UseVisualStyleBackColor = true;
-            this.btnResetDefaults.Click += new System.EventHandler(this.btnResetDefaults_Click);
+            this.btnSaveDefaults.Location = new System.Drawing.Point(121, 393);
+            this.btnSaveDefaults.Name = "btnSaveDefaults";
+            this.btnSaveDefaults.Size = new System.Drawing.Size(103, 23);
+            this.btnSaveDefaults.TabIndex = 3;
+            this.btnSaveDefaults.Text = "Save";
+            this.btnSaveDefaults.UseVisualStyleBackColor = true;
+            this.btnSaveDefaults.Click += new System.EventHandler(this.btnSaveDefaults_Click);
             // 
             // btnOK
             // 
@@ -450,15 +450,15 @@ namespace ProjectCleaner2009
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // btnSaveDefault
+            // btnLoadDefault
             // 
-            this.btnSaveDefault.Location = new System.Drawing.Point(12, 393);
-            this.btnSaveDefault.Name = "btnSaveDefault";
-            this.btnSaveDefault.Size = new System.Drawing.Size(103, 23);
-            this.btnSaveDefault.TabIndex = 4;
-            this.btnSaveDefault.Text = "Load Default";
-            this.btnSaveDefault.UseVisualStyleBackColor = true;
-            this.btnSaveDefault.Click += new System.EventHandler(this.btnLoadDefault_Click);
+            this.btnLoadDefault.Location = new System.Drawing.Point(12, 393);
+            this.btnLoadDefault.Name = "btnLoadDefault";
+            this.btnLoadDefault.Size = new System.Drawing.Size(103, 23);
+            this.btnLoadDefault.TabIndex = 4;
+            this.btnLoadDefault.Text = "Load Default";
+            this.btnLoadDefault.UseVisualStyleBackColor = true;
+            this.btnLoadDefault.Click += new System.EventHandler(this.btnLoadDefault_Click);
             // 
             // typeNameDataGridViewTextBoxColumn
             // 
@@ -505,8 +505,8 @@ namespace ProjectCleaner2009
             this.ControlBox = false;
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnSaveDefault);
-            this.Controls.Add(this.btnResetDefaults);
+            this.Controls.Add(this.btnLoadDefault);
+            this.Controls.Add(this.btnSaveDefaults);
             this.Controls.Add(this.btnHelp);
             this.Controls.Add(this.grpElements);
             this.Controls.Add(this.grpClasses);
