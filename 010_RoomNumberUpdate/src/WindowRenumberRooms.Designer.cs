@@ -17,7 +17,7 @@ namespace RoomNumberUpdate
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WindowRenumberRooms));
             this.buttonHelp = new System.Windows.Forms.Button();
-            this.buttonReSort = new System.Windows.Forms.Button();
+            this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonShowElements = new System.Windows.Forms.Button();
             this.roomDataGridView = new System.Windows.Forms.DataGridView();
@@ -48,16 +48,16 @@ namespace RoomNumberUpdate
             this.buttonHelp.UseVisualStyleBackColor = true;
             this.buttonHelp.Click += new System.EventHandler(this.buttonHelp_Click);
             // 
-            // buttonReSort
+            // buttonOK
             // 
-            this.buttonReSort.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonReSort.Location = new System.Drawing.Point(329, 296);
-            this.buttonReSort.Name = "buttonOK";
-            this.buttonReSort.Size = new System.Drawing.Size(75, 23);
-            this.buttonReSort.TabIndex = 7;
-            this.buttonReSort.Text = "OK";
-            this.buttonReSort.UseVisualStyleBackColor = true;
-            this.buttonReSort.Click += new System.EventHandler(this.buttonOK_Click);
+            this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonOK.Location = new System.Drawing.Point(329, 296);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(75, 23);
+            this.buttonOK.TabIndex = 7;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
             // 
@@ -252,7 +252,7 @@ namespace RoomNumberUpdate
             this.Controls.Add(this.roomDataGridView);
             this.Controls.Add(this.buttonShowElements);
             this.Controls.Add(this.buttonHelp);
-            this.Controls.Add(this.buttonReSort);
+            this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCancel);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "WindowRenumberRooms";
@@ -267,7 +267,7 @@ namespace RoomNumberUpdate
         #endregion
 
         private System.Windows.Forms.Button buttonHelp;
-        private System.Windows.Forms.Button buttonReSort;
+        private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonShowElements;
         private System.Windows.Forms.DataGridView roomDataGridView;

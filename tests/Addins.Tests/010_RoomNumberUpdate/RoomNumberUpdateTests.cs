@@ -44,7 +44,7 @@ namespace Addins.Tests.RoomNumberUpdateTests
                 {
                     renumber(form);
                     Field<Button>(form, "buttonOk").PerformClick();
-                    Field<Button>(form, "buttonReSort").PerformClick();
+                    Field<Button>(form, "buttonOK").PerformClick();
                 }
                 else
                 {
