@@ -124,6 +124,12 @@ namespace Addins.Tests.FamilyProcessorTests
             Application.DoEvents();
         }
 
+        /// <summary>Types a value into the first row's cell of the column bound to the property.</summary>
+        public static void SetCell(DataGridView grid, string property, object value)
+        {
+            grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == property).Value = value;
+        }
+
         /// <summary>Opens the ribbon tab and clicks its button, as the user does.</summary>
         public static void Ribbon(MainWindow window, string tab, string button)
         {

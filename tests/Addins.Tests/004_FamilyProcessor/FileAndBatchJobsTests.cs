@@ -161,7 +161,7 @@ namespace Addins.Tests.FamilyProcessorTests
                     Ribbon(window, "Processing", "Change Parameters");
                     Select(Field<DataGridView>(window.RightView, "dataGridView_project"), "Note");
                     Click(window.RightView, "Add To New File");
-                    Field<DataGridView>(window.RightView, "dataGridView_family").Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == "Instance").Value = false;
+                    SetCell(Field<DataGridView>(window.RightView, "dataGridView_family"), "Instance", false);
                     Click(window.RightView, "Edit Family Parameters");
                     Field<SaveFileDialog>(window, "saveFileDialog").FileName = actions;
                     Click(window, "Save Actions");

@@ -175,11 +175,5 @@ namespace Addins.Tests.FamilyProcessorTests
                 Assert.Equal(2, queued);
             }
         }
-
-        /// <summary>Types a value into the first row's cell of the column bound to the property.</summary>
-        private static void SetCell(DataGridView grid, string property, object value)
-        {
-            grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == property).Value = value;
-        }
     }
 }
