@@ -331,8 +331,9 @@ namespace RevitUtils
                     continue;
                 }
                 // Exact type match, so each kind keeps apart from its subclasses; asking for
-                // generic elements or the ceiling and floor base type also keeps subclasses.
-                if (iterator.Current.GetType() == type || ((elementType == typeof(Element) || elementType == typeof(CeilingAndFloor)) && type.IsInstanceOfType(iterator.Current)))
+                // generic elements or the ceiling and floor base type keeps every element the
+                // class filter let through.
+                if (iterator.Current.GetType() == type || elementType == typeof(Element) || elementType == typeof(CeilingAndFloor))
                 {
                     elements.Add(Element.GetElementFromAutodeskType(iterator.Current));
                 }
