@@ -43,10 +43,14 @@ namespace Addins.Tests.FamilyProcessorTests
             // The first family parameter (Width) is a Text one with values
             using (var run = new FamilyProcessorRun(FamilyProcessorRun.Family.Replace("'Length'", "'Text'").Replace("'Double'", "'String'")))
             {
+                int found = -1;
                 run.Run(window =>
                 {
                     Ribbon(window, "Processing", "Add Parameters");
                     FamilyProcessor.View view = window.RightView;
+                    // A wildcard typed into the search box is a plain character of the name
+                    Field<TextBox>(view, "T_Search").Text = "Width*";
+                    found = ((System.Data.DataTable)Field<DataGridView>(view, "_parametersInDocument").DataSource).DefaultView.Count;
                     Field<ComboBox>(view, "Disciplines").SelectedIndex = 0;
                     Field<TextBox>(view, "NewParameter").Text = "Depth";
                     Field<ComboBox>(view, "ParameterTypes").SelectedValue = ParameterType.Length;
@@ -58,6 +62,7 @@ namespace Addins.Tests.FamilyProcessorTests
                     Click(window, "Execută");
                 });
 
+                Assert.Equal(0, found);
                 FamilyManager manager = run.Reopen().FamilyManager;
                 FamilyParameter depth = manager.get_Parameter("Depth");
                 Assert.Equal(ParameterType.Length, depth.Definition.ParameterType);

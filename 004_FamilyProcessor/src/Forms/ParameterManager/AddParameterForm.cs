@@ -360,7 +360,7 @@ namespace FamilyProcessor.Forms.ParameterManager
 			T_Search.TabIndex = 25;
 			T_Search.TextChanged += (sender, args) =>
 			{
-				(_parametersInDocument.DataSource as DataTable).DefaultView.RowFilter = string.Format("Parameter LIKE '%{0}%'", T_Search.Text.Replace("'", "''"));
+				(_parametersInDocument.DataSource as DataTable).DefaultView.RowFilter = string.Format("Parameter LIKE '%{0}%'", ChangeParametersForm.EscapeLikeValue(T_Search.Text));
 			};
 			// 
 			// L_Search
