@@ -114,12 +114,20 @@ namespace Addins.Tests.FamilyProcessorTests
                 string destination = SharedFile(run, "b.txt", "*GROUP\tID\tNAME\nGROUP\t4\tWindows\n"
                     + "PARAM\t5c0c2f3e-3333-4a4a-9b9b-123456789abc\tSill Height\tLENGTH\t\t4\t1\t\t1\n");
                 string merged = run.File("merged.txt");
+                object failedDestination = null;
                 run.Run(window =>
                 {
                     Ribbon(window, "Processing", "Merge Project Files");
                     FamilyProcessor.View view = window.RightView;
                     Field<OpenFileDialog>(view, "ofdSharedParameter").FileName = source;
                     Field<Button>(view, "btnImport").PerformClick();
+                    // A destination file in a wrong format shows nothing, not the source file's definitions
+                    Field<OpenFileDialog>(view, "ofdSharedParameter").FileName = SharedFile(run, "bad.txt", "GROUP\t1\tDoors\nPARAM\tnot-a-guid\tBad\tTEXT\t\t1\n");
+                    using (new Helpers.DialogCloser(run.Answer))
+                    {
+                        Field<Button>(view, "btnImportDestination").PerformClick();
+                    }
+                    failedDestination = Field<DataGridView>(view, "dgDestination").DataSource;
                     Field<OpenFileDialog>(view, "ofdSharedParameter").FileName = destination;
                     // The file dialog shows the same form again, which a new closer answers.
                     using (new Helpers.DialogCloser(run.Answer))
@@ -133,6 +141,7 @@ namespace Addins.Tests.FamilyProcessorTests
                     Click(view, "Merge");
                 });
 
+                Assert.Null(failedDestination);
                 string[] lines = File.ReadAllLines(merged);
                 Assert.Equal(new[] { "Fire Rating", "Sill Height" }, lines.Where(l => l.StartsWith("PARAM\t")).Select(l => l.Split('\t')[2]));
                 Assert.Contains("GROUP\t2\tWindows", lines);

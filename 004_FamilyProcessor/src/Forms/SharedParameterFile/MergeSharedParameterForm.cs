@@ -128,7 +128,7 @@ namespace FamilyProcessor.Forms.SharedParameterFile
                 return;
             }
             tbxImport.Text = ofdSharedParameter.FileName;
-            LoadFile(ofdSharedParameter.FileName);
+            if (!LoadFile(ofdSharedParameter.FileName)) return;
             FillTables(dgSource);
             FillGroupComboBox(cbxSourceGroups);
         }
@@ -255,20 +255,22 @@ namespace FamilyProcessor.Forms.SharedParameterFile
             }
         }
 
-        private void LoadFile(string filePath)
+        private bool LoadFile(string filePath)
         {
             // The previous path is kept so that a file that fails to load leaves the service on
-            // the last good file.
+            // the last good file; false tells the caller to stop there.
             string text = sharedParameterService.GetFilename();
             try
             {
                 sharedParameterService.SetFilePath(filePath);
                 sharedParameterService.LoadFile();
+                return true;
             }
             catch (Exception)
             {
                 sharedParameterService.SetFilePath(text);
                 TaskDialog.Show("Fail", "The file is in an incorrect format");
+                return false;
             }
         }
 
@@ -280,9 +282,9 @@ namespace FamilyProcessor.Forms.SharedParameterFile
                 // File.Create truncates an existing file to zero bytes, so the chosen export file
                 // always starts empty before parameters are added.
                 File.Create(path).Close();
-                // If the empty file fails to load, LoadFile restores the previous path, and the
-                // definitions below are then written to that file.
-                LoadFile(path);
+                // If the empty file fails to load, LoadFile restores the previous path and nothing
+                // is written.
+                if (!LoadFile(path)) return;
                 foreach (DataGridViewRow item in dgDestinationParameterList.Rows)
                 {
                     // A group is created on its first row. Later rows with the same group name
@@ -713,7 +715,7 @@ namespace FamilyProcessor.Forms.SharedParameterFile
                     return;
                 }
                 textBox1.Text = ofdSharedParameter.FileName;
-                LoadFile(ofdSharedParameter.FileName);
+                if (!LoadFile(ofdSharedParameter.FileName)) return;
                 FillTables(dgDestination);
                 FillGroupComboBox(cbxDestinationGroups);
             };
