@@ -268,6 +268,7 @@ namespace CaseUpdate
             this.dataGridCaseInfo.Size = new System.Drawing.Size(748, 236);
             this.dataGridCaseInfo.TabIndex = 24;
             this.dataGridCaseInfo.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridCaseInfo_CellContentDoubleClick);
+            this.dataGridCaseInfo.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridCaseInfo_CellValueChanged);
             //
             // checkHideMatched
             //

@@ -194,6 +194,7 @@ namespace CaseUpdate
         /// </summary>
         private void FillDataGrid(System.Collections.Generic.List<ElementCaseInfo> elements)
         {
+            _updateDocument = false;
             try
             {
                 if (elements == null)
@@ -452,8 +453,8 @@ namespace CaseUpdate
         {
             try
             {
-                // Once Apply has written the text, OK closes without asking or writing again; the
-                // form closes whether or not the user confirms.
+                // Once Apply has written the text and nothing has changed since, OK closes without
+                // asking or writing again; the form closes whether or not the user confirms.
                 if (_updateDocument == false)
                     if (MessageBox.Show("Are you sure you want to update " + Environment.NewLine + Environment.NewLine + "the text in the document.", "Case Update", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         UpdateTextInDocument();
@@ -474,9 +475,6 @@ namespace CaseUpdate
         {
             try
             {
-                // This flag stops OK from applying the same changes a second time.
-                _updateDocument = true;
-
                 UpdateTextInDocument();
 
                 if (radioCurrentSelection.Checked)
@@ -500,6 +498,10 @@ namespace CaseUpdate
                 // Filters the freshly built list once more with the current case and type
                 // settings.
                 FillDataGrid(_caseInfoElements);
+
+                // This flag stops OK from applying the same changes a second time; a later
+                // rebuild of the grid or tick clears it.
+                _updateDocument = true;
             }
             catch (Exception ex)
             {
@@ -553,6 +555,11 @@ namespace CaseUpdate
             {
                 CaseUpdateCommand.ShowErrorDialog(ex);
             }
+        }
+
+        private void dataGridCaseInfo_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            _updateDocument = false;
         }
 
         private void comboCaseType_SelectedIndexChanged(object sender, EventArgs e)

@@ -48,10 +48,18 @@ namespace Addins.Tests.CaseUpdateTests
                     doc.GetElement(new Autodesk.Revit.DB.ElementId(41)).LookupParameter("Comments").AsString() }).ToArray();
         }
 
+        private static void Toggle(DataGridViewCell cell)
+        {
+            cell.Value = !(bool)cell.Value;
+        }
+
         [Theory]
         [InlineData(true, "buttonFixText")]
         [InlineData(true, "buttonRefresh", "buttonCancel")]
         [InlineData(false, "buttonCancel")]
+        // A case or a tick changed after Apply is written on OK ("30" toggles the note's Update tick)
+        [InlineData(true, "radioLowerCase", "buttonRefresh", "radioUpperCase", "buttonFixText")]
+        [InlineData(true, "30", "buttonRefresh", "30", "30", "buttonFixText")]
         public void UpperCaseOfTheWholeDocumentIsSavedUnlessCancelled(bool written, params string[] buttons)
         {
             using (TestModel model = new TestModel(Model))
@@ -70,7 +78,10 @@ namespace Addins.Tests.CaseUpdateTests
                         Field<RadioButton>(f, "radioEntireDocument").Checked = true;
                         foreach (string button in buttons)
                         {
-                            Field<Button>(f, button).PerformClick();
+                            if (button.StartsWith("radio")) Field<RadioButton>(f, button).Checked = true;
+                            else if (button == "30") Toggle(Field<DataGridView>(f, "dataGridCaseInfo").Rows.Cast<DataGridViewRow>()
+                                .Single(r => ((ElementCaseInfo)r.DataBoundItem).Id == 30).Cells["ColUpdate"]);
+                            else Field<Button>(f, button).PerformClick();
                         }
                     });
                 });
