@@ -214,15 +214,14 @@ namespace DoorMarkUpdate
 																				{
 																						top = endY;
 																				}
-																				// The rectangle grows by 0.25 on every side for each
-																				// line segment, so a loop with 4 segments ends up
-																				// padded by 1.0 on each side.
-																				left = left - 0.25;
-																				right = right + 0.25;
-																				bottom = bottom - 0.25;
-																				top = top + 0.25;
 																		}
 																}
+																// The rectangle grows once by 1.0 on every side, the margin a
+																// four-sided room always had, however many segments the loop has.
+																left = left - 1.0;
+																right = right + 1.0;
+																bottom = bottom - 1.0;
+																top = top + 1.0;
 //find doors in range of rectangle
 																foreach (DoorInfo doorInfoItem in doorList)
 																{

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -25,18 +26,26 @@ namespace Addins.Tests.DoorMarkUpdateTests
             + Door(53, 20, "8,10,0", "0,1,0") + Door(54, 21, "5,40,0", "0,1,0")
             + "</Model>";
 
-        private static string Room(int id, string number, int phase, int x0, int y0, int x1, int y1, int bottomWall, int topWall)
+        // Each side of the room is split into parts equal boundary segments
+        private static string Room(int id, string number, int phase, int x0, int y0, int x1, int y1, int bottomWall, int topWall, int parts = 1)
         {
             string s = "<Element Id='" + id + "' Class='Room' Category='Rooms' Name='Room' Number='" + number + "' Point='"
                 + (x0 + x1) / 2.0 + "," + (y0 + y1) / 2.0 + ",0'>"
                 + "<Parameter Name='Phase' BuiltIn='ROOM_PHASE' StorageType='ElementId' Value='" + phase + "'/>";
-            string[] corners = { x0 + "," + y0, x1 + "," + y0, x1 + "," + y1, x0 + "," + y1, x0 + "," + y0 };
+            double[] xs = { x0, x1, x1, x0, x0 }, ys = { y0, y0, y1, y1, y0 };
             int[] walls = { bottomWall, -1, topWall, -1 };
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 4 * parts; i++)
             {
-                s += "<Boundary Loop='0' Element='" + walls[i] + "' Start='" + corners[i] + ",0' End='" + corners[i + 1] + ",0'/>";
+                int side = i / parts;
+                double from = (double)(i % parts) / parts, to = (double)(i % parts + 1) / parts;
+                s += "<Boundary Loop='0' Element='" + walls[side] + "' Start='" + Between(xs, ys, side, from) + ",0' End='" + Between(xs, ys, side, to) + ",0'/>";
             }
             return s + "</Element>";
+        }
+
+        private static string Between(double[] xs, double[] ys, int side, double t)
+        {
+            return FormattableString.Invariant($"{xs[side] + (xs[side + 1] - xs[side]) * t},{ys[side] + (ys[side + 1] - ys[side]) * t}");
         }
 
         private static string Door(int id, int wall, string point, string facing)
@@ -103,6 +112,19 @@ namespace Addins.Tests.DoorMarkUpdateTests
                 DoorInfo door = ProposeMarks(new RevitUtils.Application(model.UIApplication)).Single(d => d.DoorInstance.Id == doorId);
                 Assert.Equal(toRoom + "/" + fromRoom, door.ToRoomName + "/" + door.FromRoomName);
                 Assert.Equal(doorId != 54, door.Update);
+            }
+        }
+
+        [Fact]
+        public void ARoomOfManySegmentsGetsNoDoorBeyondItsEnd()
+        {
+            // Room 103's sides in three segments each, and door 53 2.5 feet past its end in the same wall
+            string model = Model.Replace(Room(35, "103", 2, 7, 2, 9, 10, -1, 20), Room(35, "103", 2, 7, 2, 9, 10, -1, 20, 3))
+                .Replace("'8,10,0'", "'11.5,10,0'");
+            using (TestModel m = new TestModel(model))
+            {
+                DoorInfo door = ProposeMarks(new RevitUtils.Application(m.UIApplication)).Single(d => d.DoorInstance.Id == 53);
+                Assert.Equal("100/102", door.ToRoomName + "/" + door.FromRoomName);
             }
         }
 
