@@ -161,8 +161,6 @@ namespace RoomPhaseCopy
         {
             try
             {
-                DialogResult = true;
-
                 List<ElementId> selectedLevels = new List<ElementId>();
                 foreach (ListBoxItem item in levelListBox.SelectedItems)
                 {
@@ -178,6 +176,8 @@ namespace RoomPhaseCopy
                 // The target is always the active view's phase and the source is the combo choice,
                 // so elements are copied from the chosen phase into the phase being viewed.
                 _toPhase = ((RevitUtils.Element)_application.ActiveDocument.ActiveView).get_Parameter(AppLanguage.GetSentence("parameterPhaseName")).AsElementId();
+                // Set last, so a failure above closes the dialog as cancelled.
+                DialogResult = true;
             }
             catch (Exception ex)
             {
