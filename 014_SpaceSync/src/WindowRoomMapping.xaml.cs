@@ -341,7 +341,7 @@ namespace SpaceSync
         /// Names shared by more than one row trigger a warning. Yes keeps this dialog open for
         /// correction. No continues, and the dialog closes with true after the last row. Rows are
         /// compared by name, not by room, so two different rooms with the same name are also
-        /// reported.
+        /// reported; rows left unassigned are not.
         /// </summary>
         private void button_Ok_Click(object sender, RoutedEventArgs e)
         {
@@ -351,7 +351,7 @@ namespace SpaceSync
             List<string> checkList = new List<string>();
             foreach (RoomMappingContainer mapping in roomMappingList)
             {
-                if (checkList.Contains(mapping.MappedRoomName))
+                if (mapping.MappedRoom != null && checkList.Contains(mapping.MappedRoomName))
                 {
                     if (System.Windows.MessageBox.Show(Strings.WindowRoomMapping_1
                         + mapping.MappedRoomName
